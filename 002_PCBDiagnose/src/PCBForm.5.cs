@@ -1,0 +1,560 @@
+using System;
+using System.Drawing;
+using System.Timers;
+using System.Windows.Forms;
+using Accord.Video;
+
+namespace PCBDiagnose
+{
+    public partial class PCBForm : Form
+    {
+        #region 私有属性
+        private void TempLineTheout_2(object source, ElapsedEventArgs e)
+        {
+            
+            if (m_ChartForm_2 != null)
+            {
+                try
+                {
+                    // chart_flag selects which of the three shape slots this form charts. The
+                    // values 1, 2 and 4 let ChartFromClose add them into one combined flag.
+                    switch (m_ChartForm_2.chart_flag)
+                    {
+                        case 1:
+                            // Any TempUnit other than 1 converts all six values and stores the
+                            // results back into the same fields before they are queued.
+                            if (mainData.TempUnit != 1)
+                            {
+                                chart_atemp_one_l = UnitConversion(1, chart_atemp_one_l);
+                                chart_tmax_one_l = UnitConversion(1, chart_tmax_one_l);
+                                chart_ctemp_one_l = UnitConversion(1, chart_ctemp_one_l);
+                                chart_atemp_one_r = UnitConversion(1, chart_atemp_one_r);
+                                chart_tmax_one_r = UnitConversion(1, chart_tmax_one_r);
+                                chart_ctemp_one_r = UnitConversion(1, chart_ctemp_one_r);
+                            }
+                            m_ChartForm_2.UpdateQueueValue(chart_atemp_one_l, chart_tmax_one_l, chart_ctemp_one_l
+                                , chart_atemp_one_r, chart_tmax_one_r, chart_ctemp_one_r, mainData.TempUnit);
+                            break;
+                        case 2:
+                            if (mainData.TempUnit != 1)
+                            {
+                                chart_atemp_two_l = UnitConversion(1, chart_atemp_two_l);
+                                chart_tmax_two_l = UnitConversion(1, chart_tmax_two_l);
+                                chart_ctemp_two_l = UnitConversion(1, chart_ctemp_two_l);
+                                chart_atemp_two_r = UnitConversion(1, chart_atemp_two_r);
+                                chart_tmax_two_r = UnitConversion(1, chart_tmax_two_r);
+                                chart_ctemp_two_r = UnitConversion(1, chart_ctemp_two_r);
+                            }
+                            m_ChartForm_2.UpdateQueueValue(chart_atemp_two_l, chart_tmax_two_l, chart_ctemp_two_l
+                                , chart_atemp_two_r, chart_tmax_two_r, chart_ctemp_two_r, mainData.TempUnit);
+                            break;
+                        case 4:
+                            if (mainData.TempUnit != 1)
+                            {
+                                chart_atemp_three_l = UnitConversion(1, chart_atemp_three_l);
+                                chart_tmax_three_l = UnitConversion(1, chart_tmax_three_l);
+                                chart_ctemp_three_l = UnitConversion(1, chart_ctemp_three_l);
+                                chart_atemp_three_r = UnitConversion(1, chart_atemp_three_r);
+                                chart_tmax_three_r = UnitConversion(1, chart_tmax_three_r);
+                                chart_ctemp_three_r = UnitConversion(1, chart_ctemp_three_r);
+                            }
+                            m_ChartForm_2.UpdateQueueValue(chart_atemp_three_l, chart_tmax_three_l, chart_ctemp_three_l,
+                                chart_atemp_three_r, chart_tmax_three_r, chart_ctemp_three_r, mainData.TempUnit);
+                            break;
+                    }
+                }
+                catch (Exception e1)
+                {
+                    // Any failure while updating drops this form, stops its timer and removes its
+                    // shape, so the chart is not retried on later ticks.
+                    m_ChartForm_2 = null;
+                    timeLineTimer_2.Stop();
+                    ChartFromClose();
+                    System.Console.WriteLine("==========="+e1.ToString());
+                }
+            }
+            else
+            {
+                // A closed form is noticed here on the next tick and cleaned up the same way as a
+                // failed one.
+                timeLineTimer_2.Stop();
+                ChartFromClose();
+            }
+        }
+        /// <summary>
+        /// This works the same as TempLineTheout_2, for the third chart form and timeLineTimer_3.
+        /// </summary>
+        private void TempLineTheout_3(object source, ElapsedEventArgs e)
+        {
+            if (m_ChartForm_3 != null)
+            {
+                try
+                {
+                    switch (m_ChartForm_3.chart_flag)
+                    {
+                        case 1:
+                            if (mainData.TempUnit != 1)
+                            {
+                                chart_atemp_one_l = UnitConversion(1, chart_atemp_one_l);
+                                chart_tmax_one_l = UnitConversion(1, chart_tmax_one_l);
+                                chart_ctemp_one_l = UnitConversion(1, chart_ctemp_one_l);
+                                chart_atemp_one_r = UnitConversion(1, chart_atemp_one_r);
+                                chart_tmax_one_r = UnitConversion(1, chart_tmax_one_r);
+                                chart_ctemp_one_r = UnitConversion(1, chart_ctemp_one_r);
+                            }
+                            m_ChartForm_3.UpdateQueueValue(chart_atemp_one_l, chart_tmax_one_l, chart_ctemp_one_l
+                                , chart_atemp_one_r, chart_tmax_one_r, chart_ctemp_one_r, mainData.TempUnit);
+                            break;
+                        case 2:
+                            if (mainData.TempUnit != 1)
+                            {
+                                chart_atemp_two_l = UnitConversion(1, chart_atemp_two_l);
+                                chart_tmax_two_l = UnitConversion(1, chart_tmax_two_l);
+                                chart_ctemp_two_l = UnitConversion(1, chart_ctemp_two_l);
+                                chart_atemp_two_r = UnitConversion(1, chart_atemp_two_r);
+                                chart_tmax_two_r = UnitConversion(1, chart_tmax_two_r);
+                                chart_ctemp_two_r = UnitConversion(1, chart_ctemp_two_r);
+                            }
+                            m_ChartForm_3.UpdateQueueValue(chart_atemp_two_l, chart_tmax_two_l, chart_ctemp_two_l
+                                , chart_atemp_two_r, chart_tmax_two_r, chart_ctemp_two_r, mainData.TempUnit);
+                            break;
+                        case 4:
+                            if (mainData.TempUnit != 1)
+                            {
+                                chart_atemp_three_l = UnitConversion(1, chart_atemp_three_l);
+                                chart_tmax_three_l = UnitConversion(1, chart_tmax_three_l);
+                                chart_ctemp_three_l = UnitConversion(1, chart_ctemp_three_l);
+                                chart_atemp_three_r = UnitConversion(1, chart_atemp_three_r);
+                                chart_tmax_three_r = UnitConversion(1, chart_tmax_three_r);
+                                chart_ctemp_three_r = UnitConversion(1, chart_ctemp_three_r);
+                            }
+                            m_ChartForm_3.UpdateQueueValue(chart_atemp_three_l, chart_tmax_three_l, chart_ctemp_three_l,
+                                chart_atemp_three_r, chart_tmax_three_r, chart_ctemp_three_r, mainData.TempUnit);
+                            break;
+                    }
+                }
+                catch (Exception e1)
+                {
+                    m_ChartForm_3 = null;
+                    timeLineTimer_3.Stop();
+                    ChartFromClose();
+                    System.Console.WriteLine("===========" + e1.ToString());
+                }
+            }
+            else
+            {
+                timeLineTimer_3.Stop();
+                ChartFromClose();
+            }
+        }
+
+        //视频流
+        private void doWorkVideo()
+        {
+            screenShot.FrameInterval = 40; //帧间隔,单位：ms .默认值 40（25帧/秒）
+            // The handler is attached before Start so no frame is missed; each frame goes straight
+            // to videoFile.
+            screenShot.NewFrame += new NewFrameEventHandler((object s, NewFrameEventArgs e1) =>
+            {
+                videoFile.WriteVideoFrame(e1.Frame);
+            });
+            screenShot.Start();
+        }
+
+        #region 矢量图形方法
+        /**
+         * 缩小相应坐标
+         */
+        private Point ReductionPoint(Point point)
+        {
+            Point pont_reduction = point;
+            if (isYRoll)
+            {
+                pont_reduction = MyMatrixVary.RotatePoint(point, irMatrixRawDataWidth, irMatrixRawDataHeight, 5);
+            }
+            else if (isXRoll)
+            {
+                pont_reduction = MyMatrixVary.RotatePoint(point, irMatrixRawDataWidth, irMatrixRawDataHeight, 4);
+            }
+            // Width and height are passed swapped for 90 and 270 because a quarter turn swaps the
+            // axes. Any case here replaces the flipped result computed above.
+            switch (RotateAngle)
+            {
+                case 90:
+                    pont_reduction = MyMatrixVary.RotatePoint(point, irMatrixRawDataHeight, irMatrixRawDataWidth, 3);
+                    break;
+                case 180:
+                    pont_reduction = MyMatrixVary.RotatePoint(point, irMatrixRawDataWidth, irMatrixRawDataHeight, 2);
+                    break;
+                case 270:
+                    pont_reduction = MyMatrixVary.RotatePoint(point, irMatrixRawDataHeight, irMatrixRawDataWidth, 1);
+                    break;
+            }
+            // For quarter turns the switch above rotates the unflipped point, so the flip is
+            // applied again here on the rotated axes; for example Y 50 becomes 192 - 50 = 142.
+            if (isXRoll)
+            {
+                if (RotateAngle == 90 || RotateAngle == 270)
+                {
+                    pont_reduction.Y = 192 - pont_reduction.Y;
+                }
+            }
+            else if (isYRoll)
+            {
+                if (RotateAngle == 90 || RotateAngle == 270)
+                {
+                    pont_reduction.X = 256 - pont_reduction.X;
+                }
+            }
+            return pont_reduction;
+        }
+        /**
+         * 缩小矢量数组坐标
+         */
+        private void UpdateLeakageShape(SHAPE_COM shape, Point[] points, int points_len)
+        {
+            // shape.shape_points must hold at least points_len entries; it is overwritten in
+            // place.
+            for (int i = 0; i < points_len; i++)
+            {
+                shape.shape_points[i].X = points[i].X;
+                shape.shape_points[i].Y = points[i].Y;
+                if (isYRoll)
+                {
+                    shape.shape_points[i] = MyMatrixVary.RotatePoint(points[i], irMatrixRawDataWidth, irMatrixRawDataHeight, 5);
+                }
+                else if (isXRoll)
+                {
+                    shape.shape_points[i] = MyMatrixVary.RotatePoint(points[i], irMatrixRawDataWidth, irMatrixRawDataHeight, 4);
+                }
+                switch (RotateAngle)
+                {
+                    case 90:
+                        shape.shape_points[i] = MyMatrixVary.RotatePoint(points[i], irMatrixRawDataHeight, irMatrixRawDataWidth, 3);
+                        break;
+                    case 180:
+                        shape.shape_points[i] = MyMatrixVary.RotatePoint(points[i], irMatrixRawDataWidth, irMatrixRawDataHeight, 2);
+                        break;
+                    case 270:
+                        shape.shape_points[i] = MyMatrixVary.RotatePoint(points[i], irMatrixRawDataHeight, irMatrixRawDataWidth, 1);
+                        break;
+                }
+                // The flip is applied again here after rotation, as in ReductionPoint; for a Y
+                // roll at 90 degrees, X 40 becomes 256 - 40 = 216.
+                if (isXRoll)
+                {
+                    if (RotateAngle == 90 || RotateAngle == 270)
+                    {
+                        shape.shape_points[i].Y = 192 - shape.shape_points[i].Y;
+                    }
+                }
+                else if (isYRoll)
+                {
+                    if (RotateAngle == 90 || RotateAngle == 270)
+                    {
+                        shape.shape_points[i].X = 256 - shape.shape_points[i].X;
+                    }
+                }
+
+            }
+            // Type 2 keeps only two corners. They are swapped so that point 0 has the smaller X
+            // and Y, and max_p and min_p are left unchanged.
+            if (shape.shape_type == 2) {
+                if (shape.shape_points[0].X > shape.shape_points[1].X)
+                {
+                    int x_temp = shape.shape_points[0].X;
+                    shape.shape_points[0].X = shape.shape_points[1].X;
+                    shape.shape_points[1].X = x_temp;
+                }
+                if (shape.shape_points[0].Y > shape.shape_points[1].Y)
+                {
+                    int y_temp = shape.shape_points[0].Y;
+                    shape.shape_points[0].Y = shape.shape_points[1].Y;
+                    shape.shape_points[1].Y = y_temp;
+                }
+                return;
+            }
+            // This is the bounding box of the transformed points: (10,40) and (30,5) give min_p
+            // (10,5) and max_p (30,40). With points_len 0 both are (0,0).
+            int max_x = 0, max_y = 0, min_x = 0, min_y = 0;
+            int x_tmp = 0, y_tmp = 0;
+            for (int i = 0; i < points_len; i++)
+            {
+                x_tmp = shape.shape_points[i].X;
+                y_tmp = shape.shape_points[i].Y;
+                if (i == 0)
+                {
+                    max_x = x_tmp;
+                    min_x = x_tmp;
+                    max_y = y_tmp;
+                    min_y = y_tmp;
+                }
+                else
+                {
+                    if (x_tmp < min_x)
+                    {
+                        min_x = x_tmp;
+                    }
+                    if (x_tmp > max_x)
+                    {
+                        max_x = x_tmp;
+                    }
+                    if (y_tmp < min_y)
+                    {
+                        min_y = y_tmp;
+                    }
+                    if (y_tmp > max_y)
+                    {
+                        max_y = y_tmp;
+                    }
+                }
+            }
+            shape.max_p = new Point(max_x, max_y);
+            shape.min_p = new Point(min_x, min_y);
+        }
+        /**
+         * 还原相应的矢量图集合为原始
+         */
+        private int VideoReductionShapeList(SHAPE_COM[] shape_videos, SHAPE_COM[] shapes, int shape_len)
+        {
+            // Both arrays need at least shape_len entries. The return value is always 0.
+            for (int i = 0; i < shape_len; i++)
+            {
+                UpdateLeakageShape(shape_videos[i], shapes[i].shape_points, shapes[i].points_len);
+            }
+            return 0;
+        }
+
+        /**
+         * 还原指定的矢量图集合为原始
+         */
+        private int VideoReductionShape(SHAPE_COM[] shape_videos, SHAPE_COM[] shapes, int shape_index)
+        {
+            UpdateLeakageShape(shape_videos[shape_index], shapes[shape_index].shape_points, shapes[shape_index].points_len);
+            return 0;
+        }
+        #endregion
+
+        
+
+        #region 工具方法
+        private void ChartFromClose() {
+            bool is_null = true;
+            // Finds the first shape whose shape_name no open chart form still holds, then shifts
+            // every later entry down one slot. A shifted entry gets shape_index equal to its old
+            // position, which is one more than its new slot.
+            for (int i = 0; i < arry_shape_len; i++) {
+                if (is_null) {
+                    int t_s_n = arry_shape[i].shape_name;
+                    if (m_ChartForm_1 != null && m_ChartForm_1.shape_name == t_s_n) {
+                        continue;
+                    }
+                    if (m_ChartForm_2 != null && m_ChartForm_2.shape_name == t_s_n)
+                    {
+                        continue;
+                    }
+                    if (m_ChartForm_3 != null && m_ChartForm_3.shape_name == t_s_n)
+                    {
+                        continue;
+                    }
+                    is_null = false;
+                }
+                else {
+                    arry_shape[i - 1] = arry_shape[i];
+                    arry_shape[i - 1].shape_index = i;
+                }
+            }
+            // The guard keeps an empty list at zero.
+            if (arry_shape_len > 0)
+            {
+                arry_shape_len--;
+            }
+            // The flag is rebuilt as the sum of the open forms' flags. With flags 1, 2 and 4 each
+            // combination gives a distinct sum; for example, forms using 1 and 4 give 5.
+            chart_flag = 0;
+            if (m_ChartForm_1 != null)
+            {
+                chart_flag += m_ChartForm_1.chart_flag;
+            }
+            if (m_ChartForm_2 != null)
+            {
+                chart_flag += m_ChartForm_2.chart_flag;
+            }
+            if (m_ChartForm_3 != null)
+            {
+                chart_flag += m_ChartForm_3.chart_flag;
+            }
+
+        }
+        private void Alert3DTimerOut(object source, ElapsedEventArgs e)
+        {
+            index_alare++;
+            if (is_show_3d)
+            {
+                if (is_alarm)
+                {
+                    // While the alarm holds, the border is red one tick in three and black on the
+                    // other two; remainder 2 leaves it unchanged.
+                    if (index_alare % 3 == 0)
+                    {
+                        is_update_3d_border = true;
+                        panel_3d_top.BackColor = System.Drawing.Color.Red;
+                        panel_3d_right.BackColor = System.Drawing.Color.Red;
+                        panel_3d_bottom.BackColor = System.Drawing.Color.Red;
+                        panel_3d_left.BackColor = System.Drawing.Color.Red;
+                    }
+                    else if (index_alare % 3 == 1)
+                    {
+                        is_update_3d_border = false;
+                        panel_3d_top.BackColor = System.Drawing.Color.Black;
+                        panel_3d_right.BackColor = System.Drawing.Color.Black;
+                        panel_3d_bottom.BackColor = System.Drawing.Color.Black;
+                        panel_3d_left.BackColor = System.Drawing.Color.Black;
+                    }
+                }
+                else if (is_update_3d_border)
+                {
+                    // is_update_3d_border records that the border was last set red, so clearing
+                    // the alarm repaints it black once rather than on every tick.
+                    is_update_3d_border = false;
+                    panel_3d_top.BackColor = System.Drawing.Color.Black;
+                    panel_3d_right.BackColor = System.Drawing.Color.Black;
+                    panel_3d_bottom.BackColor = System.Drawing.Color.Black;
+                    panel_3d_left.BackColor = System.Drawing.Color.Black;
+                }
+            }
+            // The reset keeps the counter far from int overflow.
+            if (index_alare > 10000)
+            {
+                index_alare = 0;
+            }
+        }
+
+        private void OverallTimerOut(object source, ElapsedEventArgs e) {
+            if (is_open)
+            {
+                //录像时间
+                if (is_record)
+                {
+                    // Because of the post-increment, the first recorded tick shows 00：00：00. A
+                    // value of 3725 seconds shows 01：02：05.
+                    TimeSpan ts = new TimeSpan(0, 0, seconds++);
+                    this.Invoke(new Action(() =>
+                    {
+                        label_video_time.Text = ts.Hours.ToString("00") + "：" + ts.Minutes.ToString("00") + "：" + ts.Seconds.ToString("00");
+                    }));
+                }
+                //更新相关测量
+                if (fixedLen == 0) {
+                    // This runs again whenever fixedLen is zero, so a raw range of zero length is
+                    // looked up again on the next tick.
+                    UVCManage.DevGetTempToRaw(mainData.Fixed_temp_min, out fixedStartRaw, out fixedEndRaw, (mainData.Fixed_temp_max - mainData.Fixed_temp_min));
+                    fixedLen = fixedEndRaw - fixedStartRaw;
+                    this.fixed_raw_sub = fixedLen;
+                }
+                shutter_counter++;
+                // The counter passes 60 on the 61st tick, so this shutter command goes out once
+                // every 61 ticks.
+                if (shutter_counter > 60) { 
+                    UVCManage.SetUVC(0x8000, 0);
+                    shutter_counter = 0;
+                }
+                //看门狗检测
+                if (!watchdog)
+                {
+                    // watchdog must be set to true elsewhere between two ticks. If it is not, the
+                    // device is stopped, the disconnect is shown, the reconnect timer is started
+                    // and this timer stops.
+                    UVCManage.StopDev();
+                    this.Invoke(new Action(() =>
+                    {
+                        is_open = false;
+                        label_status.Text = resourceManager.GetString("DevDisconnect");
+                        label_dev_color.Image = Properties.Resources.status_red;
+                    }));
+                    open_dev_timer.Start();
+                    overallTimer.Stop();
+                }
+                // The flag is cleared after every check, so each tick needs a fresh signal.
+                watchdog = false;//复位
+            }
+            else
+            {
+                // The device is already closed: show the disconnect and hand over to
+                // open_dev_timer.
+                this.Invoke(new Action(() =>
+                {
+                    is_open = false;
+                    label_status.Text = resourceManager.GetString("DevDisconnect");
+                    label_dev_color.Image = Properties.Resources.status_red;
+                }));
+                open_dev_timer.Start();
+                overallTimer.Stop();
+            }
+        }
+
+
+        private void KeyTimerOut(object source, ElapsedEventArgs e)
+        {
+            if (is_3d_qh)
+            {
+                // DragWindow takes the form handle, so it runs on the UI thread.
+                this.Invoke(new Action(() =>
+                {
+                    WinUtils.FormUtils.DragWindow(this.Handle);
+                }));
+                is_3d_qh = false;
+            }
+            update_lut_sum++;
+            // On the second tick the count returns to 0 and the timer is not restarted. The
+            // pending short_temp_width state is cleared only if both flags are set.
+            if (update_lut_sum > 1)
+            {
+                if (short_temp_width_key && short_temp_width)
+                {
+                    short_temp_width = false;
+                    short_temp_width_key = false;
+                    panel_but_update_t_p.BackgroundImage = null;
+                }
+                update_lut_sum = 0;
+                return;
+            }
+            keyTimer.Start();
+        }
+
+        /**
+         * 画完结束
+         */
+        private void DrawEnd()
+        {
+            if (cursor_code == DRAW_CODE.None)
+            {
+                return;
+            }
+            switch (cursor_code)
+            {
+                case DRAW_CODE.lines:
+                    // A line needs at least two points and a polygon at least three. With fewer
+                    // points the drawing is dropped, but the drawing state is reset either way.
+                    if (m_show_point_len >= 2)
+                    {
+                        AddShape(draw_shape.shape_type, draw_shape.shape_points, m_show_point_len);
+                    }
+                    break;
+                case DRAW_CODE.Polygon:
+                    if (m_show_point_len >= 3)
+                    {
+                        AddShape(draw_shape.shape_type, draw_shape.shape_points, m_show_point_len);
+                    }
+                    break;
+                default:
+                    break;
+            }
+            cursor_code = DRAW_CODE.None;
+            m_show_point_len = 0;
+            is_draw = false;
+        }
+        #endregion
+        #endregion
+    }
+}

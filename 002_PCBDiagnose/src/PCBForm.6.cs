@@ -1,0 +1,1195 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using SharpGL;
+using System.Drawing.Imaging;
+using System.IO.Ports;
+using System.Runtime.InteropServices;
+using FTPClient;
+using System.Media;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms.DataVisualization.Charting;
+using Accord.Video.FFMPEG;
+using PCBDiagnose.Properties;
+
+namespace PCBDiagnose
+{
+    public partial class PCBForm : Form
+    {
+        //图像采集回调函数
+        public int displayCallback(IntPtr data, IntPtr temp, UVCManage.TEMP_MAX_MIN tempPoint, int type)
+        {
+            if (!is_open)
+            {
+                return -1;
+            }
+            // Marks the camera as alive before the skip test below, so frames dropped while a
+            // previous one is pending still count.
+            watchdog = true;
+            // While show_flag is still set from an earlier frame, this frame is dropped with -1.
+            // In 3D mode frames are never dropped here. Within this method show_flag is cleared
+            // again only when data is null or the fixed span is zero.
+            if (show_flag && !is_show_3d)
+            {
+                return -1;
+            }
+
+            DataType = type;
+            show_flag = true;
+            m_tempPoint = tempPoint;
+            if (data != IntPtr.Zero)
+            {
+                // Type 4 delivers raw values that are mapped to colour below. Any other type
+                // delivers a ready 3-bytes-per-pixel image that reaches the picture box without
+                // mapping.
+                if (type == 4)
+                {
+                    // Copies 10 values past the 256*192 pixels. The span ends read below at
+                    // Datalength + 4 and Datalength + 7 have to lie inside this copy.
+                    Marshal.Copy(data, raws, 0, 256 * 192 + 10);
+                }
+                else
+                    Marshal.Copy(data, displayBuffer, 0, 256 * 192 * 3);
+                Marshal.Copy(temp, temps, 0, 256 * 192);
+                // This is the same array as temps, not a copy. The video copy on the next line is
+                // taken before any rotation or flip runs.
+                mLastThermImage = temps;
+                mLastThermImage.CopyTo(mLastThermImage_video,0);
+                switch (RotateAngle)
+                {
+                    case 90:
+                        MyMatrixVary.RotateMatrix90(mLastThermImage, mLastThermImage_replace, irMatrixRawDataWidth, irMatrixRawDataHeight);
+                        break;
+                    case 180:
+                        MyMatrixVary.RotateMatrix180(mLastThermImage, mLastThermImage_replace, irMatrixRawDataWidth, irMatrixRawDataHeight);
+                        break;
+                    case 270:
+                        MyMatrixVary.RotateMatrix270(mLastThermImage, mLastThermImage_replace, irMatrixRawDataWidth, irMatrixRawDataHeight);
+                        break;
+                    default:
+                        break;
+                }
+
+                if (isXRoll)
+                {
+                    MyMatrixVary.FlipXMatrix(mLastThermImage, mLastThermImage_replace, irMatrixRawDataWidth, irMatrixRawDataHeight);
+                }
+
+                if (isYRoll)
+                {
+                    MyMatrixVary.FlipYMatrix(mLastThermImage, mLastThermImage_replace, irMatrixRawDataWidth, irMatrixRawDataHeight);
+                }
+
+                // The 3D view returns here, so this frame gets no palette mapping, no video copy
+                // and no picture box update.
+                if (is_show_3d)
+                {
+                    BeginInvoke(new Action(() =>
+                    {
+                        UpdateGL3D();
+
+                    }));
+                    return 0;
+                }
+
+                int max_x = 0;
+                int max_y = 0;
+                Point[] shape_points;
+                int displayBuffer_index;
+                int displayBuffer_val;
+                
+                if ( DataType == 4)
+                {
+                    if (m_fun_model == FUN_MODEL.Leakage)
+                    {
+
+                        // The leakage window centres on the first shape's hottest point once that
+                        // shape has been measured. Otherwise it centres on the frame maximum
+                        // reported by the device.
+                        if (arry_shape_len > 0 && arry_shape[0].shape_is_calculate)
+                        {
+                            m_shapes_raw = arry_shape[0].shape_points;
+                            switch (arry_shape[0].shape_type)
+                            {
+                                case 2:
+                                    // Rectangles and ellipses are passed as the first point plus a
+                                    // width and height taken from the second point.
+                                    MyShapeCompute.getRectTemp(mLastThermImage, irMatrixRawDataWidth, irMatrixRawDataHeight, new Point(m_shapes_raw[0].X, m_shapes_raw[0].Y),
+                                        m_shapes_raw[1].X - m_shapes_raw[0].X, m_shapes_raw[1].Y - m_shapes_raw[0].Y, ref atemp, ref pmax, ref tmax, ref pmin, ref tmin, ref ctemp);
+                                    break;
+                                case 3:
+                                    MyShapeCompute.getEllipseTemp(mLastThermImage, irMatrixRawDataWidth, irMatrixRawDataHeight, new Point(m_shapes_raw[0].X, m_shapes_raw[0].Y),
+                                        m_shapes_raw[1].X - m_shapes_raw[0].X, m_shapes_raw[1].Y - m_shapes_raw[0].Y, ref atemp, ref pmax, ref tmax, ref pmin, ref tmin);
+                                    break;
+                                case 4:
+                                    // The polygon takes only the first points_len points, together
+                                    // with the shape's stored min_p and max_p.
+                                    Point[] points = new Point[arry_shape[0].points_len];
+                                    for (int i = 0; i < arry_shape[0].points_len; i++)
+                                    {
+                                        points[i] = new Point(arry_shape[0].shape_points[i].X, arry_shape[0].shape_points[i].Y);
+                                    }
+                                    MyShapeCompute.getPolygonTemp(mLastThermImage, irMatrixRawDataWidth, irMatrixRawDataHeight, points, arry_shape[0].min_p, arry_shape[0].max_p, ref atemp, ref pmax, ref tmax, ref pmin, ref tmin);
+                                    break;
+                            }
+                            max_x = pmax.X;
+                            max_y = pmax.Y;
+                        }
+                        else
+                            max_x = tempPoint.max_X;
+                        // Centre a window of leakage_max_w columns each side on the hottest
+                        // column, clipped to 0..255. With leakage_max_w = 20: max_x 100 gives
+                        // 80..120, max_x 250 gives 230..255, and max_x 10 gives 0..30.
+                        if (max_x > leakage_max_w && max_x < 255 - leakage_max_w)
+                        {
+                            start_box = max_x - leakage_max_w;
+                            end_box = max_x + leakage_max_w;
+                        }
+                        else if (max_x > leakage_max_w)
+                        {
+                            start_box = max_x - leakage_max_w;
+                            end_box = 255;
+                        }
+                        else
+                        {
+                            start_box = 0;
+                            end_box = max_x + leakage_max_w;
+                        }
+                    }
+                    // The code treats raws[Datalength + 7] as the bottom of the frame's raw span
+                    // and raws[Datalength + 4] as the top. Every mapping below subtracts the
+                    // bottom and divides by this difference.
+                    datalen_par = raws[Datalength + 4] - raws[Datalength + 7];
+
+                    //判断是否调色板温宽
+                    if (is_fixed_temp_w)
+                    {
+                        if (!short_temp_width)
+                        {
+                            // With no fixed span there is nothing to divide by. The frame is
+                            // dropped and show_flag cleared, so the next frame is accepted.
+                            if (fixedLen == 0)
+                            {
+                                show_flag = false;
+                                return 0;
+                            }
+                            // Starts the divisor at the full fixed span until a slider narrows it,
+                            // which keeps it non-zero.
+                            if (datalen_par_adjust == 0)
+                            {
+                                datalen_par_adjust = fixedLen;
+                            }
+                            is_temp_width = true;
+                        }
+                    }
+                    else if (short_temp_width)
+                    {
+                        is_temp_width = false;
+                        raw_temp_min = 0;
+                    }
+                    else if (temp_width_max + temp_width_min != 0)
+                    {
+                        // Here raw_temp_min and raw_temp_max are offsets from the bottom of the
+                        // frame span, cut off as fractions of it. With datalen_par 1000,
+                        // temp_width_min 0.1 and temp_width_max 0.2, this gives raw_temp_min 100,
+                        // raw_temp_max 200 and datalen_par_adjust 700. The palette then covers
+                        // bottom+100 up to top-200.
+                        datalen_center = (int)datalen_par >> 1;
+                        is_temp_width = true;
+                        raw_temp_min = (int)((float)datalen_par * temp_width_min);
+                        raw_temp_max = (int)((float)datalen_par * temp_width_max);
+                        datalen_par_adjust = (int)((float)datalen_par * (1 - temp_width_max - temp_width_min));
+                        // Keeps the divisor used below above zero when the two cut fractions add
+                        // up to 1.
+                        if (datalen_par_adjust == 0)
+                        {
+                            datalen_par_adjust = 1;
+                        }
+                        // DevGetTempTable is given absolute raw values, so the offsets are put
+                        // back onto the span ends.
+                        UVCManage.DevGetTempTable(raws[Datalength + 7] + raw_temp_min, out lut_adjust_temp_min);
+                        UVCManage.DevGetTempTable(raws[Datalength + 4] - raw_temp_max, out lut_adjust_temp_max);
+                        // Keeps the adjusted minimum 0.1 below the maximum when both ends land on
+                        // the same table entry.
+                        if (lut_adjust_temp_max == lut_adjust_temp_min)
+                        {
+                            lut_adjust_temp_min = lut_adjust_temp_max - 0.1f;
+                        }
+                    }
+                    else
+                    {
+                        is_temp_width = false;
+                        raw_temp_min = 0;
+
+                    }
+
+                    displayBuffer_index = 0;
+                    displayBuffer_val = 0;
+
+                    //将原始灰度数据映射为图像灰度数据
+                    if (datalen_par > 255)
+                    {
+                        if (m_fun_model == FUN_MODEL.Leakage)
+                        {
+                            //在失效模式下，当图层内辨别温异图像区域数组不为0或者有固定温宽时，先铺一层灰度图，节省运算量
+                            if ((is_exact_censor && arry_shape_len > 0) || is_fixed_temp_w)
+                            {
+                                // The grey layer goes down first. The shape pass below writes
+                                // palette colour only inside shape boxes, and fixed-width pixels
+                                // outside the range are skipped, so both leave this grey showing.
+                                for (int i = 0; i < Datalength; i++)
+                                {
+                                    // Full-span mapping is 255 * (raw - bottom) / span. With span
+                                    // 1000 and a raw value 500 above the bottom, this gives 127.
+                                    // The result is clamped to 0..255 because it indexes
+                                    // bgr_pixels.
+                                    displayBuffer_val = 255 * (raws[i] - raws[Datalength + 7]) / datalen_par;
+                                    if (displayBuffer_val > 255)
+                                    {
+                                        displayBuffer_val = 255;
+                                    }
+                                    else if (displayBuffer_val < 0)
+                                    {
+                                        displayBuffer_val = 0;
+                                    }
+                                    displayBuffer[displayBuffer_index++] = (byte)displayBuffer_val;
+                                    displayBuffer[displayBuffer_index++] = (byte)displayBuffer_val;
+                                    displayBuffer[displayBuffer_index++] = (byte)displayBuffer_val;
+                                }
+                            }
+                            // Each shape pass walks the whole frame from the first pixel, so the
+                            // write index has to restart at 0.
+                            displayBuffer_index = 0;
+                            //失效模式下，开启辨别温异的话，
+                            if (is_exact_censor && arry_shape_len > 0)
+                            {
+                                for (int comTem = 0; comTem < arry_shape_len; comTem++)
+                                {
+                                    shape_points = arry_shape_video[comTem].shape_points;
+
+                                    for (int i = 0; i < Datalength; i++)
+                                    {
+                                        // The frame is 256 pixels wide, so index i lies in row i
+                                        // >> 8 and column i & 0xff. A shape from (10, 5) to (40,
+                                        // 20) starts after index 5 << 8 = 1280 and stops before 20
+                                        // << 8 = 5120, so row 20 itself is not tinted.
+                                        if (i > (shape_points[0].Y << 8) && i < (shape_points[1].Y << 8))
+                                        {
+                                            int index1 = i & 0xff;
+                                            if (index1 >= shape_points[0].X && index1 <= shape_points[1].X)
+                                            {
+                                                // In fixed-width mode raw_temp_min is an absolute
+                                                // raw value, so the frame bottom is not subtracted.
+                                                // In the temperature-width branch it is an offset,
+                                                // and both are subtracted.
+                                                if (is_fixed_temp_w)
+                                                {
+                                                    if (short_temp_width)
+                                                    {
+                                                        displayBuffer_val = 255 * (raws[i] - raws[Datalength + 7]) / datalen_par;
+                                                    }
+                                                    else
+                                                    {
+                                                        displayBuffer_val = 255 * (raws[i] - raw_temp_min) / datalen_par_adjust;
+                                                    }
+                                                }
+                                                else if (is_temp_width)
+                                                {
+                                                    displayBuffer_val = 255 * (raws[i] - raw_temp_min - raws[Datalength + 7]) / datalen_par_adjust;
+                                                }
+                                                else
+                                                {
+                                                    displayBuffer_val = 255 * (raws[i] - raws[Datalength + 7]) / datalen_par;
+                                                }
+                                                if (displayBuffer_val > 255)
+                                                {
+                                                    displayBuffer_val = 255;
+                                                }
+                                                else if (displayBuffer_val < 0)
+                                                {
+                                                    displayBuffer_val = 0;
+                                                }
+                                                displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].b;
+                                                displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].g;
+                                                displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].r;
+                                            }
+                                            else
+                                                displayBuffer_index += 3;
+                                        }
+                                        else
+                                            displayBuffer_index += 3;
+                                    }
+                                    // Reset so that the next shape again starts from the first
+                                    // pixel.
+                                    displayBuffer_index = 0;
+                                }
+                            }
+                            else if (is_fixed_temp_w)
+                            {
+                                for (int i = 0; i < Datalength; i++)
+                                {
+                                    if (is_fixed_temp_w)
+                                    {
+                                        if (short_temp_width)
+                                        {
+                                            displayBuffer_val = 255 * (raws[i] - raws[Datalength + 7]) / datalen_par;
+                                            if (displayBuffer_val > 255)
+                                            {
+                                                displayBuffer_val = 255;
+                                            }
+                                            else if (displayBuffer_val < 0)
+                                            {
+                                                displayBuffer_val = 0;
+                                            }
+                                            displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].b;
+                                            displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].g;
+                                            displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].r;
+                                        }
+                                        else if (raws[i] < raw_temp_min || raws[i] > raw_temp_max)
+                                        {
+                                            displayBuffer_index++;
+                                            displayBuffer_index++;
+                                            displayBuffer_index++;
+                                        }
+                                        else
+                                        {
+                                            displayBuffer_val = 255 * (raws[i] - raw_temp_min) / datalen_par_adjust;
+                                            if (displayBuffer_val > 255)
+                                            {
+                                                displayBuffer_val = 255;
+                                            }
+                                            else if (displayBuffer_val < 0)
+                                            {
+                                                displayBuffer_val = 0;
+                                            }
+                                            displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].b;
+                                            displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].g;
+                                            displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].r;
+                                        }
+                                    }
+                                    else 
+                                    {
+                                        if (is_temp_width)
+                                        {
+                                            displayBuffer_val = 255 * (raws[i] - raw_temp_min - raws[Datalength + 7]) / datalen_par_adjust;
+                                        }
+                                        else
+                                        {
+                                            displayBuffer_val = 255 * (raws[i] - raws[Datalength + 7]) / datalen_par;
+                                        }
+                                        if (displayBuffer_val > 255)
+                                        {
+                                            displayBuffer_val = 255;
+                                        }
+                                        else if(displayBuffer_val < 0)
+                                        {
+                                            displayBuffer_val = 0;
+                                        }
+                                        displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].b;
+                                        displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].g;
+                                        displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].r;
+                                    }
+                                }
+                            }
+                            else
+                            {
+                                for (int i = 0; i < Datalength; i++)
+                                {
+                                    if (is_temp_width)
+                                    {
+                                        displayBuffer_val = 255 * (raws[i] - raw_temp_min - raws[Datalength + 7]) / datalen_par_adjust;
+                                    }
+                                    else
+                                    {
+                                        displayBuffer_val = 255 * (raws[i] - raws[Datalength + 7]) / datalen_par;
+                                    }
+                                    if (displayBuffer_val > 255)
+                                    {
+                                        displayBuffer_val = 255;
+                                    }
+                                    else if(displayBuffer_val < 0)
+                                    {
+                                        displayBuffer_val = 0;
+                                    }
+                                    displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].b;
+                                    displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].g;
+                                    displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].r;
+                                }
+                            }
+                        }
+                        else if ((int)m_fun_model == 0)
+                        {
+                            // Colour-vary applies only when the first shape is a rectangle. The
+                            // frame is then greyed, and each rectangle, ellipse or polygon is
+                            // coloured over the box spanned by its first two points.
+                            if (is_color_vary && arry_shape_len > 0 && arry_shape[0].shape_type == 2)
+                            {
+                                for (int i = 0; i < Datalength; i++)
+                                {
+                                    displayBuffer_val = 255 * (raws[i] - raws[Datalength + 7]) / datalen_par;
+                                    if (displayBuffer_val > 255)
+                                    {
+                                        displayBuffer_val = 255;
+                                    }
+                                    else if (displayBuffer_val < 0)
+                                    {
+                                        displayBuffer_val = 0;
+                                    }
+                                    displayBuffer[displayBuffer_index++] = (byte)displayBuffer_val;
+                                    displayBuffer[displayBuffer_index++] = (byte)displayBuffer_val;
+                                    displayBuffer[displayBuffer_index++] = (byte)displayBuffer_val;
+                                }
+
+                                for (int comTem = 0; comTem < arry_shape_len; comTem++)
+                                {
+                                    SHAPE_COM com_shape = arry_shape[comTem];
+                                    if (com_shape.shape_type == 2 || com_shape.shape_type == 3 || com_shape.shape_type == 4)
+                                    {
+                                        shape_points = com_shape.shape_points;
+                                        // Each shape walks the frame from the start, so later
+                                        // shapes overwrite earlier ones where their boxes overlap.
+                                        displayBuffer_index = 0;
+                                        for (int i = 0; i < Datalength; i++)
+                                        {
+                                            if (i > (shape_points[0].Y << 8) && i < (shape_points[1].Y << 8))
+                                            {
+                                                int index1 = i & 0xff;
+                                                if (index1 >= shape_points[0].X && index1 <= shape_points[1].X)
+                                                {
+                                                    if (is_temp_width)
+                                                    {
+                                                        displayBuffer_val = 255 * (raws[i] - raw_temp_min - raws[Datalength + 7]) / datalen_par_adjust;
+                                                    }
+                                                    else
+                                                    {
+                                                        displayBuffer_val = 255 * (raws[i] - raws[Datalength + 7]) / datalen_par;
+                                                    }
+                                                    if (displayBuffer_val > 255)
+                                                    {
+                                                        displayBuffer_val = 255;
+                                                    }
+                                                    else if (displayBuffer_val < 0)
+                                                    {
+                                                        displayBuffer_val = 0;
+                                                    }
+                                                    displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].b;
+                                                    displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].g;
+                                                    displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].r;
+                                                }
+                                                else
+                                                    displayBuffer_index += 3;
+                                            }
+                                            else
+                                                displayBuffer_index += 3;
+                                        }
+                                    }
+                                }
+                            }
+                            else
+                                for (int i = 0; i < Datalength; i++)
+                                {
+                                    if (is_temp_width)
+                                    {
+                                        displayBuffer_val = 255 * (raws[i] - raw_temp_min - raws[Datalength + 7]) / datalen_par_adjust;
+                                    }
+                                    else
+                                    {
+                                        displayBuffer_val = 255 * (raws[i] - raws[Datalength + 7]) / datalen_par;
+                                    }
+                                    if (displayBuffer_val > 255)
+                                    {
+                                        displayBuffer_val = 255;
+                                    }
+                                    else if (displayBuffer_val < 0)
+                                    {
+                                        displayBuffer_val = 0;
+                                    }
+                                    displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].b;
+                                    displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].g;
+                                    displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].r;
+                                }
+                        }
+                        else
+                            for (int i = 0; i < Datalength; i++)
+                            {
+                                if (is_temp_width)
+                                {
+                                    displayBuffer_val = 255 * (raws[i] - raw_temp_min - raws[Datalength + 7]) / datalen_par_adjust;
+                                }
+                                else
+                                {
+                                    displayBuffer_val = 255 * (raws[i] - raws[Datalength + 7]) / datalen_par;
+                                }
+                                if (displayBuffer_val > 255)
+                                {
+                                    displayBuffer_val = 255;
+                                }
+                                else if (displayBuffer_val < 0)
+                                {
+                                    displayBuffer_val = 0;
+                                }
+                                displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].b;
+                                displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].g;
+                                displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].r;
+                            }
+                    }
+                    else if (m_fun_model == FUN_MODEL.Leakage)
+                    {
+                        //在失效模式下，当图层内辨别温异图像区域数组不为0或者有固定温宽时，先铺一层灰度图，节省运算量
+                        if (is_fixed_temp_w || (is_exact_censor && arry_shape_len > 0))
+                        {
+                            for (int i = 0; i < Datalength; i++)
+                            {
+                                // Narrow spans are not stretched: one raw step is one palette
+                                // step, centred on entry 128. With span 100, a raw value at
+                                // bottom+50 maps to 128 and one at the bottom maps to 78.
+                                displayBuffer_val = 128 + (raws[i] - raws[Datalength + 7] - (datalen_par >> 1));
+                                if (displayBuffer_val > 255)
+                                {
+                                    displayBuffer_val = 255;
+                                }
+                                else if (displayBuffer_val < 0)
+                                {
+                                    displayBuffer_val = 0;
+                                }
+                                displayBuffer[displayBuffer_index++] = (byte)displayBuffer_val;
+                                displayBuffer[displayBuffer_index++] = (byte)displayBuffer_val;
+                                displayBuffer[displayBuffer_index++] = (byte)displayBuffer_val;
+                            }
+                        }
+                        displayBuffer_index = 0;
+                        //失效模式下
+                        if (is_exact_censor && arry_shape_len > 0)
+                        {
+                            for (int comTem = 0; comTem < arry_shape_len; comTem++)
+                            {
+                                shape_points = arry_shape_video[comTem].shape_points;
+
+                                for (int i = 0; i < Datalength; i++)
+                                {
+                                    if (i > (shape_points[0].Y << 8) && i < (shape_points[1].Y << 8))
+                                    {
+                                        int index1 = i & 0xff;
+                                        if (index1 >= shape_points[0].X && index1 <= shape_points[1].X)
+                                        {
+                                            if (is_fixed_temp_w)
+                                            {
+                                                if (short_temp_width)
+                                                {
+                                                    displayBuffer_val = 128 + (raws[i] - raws[Datalength + 7] - (datalen_par >> 1));
+                                                }
+                                                else
+                                                {
+                                                    // Same centring on the fixed range: subtract its
+                                                    // absolute start and half its width.
+                                                    displayBuffer_val = 128 + (raws[i] - raw_temp_min - (datalen_par_adjust >> 1));
+                                                }
+                                            }
+                                            else if (is_temp_width)
+                                            {
+                                                displayBuffer_val = 128 + (raws[i] - raws[Datalength + 7] - raw_temp_min - (datalen_par_adjust >> 1));
+                                            }
+                                            else
+                                            {
+                                                displayBuffer_val = 128 + (raws[i] - raws[Datalength + 7] - (datalen_par >> 1));
+                                            }
+                                            if (displayBuffer_val > 255)
+                                            {
+                                                displayBuffer_val = 255;
+                                            }
+                                            else if (displayBuffer_val < 0)
+                                            {
+                                                displayBuffer_val = 0;
+                                            }
+                                            displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].b;
+                                            displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].g;
+                                            displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].r;
+                                        }
+                                        else
+                                            displayBuffer_index += 3;
+                                    }
+                                    else
+                                        displayBuffer_index += 3;
+                                }
+                                displayBuffer_index = 0;
+                            }
+                        }
+                        else if (is_fixed_temp_w)
+                        {
+                            for (int i = 0; i < Datalength; i++)
+                            {
+                                if (is_fixed_temp_w)
+                                {
+                                    if (short_temp_width)
+                                    {
+                                        displayBuffer_val = 128 + (raws[i] - raws[Datalength + 7] - (datalen_par >> 1));
+                                        if (displayBuffer_val > 255)
+                                        {
+                                            displayBuffer_val = 255;
+                                        }
+                                        else if (displayBuffer_val < 0)
+                                        {
+                                            displayBuffer_val = 0;
+                                        }
+                                        displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].b;
+                                        displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].g;
+                                        displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].r;
+                                    }
+                                    else if (raws[i] < raw_temp_min || raws[i] > raw_temp_max)
+                                    {
+                                        // Stepping over the 3 bytes leaves this pixel's grey from
+                                        // the layer above.
+                                        displayBuffer_index++;
+                                        displayBuffer_index++;
+                                        displayBuffer_index++;
+                                    }
+                                    else
+                                    {
+                                        displayBuffer_val = 128 + (raws[i] - raw_temp_min - (datalen_par_adjust >> 1));
+                                        if (displayBuffer_val > 255)
+                                        {
+                                            displayBuffer_val = 255;
+                                        }
+                                        else if (displayBuffer_val < 0)
+                                        {
+                                            displayBuffer_val = 0;
+                                        }
+                                        displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].b;
+                                        displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].g;
+                                        displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].r;
+                                    }
+                                }
+                                else 
+                                {
+                                    if (is_temp_width)
+                                    {
+                                        displayBuffer_val = 128 + (raws[i] - raws[Datalength + 7] - raw_temp_min - (datalen_par_adjust >> 1));
+                                    }
+                                    else
+                                    {
+                                        displayBuffer_val = 128 + (raws[i] - raws[Datalength + 7] - (datalen_par >> 1));
+                                    }
+                                    if (displayBuffer_val > 255)
+                                    {
+                                        displayBuffer_val = 255;
+                                    }
+                                    else if (displayBuffer_val < 0)
+                                    {
+                                        displayBuffer_val = 0;
+                                    }
+                                    displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].b;
+                                    displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].g;
+                                    displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].r;
+                                }
+                            }
+                        }
+                        else
+                        {
+                            for (int i = 0; i < Datalength; i++)
+                            {
+                                if (is_temp_width)
+                                {
+                                    displayBuffer_val = 128 + (raws[i] - raws[Datalength + 7] - raw_temp_min - (datalen_par_adjust >> 1));
+                                }
+                                else
+                                {
+                                    displayBuffer_val = 128 + (raws[i] - raws[Datalength + 7] - (datalen_par >> 1));
+                                }
+                                if (displayBuffer_val > 255)
+                                {
+                                    displayBuffer_val = 255;
+                                }
+                                else if (displayBuffer_val < 0)
+                                {
+                                    displayBuffer_val = 0;
+                                }
+                                displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].b;
+                                displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].g;
+                                displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].r;
+                            }
+                        }
+                    }
+                    else if ((int)m_fun_model == 0)
+                    {
+                        if (is_color_vary && arry_shape_len > 0 && arry_shape[0].shape_type == 2)
+                        {
+                            for (int i = 0; i < Datalength; i++)
+                            {
+                                displayBuffer_val = 128 + (raws[i] - raws[Datalength + 7] - (datalen_par >> 1));
+                                if (displayBuffer_val > 255)
+                                {
+                                    displayBuffer_val = 255;
+                                }
+                                else if (displayBuffer_val < 0)
+                                {
+                                    displayBuffer_val = 0;
+                                }
+                                displayBuffer[displayBuffer_index++] = (byte)displayBuffer_val;
+                                displayBuffer[displayBuffer_index++] = (byte)displayBuffer_val;
+                                displayBuffer[displayBuffer_index++] = (byte)displayBuffer_val;
+                            }
+
+                            for (int comTem = 0; comTem < arry_shape_len; comTem++)
+                            {
+                                SHAPE_COM com_shape = arry_shape[comTem];
+                                if (com_shape.shape_type == 2 || com_shape.shape_type == 3 || com_shape.shape_type == 4)
+                                {
+                                    shape_points = com_shape.shape_points;
+                                    displayBuffer_index = 0;
+                                    for (int i = 0; i < Datalength; i++)
+                                    {
+                                        if (i > (shape_points[0].Y << 8) && i < (shape_points[1].Y << 8))
+                                        {
+                                            int index1 = i & 0xff;
+                                            if (index1 >= shape_points[0].X && index1 <= shape_points[1].X)
+                                            {
+                                                displayBuffer_val = 128 + (raws[i] - raws[Datalength + 7] - (datalen_par >> 1));
+                                                if (displayBuffer_val > 255)
+                                                {
+                                                    displayBuffer_val = 255;
+                                                }
+                                                else if (displayBuffer_val < 0)
+                                                {
+                                                    displayBuffer_val = 0;
+                                                }
+                                                displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].b;
+                                                displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].g;
+                                                displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].r;
+                                            }
+                                            else
+                                                displayBuffer_index += 3;
+                                        }
+                                        else
+                                            displayBuffer_index += 3;
+                                    }
+                                }
+                            }
+                        }
+                        else
+                            for (int i = 0; i < Datalength; i++)
+                            {
+                                displayBuffer_val = 128 + (raws[i] - raws[Datalength + 7] - (datalen_par >> 1));
+                                if (displayBuffer_val > 255)
+                                {
+                                    displayBuffer_val = 255;
+                                }
+                                displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].b;
+                                displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].g;
+                                displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].r;
+                            }
+                    }
+                    else
+                        for (int i = 0; i < Datalength; i++)
+                        {
+                            if (is_temp_width)
+                            {
+                                displayBuffer_val = 128 + (raws[i] - raws[Datalength + 7] - raw_temp_min - (datalen_par_adjust >> 1));
+                            }
+                            else
+                            {
+                                displayBuffer_val = 128 + (raws[i] - raws[Datalength + 7] - (datalen_par >> 1));
+                            }
+                            if (displayBuffer_val > 255)
+                            {
+                                displayBuffer_val = 255;
+                            }
+                            if (displayBuffer_val < 0)
+                            {
+                                displayBuffer_val = 0;
+                            }
+                            displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].b;
+                            displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].g;
+                            displayBuffer[displayBuffer_index++] = bgr_pixels[displayBuffer_val].r;
+                        }
+                }
+                // Snapshot for video, taken before the hand-off, because the next callback writes
+                // into displayBuffer again.
+                displayBuffer.CopyTo(displayBuffer_video,0);
+                // BeginInvoke queues the update on the UI thread without waiting, so this callback
+                // returns at once.
+                BeginInvoke(new Action(() =>
+                {
+                    UpdatePictureBox();
+                }));
+            }
+            else
+                show_flag = false;
+
+            return 0;
+        }
+        /// <summary>
+        /// Draws a red arrow 4 px wide from (25, 5) down to (25, 100), with filled caps at both
+        /// ends. The start cap is 5 wide and 10 high, the end cap 6 by 6.
+        /// </summary>
+        private void MyDrawArrow(Graphics g, Color color)
+        {
+            AdjustableArrowCap bigArrow = new AdjustableArrowCap(6f, 6f, true);
+            Pen pen1 = new Pen(Color.Red, 4);
+            pen1.CustomStartCap = new AdjustableArrowCap(5, 10f, true);
+            pen1.CustomEndCap = bigArrow;
+            g.DrawLine(pen1, 25, 5, 25, 100);
+        }
+        /// <summary>
+        /// Stops the looping warning once no MakeWarnings call has come for GdSoundIntervalSeconds.
+        /// With an interval of 3, the sound stops on the first call more than 3 s after the last
+        /// warning.
+        /// </summary>
+        private void TryCancelWarning()
+        {
+            DateTime cts = DateTime.Now;
+            if (gbSoundWarningPlaying)
+            {
+                if ((cts - gtsLastSound).TotalSeconds > mainData.GdSoundIntervalSeconds)
+                {
+                    gbSoundWarningPlaying = false;
+                    gWarningSound.Stop();
+                }
+            }
+        }
+        /// <summary>
+        /// Each call pushes the stop time further out. The loop starts only on the first call, so
+        /// repeated warnings do not restart the sound.
+        /// </summary>
+        private void MakeWarnings()
+        {
+            DateTime cts = DateTime.Now;
+            gtsLastSound = cts;
+            if (!gbSoundWarningPlaying)
+            {
+                gbSoundWarningPlaying = true;
+                gWarningSound.PlayLooping();
+            }
+        }
+        private void panel_lut_3_Click(object sender, EventArgs e)
+        {
+            UpdateLut(2);
+        }
+
+        private void panel_lut_4_Click(object sender, EventArgs e)
+        {
+            UpdateLut(3);
+        }
+
+        private void panel_lut_5_Click(object sender, EventArgs e)
+        {
+            UpdateLut(4);
+        }
+
+        private void panel_lut_2_Click(object sender, EventArgs e)
+        {
+            UpdateLut(1);
+        }
+        private void label_pcb_Click(object sender, EventArgs e)
+        {
+            CutoverFun((int)FUN_MODEL.Leakage);
+        }
+
+        private void label_3d_Click(object sender, EventArgs e)
+        {
+            CutoverFun((int)FUN_MODEL.heat_3d);
+        }
+        private void label_compared_Click(object sender, EventArgs e)
+        {
+            // Switches only when not already comparing, so a repeated click does not run
+            // CutoverFun again.
+            if (m_fun_model != FUN_MODEL.Compared)
+                CutoverFun((int)FUN_MODEL.Compared);
+        }
+        private void label_expert_Click(object sender, EventArgs e)
+        {
+
+        }
+        /// <summary>
+        /// Palette panels are numbered from 1 and palettes from 0.
+        /// </summary>
+        private void panel_lut_1_Click(object sender, EventArgs e)
+        {
+            UpdateLut(0);
+        }
+        private void panel_but_fast_MouseEnter(object sender, EventArgs e)
+        {
+            panel_fast.BackgroundImage = Resources.fast_inquire_sel;
+        }
+
+        private void panel_but_fast_MouseLeave(object sender, EventArgs e)
+        {
+            panel_fast.BackgroundImage = Resources.fast_inquire;
+        }
+
+        private void panel_but_box_MouseEnter(object sender, EventArgs e)
+        {
+            UpdateButBack(panel44, true);
+        }
+
+        private void panel_but_box_MouseLeave(object sender, EventArgs e)
+        {
+            UpdateButBack(panel44, false);
+        }
+        /// <summary>
+        /// Swaps a button's background between the hover and normal images.
+        /// </summary>
+        private void UpdateButBack(Panel panel, bool is_enter)
+        {
+            if (is_enter)
+            {
+                panel.BackgroundImage = Resources.select_but;
+            }
+            else
+            {
+                panel.BackgroundImage = Resources.but_back;
+            }
+        }
+        private void label_but_height_temp_MouseEnter(object sender, EventArgs e)
+        {
+            UpdateButBack(panel38, true);
+        }
+        private void label_but_height_temp_MouseLeave(object sender, EventArgs e)
+        {
+            UpdateButBack(panel38, false);
+        }
+        private void label_reset_MouseEnter(object sender, EventArgs e)
+        {
+            UpdateButBack(panel41, true);
+        }
+        private void label_reset_MouseLeave(object sender, EventArgs e)
+        {
+            UpdateButBack(panel41, false);
+        }
+        private void label_but_pic_MouseEnter(object sender, EventArgs e)
+        {
+            UpdateButBack(panel40, true);
+        }
+        private void label_but_pic_MouseLeave(object sender, EventArgs e)
+        {
+            UpdateButBack(panel40, false);
+        }
+        private void label_but_remark_MouseEnter(object sender, EventArgs e)
+        {
+            UpdateButBack(panel29, true);
+        }
+        private void label_but_remark_MouseLeave(object sender, EventArgs e)
+        {
+            UpdateButBack(panel29, false);
+        }
+        private void label_but_Alert_MouseEnter(object sender, EventArgs e)
+        {
+            UpdateButBack(panel39, true);
+        }
+        private void label_but_Alert_MouseLeave(object sender, EventArgs e)
+        {
+            panel39.BackgroundImage = null;
+        }
+        /// <summary>
+        /// lut_num keeps the press position, and moves are measured from it.
+        /// </summary>
+        private void panel_lut_min_but_MouseDown(object sender, MouseEventArgs e)
+        {
+            is_lut_min = true;
+            lut_num = e.Y;
+        }
+
+        private void panel_lut_min_but_MouseMove(object sender, MouseEventArgs e)
+        {
+            if (is_lut_min)
+            {
+                int panel_height_max = panel_lut_min.Height;
+                int panel_bottom_h = panel_lut_bottom.Height - panel_height_max;
+                // Dragging up gives a negative change and makes the bottom panel taller. The
+                // height is clamped between the bare handle and the space left under the top
+                // panel, so the minimum handle cannot pass the maximum one.
+                int will_change_value = e.Y - lut_num;
+                int next_height = 0;
+                if (panel_bottom_h - will_change_value > panel_temp_show_height.Height - panel_lut_top.Height + panel_lut_max.Height)
+                {
+                    next_height = panel_temp_show_height.Height - panel_lut_top.Height + panel_lut_max.Height + panel_height_max;
+                }
+                else if (panel_bottom_h - will_change_value < 0)
+                {
+                    next_height = panel_height_max;
+                }
+                else
+                {
+                    next_height = panel_bottom_h - will_change_value + panel_height_max;
+                }
+                panel_lut_bottom.Height = next_height;
+                if (is_fixed_temp_w)
+                {
+                    // Converts the handle's travel into raw steps of the fixed span. With fixedLen
+                    // 2000, 100 px of travel over a 400 px scale gives 500, so raw_temp_min
+                    // becomes fixedStartRaw + 500.
+                    int change_value_temp = (int)((fixedLen) * (next_height - panel_height_max) * 1.0f / panel_temp_show_height.Height);
+                    raw_temp_min = fixedStartRaw + change_value_temp;
+                    datalen_par_adjust = raw_temp_max - raw_temp_min;
+                    UVCManage.DevGetTempTable(raw_temp_min, out float temp);
+                    // The round trip through the temperature table, less DevRegulate, snaps
+                    // raw_temp_min to a raw value the table maps back to. The divisor is then
+                    // recomputed after the snap.
+                    UVCManage.DevGetTempToRaw((temp - mainData.DevRegulate), out raw_temp_min, out int index, 0.1f);
+                    datalen_par_adjust = raw_temp_max - raw_temp_min;
+                    // TempUnit 1 shows the table temperature as it is, and other units go through
+                    // UnitConversion. Either way the label is kept at least 0.1 below the maximum
+                    // label.
+                    if (mainData.TempUnit == 1)
+                    {
+                        // Convert.ToSingle parses with the current culture, as ToString("0.0")
+                        // formats with it, so the label reads back as written. Non-numeric text
+                        // throws.
+                        if (temp >= Convert.ToSingle(label_lut_adjust_max.Text))
+                        {
+                            temp = Convert.ToSingle(label_lut_adjust_max.Text) - 0.1f;
+                        }
+                        label_lut_adjust_min.Text = temp.ToString("0.0");
+                    }
+                    else
+                    {
+                        temp = UnitConversion(1, temp);
+                        if (temp >= Convert.ToSingle(label_lut_adjust_max.Text))
+                        {
+                            temp = Convert.ToSingle(label_lut_adjust_max.Text) - 0.1f;
+                        }
+                        label_lut_adjust_min.Text = temp.ToString("0.0");
+                    }
+                }
+                else
+                {
+                    // Without a fixed width, the cut is kept as a fraction of the scale height,
+                    // which the frame callback reads on every frame. With 100 px over 400 px this
+                    // is 0.25.
+                    temp_width_min = (next_height - panel_height_max) * 1.0f / panel_temp_show_height.Height;
+                    if (m_fun_model == FUN_MODEL.heat_3d)
+                    {
+                        // The 3D path returns before the 2D mapping, so the new width has to be
+                        // pushed to the grid here.
+                        grid.UpdateGLPar(mainData.TempWidthType, mainData.Temp_line_start, mainData.Temp_line_end, mainData.SmoothGrade3D);
+                    }
+                }
+                
+                // At the rest position the range returns to the full fixed start, and the handle
+                // is held at its bare height.
+                if (panel_lut_bottom.Height <= panel_height_max)
+                {
+                    if (mainData.TempUnit == 1)
+                    {
+                        label_lut_adjust_min.Text = mainData.Fixed_temp_min.ToString("0.0");
+                    }
+                    else
+                    {
+                        label_lut_adjust_min.Text = UnitConversion(1, mainData.Fixed_temp_min).ToString("0.0");
+                    }
+                    raw_temp_min = fixedStartRaw;
+                    datalen_par_adjust = raw_temp_max - raw_temp_min;
+                    panel_lut_bottom.Height = panel_height_max;
+                }
+            }
+
+        }
+
+        private void panel_lut_min_but_MouseUp(object sender, MouseEventArgs e)
+        {
+            is_lut_min = false;
+        }
+
+        private void panel_lut_max_but_MouseDown(object sender, MouseEventArgs e)
+        {
+            is_lut_max = true;
+            lut_num = e.Y;
+        }
+
+        private void panel_lut_max_but_MouseMove(object sender, MouseEventArgs e)
+        {
+            if (is_lut_max)
+            {
+                int panel_height_max = panel_lut_max.Height;
+                // Mirror of the minimum handle: dragging down makes the top panel taller. It is
+                // clamped so that it cannot pass the minimum handle.
+                int panel_top_h = panel_lut_top.Height - panel_height_max;
+                int will_change_value = e.Y - lut_num;
+                int next_height = 0;
+                if (panel_top_h + will_change_value > panel_temp_show_height.Height - panel_lut_bottom.Height + panel_lut_min.Height)
+                {
+                    next_height = panel_temp_show_height.Height - panel_lut_bottom.Height + panel_lut_min.Height + panel_height_max;
+                }
+                else if (panel_top_h + will_change_value < 0)
+                {
+                    next_height = panel_height_max;
+                }
+                else
+                {
+                    next_height = panel_top_h + will_change_value + panel_height_max;
+                }
+                panel_lut_top.Height = next_height;
+                if (is_fixed_temp_w)
+                {
+                    // Travel of the top handle lowers raw_temp_max below fixedEndRaw by the same
+                    // proportion of fixedLen.
+                    int change_value_temp = (int)((fixedLen) * (next_height - panel_height_max) * 1.0f / panel_temp_show_height.Height);
+                    raw_temp_max = fixedEndRaw - change_value_temp;
+                    UVCManage.DevGetTempTable(raw_temp_max, out float temp);
+                    // Same snap through the temperature table as for the minimum. The divisor uses
+                    // the snapped value.
+                    UVCManage.DevGetTempToRaw((temp - mainData.DevRegulate), out raw_temp_max, out int index, 0.1f);
+                    datalen_par_adjust = raw_temp_max - raw_temp_min;
+                    if (mainData.TempUnit == 1)
+                    {
+                        // Keeps the maximum label at least 0.1 above the minimum label.
+                        if (temp <= Convert.ToSingle(label_lut_adjust_min.Text))
+                        {
+                            temp = Convert.ToSingle(label_lut_adjust_min.Text) + 0.1f;
+                        }
+                        label_lut_adjust_max.Text = temp.ToString("0.0");
+                    }
+                    else
+                    {
+                        temp = UnitConversion(1, temp);
+                        if (temp <= Convert.ToSingle(label_lut_adjust_min.Text))
+                        {
+                            temp = Convert.ToSingle(label_lut_adjust_min.Text) + 0.1f;
+                        }
+                        label_lut_adjust_max.Text = temp.ToString("0.0");
+                    }
+                }
+                else
+                {
+                    // Kept as a fraction of the scale height, like temp_width_min. Together they
+                    // must stay below 1, or the frame callback forces the divisor to 1.
+                    temp_width_max = (next_height - panel_height_max) * 1.0f / panel_temp_show_height.Height;
+                    if (m_fun_model == FUN_MODEL.heat_3d)
+                    {
+                        grid.UpdateGLPar(mainData.TempWidthType, mainData.Temp_line_start, mainData.Temp_line_end, mainData.SmoothGrade3D);
+                    }
+                }
+                // At the rest position the top of the range returns to fixedEndRaw. The label is
+                // reset only in fixed-width mode.
+                if (panel_lut_top.Height <= panel_height_max)
+                {
+                    if (is_fixed_temp_w)
+                    {
+                        if (mainData.TempUnit == 1)
+                        {
+                            label_lut_adjust_max.Text = mainData.Fixed_temp_max.ToString("0.0");
+                        }
+                        else
+                        {
+                            label_lut_adjust_max.Text = UnitConversion(1, mainData.Fixed_temp_max).ToString("0.0");
+                        }
+                    }
+                    raw_temp_max = fixedEndRaw;
+                    datalen_par_adjust = raw_temp_max - raw_temp_min;
+                    panel_lut_top.Height = panel_height_max;
+                }
+            }
+        }
+
+        private void panel_lut_max_but_MouseUp(object sender, MouseEventArgs e)
+        {
+            is_lut_max = false;
+        }
+
+        private void pictureBox_lut_MouseDown(object sender, MouseEventArgs e)
+        {
+            is_lut_pic = true;
+            lut_num = e.Y;
+        }
+    }
+}
