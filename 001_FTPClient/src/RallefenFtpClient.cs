@@ -210,7 +210,7 @@ namespace FTPClient
         /// <returns>FtpWebRequest 对象</returns>
         private FtpWebRequest CreateRequest(string url, string method)
         {
-            FtpWebRequest request = (FtpWebRequest)WebRequest.Create(url);
+            FtpWebRequest request = (FtpWebRequest)WebRequest.Create(new UriBuilder(url) { Port = port }.Uri);
             request.Credentials = new NetworkCredential(userId, password);
             request.Proxy = this.proxy;
             // With KeepAlive off, the control connection closes after each request, so every
@@ -221,6 +221,13 @@ namespace FTPClient
             request.EnableSsl = this.enableSsl;
             request.Method = method;
             return request;
+        }
+
+        // ErrorCode is the FTP status code of the server's reply, or -1 when there is none.
+        private void OnTransferFailed(Exception ex)
+        {
+            FtpWebResponse response = (ex as WebException)?.Response as FtpWebResponse;
+            TransferFailed(response == null ? (short)-1 : (short)response.StatusCode, ex.Message);
         }
 
         public bool TextSet(string str)
@@ -247,23 +254,35 @@ namespace FTPClient
             if (localFile.Exists)
             {
                 string url = this.Host.TrimEnd('/') + this.RemotePath + remoteFileName;
-                using (Stream requestStream = CreateRequest(url, WebRequestMethods.Ftp.UploadFile).GetRequestStream())
+                try
                 {
-                    using (FileStream fs = localFile.OpenRead())
-                    { 
-                        byte[] buffer = new byte[4096];
-                        int readLength = fs.Read(buffer, 0, buffer.Length);
-                        while (readLength > 0)
-                        {
-                            requestStream.Write(buffer, 0, readLength);
-                            readLength = fs.Read(buffer, 0, buffer.Length);
+                    using (Stream requestStream = CreateRequest(url, WebRequestMethods.Ftp.UploadFile).GetRequestStream())
+                    {
+                        Connected();
+                        using (FileStream fs = localFile.OpenRead())
+                        { 
+                            byte[] buffer = new byte[4096];
+                            int readLength = fs.Read(buffer, 0, buffer.Length);
+                            while (readLength > 0)
+                            {
+                                requestStream.Write(buffer, 0, readLength);
+                                Transferring(fs.Position, fs.Length);
+                                readLength = fs.Read(buffer, 0, buffer.Length);
+                            }
+                            fs.Close();
+                            // This is set only after every byte of the local file has been written to
+                            // the request stream.
+                            flag = true;
                         }
-                        fs.Close();
-                        // This is set only after every byte of the local file has been written to
-                        // the request stream.
-                        flag = true;
                     }
                 }
+                catch (Exception ex)
+                {
+                    OnTransferFailed(ex);
+                    throw;
+                }
+                TransferFinished(remoteFileName);
+                Disconnected();
             }
             else
             {
@@ -295,32 +314,42 @@ namespace FTPClient
                 // transfer begin at offset 1000.
                 request.ContentOffset = outputStream.Length;
 
-                using (FtpWebResponse response = (FtpWebResponse)request.GetResponse())
+                try
                 {
-                    //将本地文件的读写指针移到续传位置
-
-                    outputStream.Position = outputStream.Length;
-
-                    byte[] buffer = new byte[4096];
-                    int readLength = response.GetResponseStream().Read(buffer, 0, buffer.Length);
-
-                    while (readLength > 0)
+                    using (FtpWebResponse response = (FtpWebResponse)request.GetResponse())
                     {
-                        outputStream.Write(buffer, 0, readLength);
-                        //响应的文件中读取数据
-                        readLength = response.GetResponseStream().Read(buffer, 0, buffer.Length);
-                        // This passes the size of the chunk just read, not a running total. It is
-                        // raised after the next read, so the first chunk is not reported, and the
-                        // last call passes 0.
-                        DownLoadLength(readLength);   //进度条更新
-                        
-                    }
-                    response.GetResponseStream().Close();
+                        Connected();
+                        //将本地文件的读写指针移到续传位置
+
+                        outputStream.Position = outputStream.Length;
+
+                        byte[] buffer = new byte[4096];
+                        int readLength = response.GetResponseStream().Read(buffer, 0, buffer.Length);
+
+                        while (readLength > 0)
+                        {
+                            outputStream.Write(buffer, 0, readLength);
+                            // This passes the size of the chunk just written, not a running total.
+                            DownLoadLength(readLength);   //进度条更新
+                            // The total is the length the server announces, or -1 when it gives none.
+                            Transferring(outputStream.Position - request.ContentOffset, response.ContentLength);
+                            //响应的文件中读取数据
+                            readLength = response.GetResponseStream().Read(buffer, 0, buffer.Length);
+                        }
+                        response.GetResponseStream().Close();
                     
+                    }
+                }
+                catch (Exception ex)
+                {
+                    OnTransferFailed(ex);
+                    throw;
                 }
                 // This is raised only when the whole response has been copied. If any step throws,
                 // the event is skipped and the exception reaches the caller.
                 DownLoadFinished(serverName);
+                TransferFinished(serverName);
+                Disconnected();
                 flag = true;
             }
 
@@ -332,8 +361,7 @@ namespace FTPClient
         {
             string NFile = serverName;
             // The name requested from the server has ".tif" replaced with ".jpg", for example
-            // "p.tif" becomes "p.jpg". The size below is still requested for the name as passed
-            // in.
+            // "p.tif" becomes "p.jpg", and the size below is requested for that name too.
             NFile = NFile.Replace(".tif", ".jpg");
             string url = Host.TrimEnd('/') + RemotePath + NFile;
             FtpWebRequest ftp = CreateRequest(url, WebRequestMethods.Ftp.DownloadFile);
@@ -341,7 +369,7 @@ namespace FTPClient
             Stream stream = response.GetResponseStream();
 
             // An empty folder name makes GetFileSize look directly under RemotePath.
-            long filesize = GetFileSize("", serverName);
+            long filesize = GetFileSize("", NFile);
             // Subscribers receive the same open response stream that is returned, so reading it in
             // a handler uses up data the caller would otherwise read.
             TransferFinishedGetStream(serverName, stream, filesize);
@@ -388,7 +416,7 @@ namespace FTPClient
             if ("".Equals(folderName))
                 url = Host.TrimEnd('/') + this.RemotePath;
             else
-                url = Host.TrimEnd('/') + this.RemotePath + folderName + this.RemotePath;
+                url = Host.TrimEnd('/') + this.RemotePath + folderName + "/";
             using (FtpWebResponse response = (FtpWebResponse)this.CreateRequest(url, WebRequestMethods.Ftp.ListDirectory).GetResponse())
             {
                 // The listing is decoded with the system's default code page, so non-ASCII names
@@ -488,7 +516,7 @@ namespace FTPClient
             if ("".Equals(folderName))
                 url = Host.TrimEnd('/') + this.RemotePath + fileName;
             else
-                url = Host.TrimEnd('/') + this.RemotePath + folderName + this.RemotePath + fileName;
+                url = Host.TrimEnd('/') + this.RemotePath + folderName + "/" + fileName;
             using (FtpWebResponse response = (FtpWebResponse)this.CreateRequest(url, WebRequestMethods.Ftp.GetFileSize).GetResponse())
             {
                 // The server's SIZE reply is delivered as ContentLength, and it is in bytes.
@@ -535,17 +563,31 @@ namespace FTPClient
             if ((stream != null) && stream.CanRead)
             {
                 string url = this.Host.TrimEnd('/') + this.RemotePath + remoteFileName;
-                using (Stream requestStream = this.CreateRequest(url, WebRequestMethods.Ftp.AppendFile).GetRequestStream())
+                try
                 {
-                    byte[] buffer = new byte[4096];
-                    int readLength = stream.Read(buffer, 0, buffer.Length);
-                    while (readLength > 0)
+                    using (Stream requestStream = this.CreateRequest(url, WebRequestMethods.Ftp.AppendFile).GetRequestStream())
                     {
-                        requestStream.Write(buffer, 0, readLength);
-                        readLength = stream.Read(buffer, 0, buffer.Length);
+                        Connected();
+                        long total = stream.CanSeek ? stream.Length - stream.Position : -1, sent = 0;
+                        byte[] buffer = new byte[4096];
+                        int readLength = stream.Read(buffer, 0, buffer.Length);
+                        while (readLength > 0)
+                        {
+                            requestStream.Write(buffer, 0, readLength);
+                            sent += readLength;
+                            Transferring(sent, total);
+                            readLength = stream.Read(buffer, 0, buffer.Length);
+                        }
+                        flag = true;
                     }
-                    flag = true;
                 }
+                catch (Exception ex)
+                {
+                    OnTransferFailed(ex);
+                    throw;
+                }
+                TransferFinished(remoteFileName);
+                Disconnected();
             }
             return flag;
         }
