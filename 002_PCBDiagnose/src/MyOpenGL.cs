@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using SharpGL;
+using SharpGL.SceneGraph;
 using SharpGL.SceneGraph.Cameras;
 using SharpGL.SceneGraph.Core;
 using SharpGL.SceneGraph.Effects;

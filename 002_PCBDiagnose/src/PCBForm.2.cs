@@ -1043,6 +1043,14 @@ namespace PCBDiagnose
             }
         }
 
+        private void pictureBox_display_MouseDown(object sender, MouseEventArgs e)
+        {
+        }
+
+        private void pictureBox_display_MouseDoubleClick(object sender, MouseEventArgs e)
+        {
+        }
+
         /// <summary>
         /// Fits the raw frame into the picture box with its aspect ratio kept. A zero-size box, for
         /// example when the window is minimised, is skipped so imgShowWidth and imgShowHeight never

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using SharpGL.SceneGraph.Cameras;
-using TemperatureAlarm;
 using SharpGL.SceneGraph;
 using SharpGL.SceneGraph.Effects;
 using SharpGL.SceneGraph.Assets;
@@ -12,8 +11,6 @@ using SharpGL.SceneGraph.Primitives;
 using SharpGL;
 using SharpGL.SceneGraph.Core;
 using System.Drawing.Imaging;
-using GalviLor.MySharpGLP6050;
-using GalviLor;
 using Accord.Video.FFMPEG;
 using System.Drawing.Drawing2D;
 
@@ -182,6 +179,15 @@ namespace PCBDiagnose
                 result = (temp - 32f) * 5f / 9f;
             }
             return result;
+        }
+        private void panel_but_spin_Click(object sender, EventArgs e)
+        {
+        }
+        private void panel_but_roll_Click(object sender, EventArgs e)
+        {
+        }
+        private void panel_but_roll_Y_Click(object sender, EventArgs e)
+        {
         }
         private void RotateShape(SHAPE_COM shape, int rotateType)
         {

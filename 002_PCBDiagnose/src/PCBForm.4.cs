@@ -5,11 +5,11 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
 using SharpGL.SceneGraph;
-using UVCManage;
+using static PCBDiagnose.UVCManage;
 using Accord.Video.FFMPEG;
 using System.Timers;
 using System.Windows.Forms.DataVisualization.Charting;
-using FTPClientDemo;
+using FTPClient;
 using System.Net.Sockets;
 
 namespace PCBDiagnose

@@ -522,6 +522,19 @@ namespace PCBDiagnose
             keyTimer.Start();
         }
 
+        private void DeleteSelectShape()
+        {
+        }
+        private void DeleteSelectLabel()
+        {
+        }
+        private void DeleteSelectPoint()
+        {
+        }
+        private void ResetView()
+        {
+        }
+
         /**
          * 画完结束
          */

@@ -819,6 +819,325 @@ namespace PCBDiagnose
             return 0;
         }
         /// <summary>
+        /// Shows the frame displayCallback left in displayBuffer: turned the same way as the
+        /// temperatures, scaled to imgShowWidth by imgShowHeight in the middle of the picture box,
+        /// with the shapes, labels, points, cursor readout and max/min markers drawn on it. Then
+        /// the scale labels, the alarm, the chart values and a requested picture follow the frame,
+        /// and show_flag is cleared so the next frame is taken.
+        /// </summary>
+        private void UpdatePictureBox()
+        {
+            int width = pictureBox_display.Width;
+            int height = pictureBox_display.Height;
+            if (width == 0 || height == 0)
+            {
+                show_flag = false;
+                return;
+            }
+            // The rotation first (from the sensor size), then the flips on the rotated size.
+            MyRgbMatrixVary.rgb24_rotate_90(displayBuffer, dst_rgb, irRawDataWidth, irRawDataHeight, RotateAngle);
+            if (isXRoll)
+            {
+                MyRgbMatrixVary.rgb24_flip(displayBuffer, dst_rgb, irMatrixRawDataWidth, irMatrixRawDataHeight, 0);
+            }
+            if (isYRoll)
+            {
+                MyRgbMatrixVary.rgb24_flip(displayBuffer, dst_rgb, irMatrixRawDataWidth, irMatrixRawDataHeight, 1);
+            }
+            if (bitmap == null || bitmap.Width != irMatrixRawDataWidth)
+            {
+                bitmap = new Bitmap(irMatrixRawDataWidth, irMatrixRawDataHeight, PixelFormat.Format24bppRgb);
+            }
+            // displayBuffer is B, G, R per pixel like a 24bpp bitmap, and a row of 256 or 192
+            // pixels needs no padding, so the frame is copied in one piece.
+            BitmapData bitmapData = bitmap.LockBits(new Rectangle(0, 0, bitmap.Width, bitmap.Height), ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
+            Marshal.Copy(displayBuffer, 0, bitmapData.Scan0, bitmap.Width * bitmap.Height * 3);
+            bitmap.UnlockBits(bitmapData);
+
+            // The shown image covers the whole picture box, so that Mono paints it (32bpp) and the
+            // centring stays here. Its Graphics origin is moved to the image's top-left corner,
+            // where all the overlay helpers measure from.
+            if (showBit == null || showBit.Width != width || showBit.Height != height)
+            {
+                Bitmap old = showBit;
+                showBit = new Bitmap(width, height, PixelFormat.Format32bppArgb);
+                pictureBox_display.Image = showBit;
+                if (old != null)
+                {
+                    old.Dispose();
+                }
+            }
+            Point margin = new Point((width - imgShowWidth) >> 1, (height - imgShowHeight) >> 1);
+            using (Graphics g = Graphics.FromImage(showBit))
+            {
+                g.Clear(Color.Transparent);
+                g.TranslateTransform(margin.X, margin.Y);
+                g.DrawImage(bitmap, 0, 0, imgShowWidth, imgShowHeight);
+                for (int i = 0; i < arry_shape_len; i++)
+                {
+                    if (arry_shape[i].shape_is_draw)
+                    {
+                        DrawShapeAll(arry_shape[i], g, false, true);
+                    }
+                }
+                // draw_shape is the shape being drawn, or the copy of the selected one that is
+                // moved and stretched; it holds image coordinates.
+                if (is_draw || is_draw_select)
+                {
+                    DrawShapeAll(draw_shape, g, is_draw_select, false);
+                }
+                for (int i = 0; i < arry_lable_len; i++)
+                {
+                    if (arry_lable[i].is_draw)
+                    {
+                        DrawLabel(g, arry_lable[i], arry_lable[i].point_location, false);
+                    }
+                }
+                // A selected label is drawn where it is being dragged, with its delete box.
+                if (is_select_lable && m_fancy_num_label > 0)
+                {
+                    DrawLabel(g, arry_lable[m_fancy_num_label - 1], select_label.point_location, true);
+                }
+                for (int i = 0; i < arry_point_len; i++)
+                {
+                    bool selected = is_select_point && i == m_fancy_num_point - 1;
+                    Point raw = selected ? select_point : arry_point[i];
+                    Point p = rawPointToShow(MatrixPoint(raw));
+                    g.DrawLine(penSolidWhite, p.X - 5, p.Y, p.X + 5, p.Y);
+                    g.DrawLine(penSolidWhite, p.X, p.Y - 5, p.X, p.Y + 5);
+                    // Stored points are unrotated, so their reading comes from the unrotated copy.
+                    string text = TempText(mLastThermImage_video[raw.Y * irRawDataWidth + raw.X]);
+                    M_DarwString(g, tempTextFont, M_DarwStringPoint(g.MeasureString(text, tempTextFont), 5, p), text, Brushes.Black, Brushes.White);
+                    if (selected)
+                    {
+                        DrawDeleteBox(g, p.X + 15, p.Y - 20);
+                    }
+                }
+                if (mainData.IsPointTemp && is_show_point_temp)
+                {
+                    M_DarwString(g, tempTextFont, point_temp_location, TempText(mLastThermImage[point_raw_location.Y * irMatrixRawDataWidth + point_raw_location.X]), Brushes.Black, Brushes.White);
+                }
+                if (is_show_height_temp)
+                {
+                    Point p = rawPointToShow(MatrixPoint(new Point(m_tempPoint.max_X, m_tempPoint.max_Y)));
+                    g.DrawImage(bmpMaxTemp, p.X - bmpMaxTemp.Width / 2, p.Y - bmpMaxTemp.Height / 2);
+                    p = rawPointToShow(MatrixPoint(new Point(m_tempPoint.min_X, m_tempPoint.min_Y)));
+                    g.DrawImage(bmpMinTemp, p.X - bmpMinTemp.Width / 2, p.Y - bmpMinTemp.Height / 2);
+                }
+            }
+            pictureBox_display.Invalidate();
+
+            // The scale: the frame's max and min with the unit, and the narrowed range on the
+            // slider labels (the live range while nothing is narrowed). In the fixed range the
+            // labels beside the scale keep the range and the live values go to the actual-temp
+            // panels.
+            float max = m_tempPoint.maxTemp;
+            float min = m_tempPoint.minTemp;
+            float adjust_max = is_temp_width ? lut_adjust_temp_max : max;
+            float adjust_min = is_temp_width ? lut_adjust_temp_min : min;
+            if (mainData.TempUnit != 1)
+            {
+                max = UnitConversion(1, max);
+                min = UnitConversion(1, min);
+                adjust_max = UnitConversion(1, adjust_max);
+                adjust_min = UnitConversion(1, adjust_min);
+            }
+            if (min >= max)
+            {
+                min = max - 0.1f;
+            }
+            if (is_fixed_temp_w)
+            {
+                label_lut_fixed_max.Text = max.ToString("0.0") + tempUnitStr;
+                label_lut_fixed_min.Text = min.ToString("0.0") + tempUnitStr;
+            }
+            else
+            {
+                label_max_fixed.Text = max.ToString("0.0") + tempUnitStr;
+                label_min_fixed.Text = min.ToString("0.0") + tempUnitStr;
+                label_lut_adjust_max.Text = adjust_max.ToString("0.0");
+                label_lut_adjust_min.Text = adjust_min.ToString("0.0");
+            }
+
+            is_alarm = mainData.GbHighWarn && m_tempPoint.maxTemp > mainData.GfHighWarnTemp;
+            if (is_alarm)
+            {
+                MakeWarnings();
+            }
+            else
+            {
+                TryCancelWarning();
+            }
+
+            // Each charted shape (left) and the same region mirrored onto the other half of the
+            // frame (right), in °C; the chart timers convert them for display.
+            for (int i = 0; i < arry_shape_len; i++)
+            {
+                SHAPE_COM shape = arry_shape[i];
+                if (shape.shape_chart_flag <= 0)
+                {
+                    continue;
+                }
+                Point[] mirror = new Point[shape.points_len];
+                for (int k = 0; k < shape.points_len; k++)
+                {
+                    mirror[k] = new Point(irMatrixRawDataWidth - 1 - shape.shape_points[k].X, shape.shape_points[k].Y);
+                }
+                if (shape.shape_type == 2 || shape.shape_type == 3)
+                {
+                    int x = mirror[0].X;
+                    mirror[0].X = mirror[1].X;
+                    mirror[1].X = x;
+                }
+                ShapeTemp(shape.shape_type, shape.shape_points, shape.points_len, out float atemp_l, out float tmax_l, out float ctemp_l);
+                ShapeTemp(shape.shape_type, mirror, shape.points_len, out float atemp_r, out float tmax_r, out float ctemp_r);
+                switch (shape.shape_chart_flag)
+                {
+                    case 1:
+                        chart_atemp_one_l = atemp_l; chart_tmax_one_l = tmax_l; chart_ctemp_one_l = ctemp_l;
+                        chart_atemp_one_r = atemp_r; chart_tmax_one_r = tmax_r; chart_ctemp_one_r = ctemp_r;
+                        break;
+                    case 2:
+                        chart_atemp_two_l = atemp_l; chart_tmax_two_l = tmax_l; chart_ctemp_two_l = ctemp_l;
+                        chart_atemp_two_r = atemp_r; chart_tmax_two_r = tmax_r; chart_ctemp_two_r = ctemp_r;
+                        break;
+                    case 4:
+                        chart_atemp_three_l = atemp_l; chart_tmax_three_l = tmax_l; chart_ctemp_three_l = ctemp_l;
+                        chart_atemp_three_r = atemp_r; chart_tmax_three_r = tmax_r; chart_ctemp_three_r = ctemp_r;
+                        break;
+                }
+            }
+
+            // A picture is the shown image with its overlays at 640x480, the size the picture
+            // list's thumbnails take.
+            if (is_pictures)
+            {
+                is_pictures = false;
+                string name = DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss-fff") + ".jpg";
+                using (Bitmap picture = new Bitmap(videoWidth, videoHeight, PixelFormat.Format24bppRgb))
+                {
+                    using (Graphics g = Graphics.FromImage(picture))
+                    {
+                        g.DrawImage(showBit, new Rectangle(0, 0, videoWidth, videoHeight), new Rectangle(margin.X, margin.Y, imgShowWidth, imgShowHeight), GraphicsUnit.Pixel);
+                    }
+                    picture.Save(System.IO.Path.Combine(mainData.PicPath, name), ImageFormat.Jpeg);
+                }
+                if (is_list_img)
+                {
+                    img_files.Insert(0, name);
+                    UpdateListView(panel_list_view, true, true);
+                    UpdateViewPage();
+                }
+            }
+            show_flag = false;
+        }
+
+        /// <summary>
+        /// An unrotated raw point (a label, a measurement point, the device's max/min position)
+        /// in the shown frame: the rotation first, then the flips, as the frame itself is turned.
+        /// </summary>
+        private Point MatrixPoint(Point point)
+        {
+            switch (RotateAngle)
+            {
+                case 90:
+                    point = MyMatrixVary.RotatePoint(point, irMatrixRawDataWidth, irMatrixRawDataHeight, 1);
+                    break;
+                case 180:
+                    point = MyMatrixVary.RotatePoint(point, irMatrixRawDataWidth, irMatrixRawDataHeight, 2);
+                    break;
+                case 270:
+                    point = MyMatrixVary.RotatePoint(point, irMatrixRawDataWidth, irMatrixRawDataHeight, 3);
+                    break;
+            }
+            if (isXRoll)
+            {
+                point = MyMatrixVary.RotatePoint(point, irMatrixRawDataWidth, irMatrixRawDataHeight, 4);
+            }
+            if (isYRoll)
+            {
+                point = MyMatrixVary.RotatePoint(point, irMatrixRawDataWidth, irMatrixRawDataHeight, 5);
+            }
+            return point;
+        }
+
+        /// <summary>
+        /// A temperature held in °C as shown: one decimal, in the chosen unit.
+        /// </summary>
+        private string TempText(float temp)
+        {
+            if (mainData.TempUnit != 1)
+            {
+                temp = UnitConversion(1, temp);
+            }
+            return temp.ToString("0.0") + tempUnitStr;
+        }
+
+        /// <summary>
+        /// Draws a label's text at its top-left location (unrotated raw point); a selected label
+        /// also gets its delete box just right of the text, where M_isContain looks for it.
+        /// </summary>
+        private void DrawLabel(Graphics g, LABEL_COM label, Point location, bool selected)
+        {
+            Point p = rawPointToShow(MatrixPoint(location));
+            using (Brush brush = new SolidBrush(label.label_color))
+            {
+                g.DrawString(label.label_str, label.label_font, brush, p);
+            }
+            if (selected)
+            {
+                DrawDeleteBox(g, p.X + label.label_width + 5, p.Y - 5);
+            }
+        }
+
+        /// <summary>
+        /// A 15 by 15 crossed delete box, as selected shapes have, with its top-left at x, y.
+        /// </summary>
+        private void DrawDeleteBox(Graphics g, int x, int y)
+        {
+            g.DrawRectangle(penSolidWhite, x, y, 15, 15);
+            g.DrawRectangle(penSolidBlack_delete, x, y, 15, 15);
+            g.DrawLine(penSolidBlack_delete, x, y, x + 15, y + 15);
+            g.DrawLine(penSolidBlack_delete, x + 15, y, x, y + 15);
+        }
+
+        /// <summary>
+        /// The average, maximum and centre temperature of a shape's area in the shown frame
+        /// (raw-matrix points); the centre is the pixel in the middle of its bounding box.
+        /// </summary>
+        private void ShapeTemp(int shape_type, Point[] points, int len, out float atemp, out float tmax, out float ctemp)
+        {
+            Point min_p = points[0];
+            Point max_p = points[0];
+            for (int i = 1; i < len; i++)
+            {
+                min_p = new Point(Math.Min(min_p.X, points[i].X), Math.Min(min_p.Y, points[i].Y));
+                max_p = new Point(Math.Max(max_p.X, points[i].X), Math.Max(max_p.Y, points[i].Y));
+            }
+            Point pmax = new Point();
+            Point pmin = new Point();
+            float tmin = 0f;
+            atemp = 0f;
+            tmax = 0f;
+            ctemp = 0f;
+            switch (shape_type)
+            {
+                case 1:
+                    MyShapeCompute.getLineTemp(mLastThermImage, irMatrixRawDataWidth, points, len, ref atemp, ref pmax, ref tmax, ref pmin, ref tmin);
+                    break;
+                case 2:
+                    MyShapeCompute.getRectTemp(mLastThermImage, irMatrixRawDataWidth, irMatrixRawDataHeight, points[0], points[1].X - points[0].X, points[1].Y - points[0].Y, ref atemp, ref pmax, ref tmax, ref pmin, ref tmin, ref ctemp);
+                    break;
+                case 3:
+                    MyShapeCompute.getEllipseTemp(mLastThermImage, irMatrixRawDataWidth, irMatrixRawDataHeight, points[0], points[1].X - points[0].X, points[1].Y - points[0].Y, ref atemp, ref pmax, ref tmax, ref pmin, ref tmin);
+                    break;
+                case 4:
+                    MyShapeCompute.getPolygonTemp(mLastThermImage, irMatrixRawDataWidth, irMatrixRawDataHeight, points, min_p, max_p, ref atemp, ref pmax, ref tmax, ref pmin, ref tmin);
+                    break;
+            }
+            ctemp = mLastThermImage[(min_p.Y + max_p.Y) / 2 * irMatrixRawDataWidth + (min_p.X + max_p.X) / 2];
+        }
+        /// <summary>
         /// Draws a red arrow 4 px wide from (25, 5) down to (25, 100), with filled caps at both
         /// ends. The start cap is 5 wide and 10 high, the end cap 6 by 6.
         /// </summary>
@@ -900,6 +1219,9 @@ namespace PCBDiagnose
         {
 
         }
+        private void CutoverFun(int mode)
+        {
+        }
         /// <summary>
         /// Palette panels are numbered from 1 and palettes from 0.
         /// </summary>
@@ -907,14 +1229,58 @@ namespace PCBDiagnose
         {
             UpdateLut(0);
         }
+        /// <summary>
+        /// Makes palette index (0 to 22, the order of comboBox1; 0 to 4 are the quick panels) the
+        /// current one. Its table, 256 entries of R, G, B from cold to hot, is read from the
+        /// embedded palettes.lut, where the 23 tables of 768 bytes follow one another, and goes
+        /// into bgr_pixels in place, because the 3D grid holds the same array. The colour bar is
+        /// drawn with the hot end on top and the quick panel of the palette is marked.
+        /// </summary>
+        private void UpdateLut(int index)
+        {
+            System.Reflection.Assembly assembly = System.Reflection.Assembly.GetExecutingAssembly();
+            using (System.IO.Stream stream = assembly.GetManifestResourceStream(assembly.GetName().Name + ".Resources.palettes.lut"))
+            {
+                stream.Seek(index * lut_byte.Length, System.IO.SeekOrigin.Begin);
+                stream.Read(lut_byte, 0, lut_byte.Length);
+            }
+            for (int i = 0; i < 256; i++)
+            {
+                bgr_pixels[i].r = lut_byte[i * 3];
+                bgr_pixels[i].g = lut_byte[i * 3 + 1];
+                bgr_pixels[i].b = lut_byte[i * 3 + 2];
+                for (int x = 0; x < lut_bitmap.Width; x++)
+                {
+                    lut_bitmap.SetPixel(x, 255 - i, Color.FromArgb(bgr_pixels[i].r, bgr_pixels[i].g, bgr_pixels[i].b));
+                }
+            }
+            pictureBox_lut.Image = lut_bitmap;
+            pictureBox_lut.Invalidate();
+            if (lut_old_index < lut_panel_list.Count)
+            {
+                lut_panel_list[lut_old_index].BackgroundImage = null;
+            }
+            if (index < lut_panel_list.Count)
+            {
+                lut_panel_list[index].BackgroundImage = Properties.Resources.select_lut;
+            }
+            lut_old_index = index;
+            gLut = index;
+        }
         private void panel_but_fast_MouseEnter(object sender, EventArgs e)
         {
-            panel_fast.BackgroundImage = Resources.fast_inquire_sel;
+            panel_fast.BackgroundImage = Properties.Resources.fast_inquire_sel;
         }
 
         private void panel_but_fast_MouseLeave(object sender, EventArgs e)
         {
-            panel_fast.BackgroundImage = Resources.fast_inquire;
+            panel_fast.BackgroundImage = Properties.Resources.fast_inquire;
+        }
+        private void panel_but_fast_Click(object sender, EventArgs e)
+        {
+        }
+        private void panel_but_box_Click(object sender, EventArgs e)
+        {
         }
 
         private void panel_but_box_MouseEnter(object sender, EventArgs e)
@@ -933,11 +1299,11 @@ namespace PCBDiagnose
         {
             if (is_enter)
             {
-                panel.BackgroundImage = Resources.select_but;
+                panel.BackgroundImage = Properties.Resources.select_but;
             }
             else
             {
-                panel.BackgroundImage = Resources.but_back;
+                panel.BackgroundImage = Properties.Resources.but_back;
             }
         }
         private void label_but_height_temp_MouseEnter(object sender, EventArgs e)
@@ -948,6 +1314,9 @@ namespace PCBDiagnose
         {
             UpdateButBack(panel38, false);
         }
+        private void label_but_height_temp_Click(object sender, EventArgs e)
+        {
+        }
         private void label_reset_MouseEnter(object sender, EventArgs e)
         {
             UpdateButBack(panel41, true);
@@ -955,6 +1324,9 @@ namespace PCBDiagnose
         private void label_reset_MouseLeave(object sender, EventArgs e)
         {
             UpdateButBack(panel41, false);
+        }
+        private void label_but_reset_Click(object sender, EventArgs e)
+        {
         }
         private void label_but_pic_MouseEnter(object sender, EventArgs e)
         {
@@ -972,6 +1344,9 @@ namespace PCBDiagnose
         {
             UpdateButBack(panel29, false);
         }
+        private void label_but_remark_Click(object sender, EventArgs e)
+        {
+        }
         private void label_but_Alert_MouseEnter(object sender, EventArgs e)
         {
             UpdateButBack(panel39, true);
@@ -979,6 +1354,9 @@ namespace PCBDiagnose
         private void label_but_Alert_MouseLeave(object sender, EventArgs e)
         {
             panel39.BackgroundImage = null;
+        }
+        private void label_but_Alert_Click(object sender, EventArgs e)
+        {
         }
         /// <summary>
         /// lut_num keeps the press position, and moves are measured from it.
@@ -1190,6 +1568,12 @@ namespace PCBDiagnose
         {
             is_lut_pic = true;
             lut_num = e.Y;
+        }
+        private void pictureBox_lut_MouseMove(object sender, MouseEventArgs e)
+        {
+        }
+        private void pictureBox_lut_MouseUp(object sender, MouseEventArgs e)
+        {
         }
     }
 }

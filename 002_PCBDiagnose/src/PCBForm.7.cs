@@ -570,6 +570,15 @@ namespace PCBDiagnose
                 panel_lut_top.Height = panel_lut_max.Height + 2 + temp_up_height;
             }
         }
+        private void panel_but_update_t_p_MouseDown(object sender, MouseEventArgs e)
+        {
+        }
+        private void panel_but_update_t_p_MouseUp(object sender, MouseEventArgs e)
+        {
+        }
+        private void num_alarm_val_KeyPress(object sender, KeyPressEventArgs e)
+        {
+        }
         private void label_but_pic_Click(object sender, EventArgs e)
         {
             if (!is_open)
@@ -651,6 +660,43 @@ namespace PCBDiagnose
         {
             base.WindowState = FormWindowState.Minimized;
         }
+        private void but_close_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+        private void panel_but_close_MouseEnter(object sender, EventArgs e)
+        {
+        }
+        private void panel_but_close_MouseLeave(object sender, EventArgs e)
+        {
+        }
+        private void panel_fill_two_right_MouseDown(object sender, MouseEventArgs e)
+        {
+        }
+        private void panel_fill_two_right_MouseEnter(object sender, EventArgs e)
+        {
+        }
+        private void panel_fill_two_right_MouseLeave(object sender, EventArgs e)
+        {
+        }
+        private void panel_fill_three_bottom_MouseDown(object sender, MouseEventArgs e)
+        {
+        }
+        private void panel_fill_three_bottom_MouseEnter(object sender, EventArgs e)
+        {
+        }
+        private void panel_fill_three_bottom_MouseLeave(object sender, EventArgs e)
+        {
+        }
+        private void panel_fill_three_Paint(object sender, PaintEventArgs e)
+        {
+        }
+        private void panel_right_bottom_Click(object sender, EventArgs e)
+        {
+        }
+        private void panel_temp_line_Click(object sender, EventArgs e)
+        {
+        }
         private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
         {
             int num = comboBox1.SelectedIndex;
@@ -663,6 +709,126 @@ namespace PCBDiagnose
         private void panel_top_Click(object sender, EventArgs e)
         {
             Console.WriteLine("panel_top_Click111111111111111");
+        }
+        private void panel_top_MouseMove(object sender, MouseEventArgs e)
+        {
+        }
+        private void panel_top_Paint(object sender, PaintEventArgs e)
+        {
+        }
+        private void PCBForm_Load(object sender, EventArgs e)
+        {
+            mainData = new SettingObject();
+            settData = new SettingObject();
+            // Pictures and videos go into these folders beside the program's files unless the
+            // settings name others; the settings are in its Data folder.
+            exe_path = AppDomain.CurrentDomain.BaseDirectory;
+            Directory.CreateDirectory(Path.Combine(exe_path, "Picture"));
+            Directory.CreateDirectory(Path.Combine(exe_path, "Video"));
+            // The settings are kept per camera, in Data/<camera name>.dat.
+            MyFindDevs();
+            ReadInitFile(devs_list.Count > 0 ? devs_list[0].name : "PCBDiagnose");
+            SetLang(mainData.Language1, this);
+            ShowLangState();
+            label_status.Text = resourceManager.GetString("DevDisconnect");
+            // The frame buffers displayCallback copies into: 256x192 pixels, and for raws the
+            // trailer behind them.
+            raws = new short[256 * 192 + 12];
+            temps = new float[256 * 192];
+            mLastThermImage_video = new float[256 * 192];
+            displayBuffer = new byte[256 * 192 * 3];
+            displayBuffer_video = new byte[256 * 192 * 3];
+            dst_rgb = new byte[256 * 192 * 3];
+            lut_panel_list.AddRange(new Panel[] { panel_box_lut_1, panel_box_lut_2, panel_box_lut_3, panel_box_lut_4, panel_box_lut_5 });
+            UpdateLut(gLut);
+            timeLineTimer_1.Elapsed += TempLineTheout_1;
+            timeLineTimer_2.Elapsed += TempLineTheout_2;
+            timeLineTimer_3.Elapsed += TempLineTheout_3;
+            overallTimer.Elapsed += OverallTimerOut;
+            alert3DTimer.Elapsed += Alert3DTimerOut;
+            // KeyTimerOut starts the timer again itself while Space is held.
+            keyTimer.AutoReset = false;
+            keyTimer.Elapsed += KeyTimerOut;
+            // OverallTimerOut starts this timer when the camera is gone; it tries to open it
+            // again every second, on the UI thread.
+            open_dev_timer = new System.Timers.Timer(1000);
+            open_dev_timer.SynchronizingObject = this;
+            open_dev_timer.Elapsed += OpenDevTimerOut;
+            OpenDevTimerOut(this, null);
+            if (!is_open)
+            {
+                open_dev_timer.Start();
+            }
+            button_img_Click(this, EventArgs.Empty);
+            panel_list_view.SizeChanged += panel_list_view_SizeChanged;
+        }
+        private void PCBForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            WriteIniFile();
+            if (is_record)
+            {
+                panel_video_but_Click(this, EventArgs.Empty);
+            }
+            open_dev_timer.Stop();
+            overallTimer.Stop();
+            alert3DTimer.Stop();
+            keyTimer.Stop();
+            timeLineTimer_1.Stop();
+            timeLineTimer_2.Stop();
+            timeLineTimer_3.Stop();
+            // Frames that still come find the device closed and are not handed on.
+            is_open = false;
+            UVCManage.StopDev();
+            UVCManage.DevClose();
+        }
+        private void PCBForm_Activated(object sender, EventArgs e)
+        {
+        }
+        private void PCBForm_Move(object sender, EventArgs e)
+        {
+        }
+        private void PCBForm_Resize(object sender, EventArgs e)
+        {
+        }
+        /// <summary>
+        /// Fills devs_list with the cameras FindDevs reports: it writes one DEVICE into each of the
+        /// first Nums blocks it is given.
+        /// </summary>
+        private void MyFindDevs()
+        {
+            IntPtr[] devs = new IntPtr[4];
+            for (int i = 0; i < devs.Length; i++)
+            {
+                devs[i] = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(UVCManage.DEVICE)));
+            }
+            UVCManage.FindDevs(devs, devs.Length, out int nums);
+            devs_list.Clear();
+            for (int i = 0; i < nums; i++)
+            {
+                devs_list.Add((UVCManage.DEVICE)Marshal.PtrToStructure(devs[i], typeof(UVCManage.DEVICE)));
+            }
+            foreach (IntPtr dev in devs)
+            {
+                Marshal.FreeHGlobal(dev);
+            }
+        }
+        /// <summary>
+        /// Opens and starts the first camera, if there is one, and shows it connected; then
+        /// overallTimer watches it and this timer stops.
+        /// </summary>
+        private void OpenDevTimerOut(object source, System.Timers.ElapsedEventArgs e)
+        {
+            MyFindDevs();
+            label_dev_sum.Text = devs_list.Count.ToString();
+            if (devs_list.Count > 0 && MyOpenDev(0) && UVCManage.StartDev() == 0)
+            {
+                is_open = true;
+                watchdog = true;
+                label_status.Text = resourceManager.GetString("DevConnection");
+                label_dev_color.Image = Properties.Resources.status_green;
+                open_dev_timer.Stop();
+                overallTimer.Start();
+            }
         }
         private bool MyOpenDev(int num)
         {
@@ -711,7 +877,7 @@ namespace PCBDiagnose
             System.Media.SoundPlayer _Sound;
             try
             {
-                string fullFilePath = m_SoundPath + "\\" + soundname;
+                string fullFilePath = m_SoundPath + "/" + soundname;
                 if (!File.Exists(fullFilePath))
                 {
                     soundname = "03-Falling.wav";
@@ -736,8 +902,8 @@ namespace PCBDiagnose
         }
         private void ReadInitFile(string devicenum)
         {
-            string directory = $"{Application.StartupPath}\\Data";
-            string iniFileName = directory + "\\" + devicenum + ".dat";
+            string directory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
+            string iniFileName = directory + "/" + devicenum + ".dat";
             // The folder and an empty per-device file are created first, so INIhelp always has a
             // file to read and later to write into.
             if (!Directory.Exists(directory))//文件夹不存在，创建一个
@@ -1070,7 +1236,7 @@ namespace PCBDiagnose
             // program. The same rule applies to the Video folder below.
             if (!Directory.Exists(mainData.PicPath))
             {
-                mainData.PicPath = exe_path + "\\Picture";
+                mainData.PicPath = exe_path + "/Picture";
             }
             settData.PicPath = mainData.PicPath;
             try
@@ -1096,7 +1262,7 @@ namespace PCBDiagnose
             }
             if (!Directory.Exists(mainData.VideoPath))
             {
-                mainData.VideoPath = exe_path + "\\Video";
+                mainData.VideoPath = exe_path + "/Video";
             }
             settData.VideoPath = mainData.VideoPath;
         }

@@ -17,7 +17,6 @@ using Accord.Video.FFMPEG;
 using Accord.Video;
 using System.Drawing.Drawing2D;
 using System.Reflection;
-using Accord.Math;
 
 namespace PCBDiagnose
 {
@@ -54,60 +53,70 @@ namespace PCBDiagnose
                     WindowState = System.Windows.Forms.FormWindowState.Maximized;//然后再变为Maximized最大化状态，可以解决列表刷新问题
                 }
 
-                if ("zh".Equals(mainData.Language1))
-                {
-                    panel_flag.BackgroundImage = PCBDiagnose.Properties.Resources.zh;
-                    label_lang.Text = resourceManager.GetString("LanguageZH");
-                }
-                else if ("en".Equals(mainData.Language1))
-                {
-                    panel_flag.BackgroundImage = PCBDiagnose.Properties.Resources.en;
-                    label_lang.Text = resourceManager.GetString("LanguageEN");
-                }
-                else if ("es".Equals(mainData.Language1))
-                {
-                    panel_flag.BackgroundImage = PCBDiagnose.Properties.Resources.es;
-                    label_lang.Text = resourceManager.GetString("LanguageES");
-                }
-                label_version.Text = resourceManager.GetString("Version") + softwareVersion;
+                ShowLangState();
+            }
+        }
 
-                // Markers for features that are on are shown again after the resource pass,
-                // matching the current state.
-                if (mainData.GbHighWarn)
-                {
-                    panel_select_but_Alert.Visible = true;
-                }
-                if (is_record)
-                {
-                    panel_select_video.Visible = true;
-                }
-                if (is_show_height_temp)
-                {
-                    panel_select_height_temp.Visible = true;
-                }
-                if (is_exact_censor)
-                {
-                    panel_select_box.Visible = true;
-                }
-                if (is_fixed_temp_w)
-                {
-                    panel_select_fast.Visible = true;
-                }
-                if (is_record==true)
-                {
-                    label_but_video.Text = resourceManager.GetString("StopVideo");
-                }
-                else
-                {
-                    label_but_video.Text = resourceManager.GetString("StartVideo");
-                }
-                // Rectangle and polygon tools are enabled only in Compared mode, or in the 3D
-                // model while the 2D view is shown.
-                if (m_fun_model == FUN_MODEL.Compared || (m_fun_model == FUN_MODEL.heat_3d && is_show_3d == false))
-                {
-                    label_but_add_rect.Enabled = true;
-                    label_but_add_polygon.Enabled = true;
-                }
+        /// <summary>
+        /// Sets the language's flag, name and version text, and shows again the markers and tool
+        /// states that SetLang's resource pass resets.
+        /// </summary>
+        private void ShowLangState()
+        {
+            if ("zh".Equals(mainData.Language1))
+            {
+                panel_flag.BackgroundImage = PCBDiagnose.Properties.Resources.zh;
+                label_lang.Text = resourceManager.GetString("LanguageZH");
+            }
+            else if ("en".Equals(mainData.Language1))
+            {
+                panel_flag.BackgroundImage = PCBDiagnose.Properties.Resources.en;
+                label_lang.Text = resourceManager.GetString("LanguageEN");
+            }
+            else if ("es".Equals(mainData.Language1))
+            {
+                panel_flag.BackgroundImage = PCBDiagnose.Properties.Resources.es;
+                label_lang.Text = resourceManager.GetString("LanguageES");
+            }
+            label_version.Text = resourceManager.GetString("Version") + softwareVersion;
+            num_alarm_val.Text = gfHighWarnTempChange.ToString();
+
+            // Markers for features that are on are shown again after the resource pass,
+            // matching the current state.
+            if (mainData.GbHighWarn)
+            {
+                panel_select_but_Alert.Visible = true;
+            }
+            if (is_record)
+            {
+                panel_select_video.Visible = true;
+            }
+            if (is_show_height_temp)
+            {
+                panel_select_height_temp.Visible = true;
+            }
+            if (is_exact_censor)
+            {
+                panel_select_box.Visible = true;
+            }
+            if (is_fixed_temp_w)
+            {
+                panel_select_fast.Visible = true;
+            }
+            if (is_record==true)
+            {
+                label_but_video.Text = resourceManager.GetString("StopVideo");
+            }
+            else
+            {
+                label_but_video.Text = resourceManager.GetString("StartVideo");
+            }
+            // Rectangle and polygon tools are enabled only in Compared mode, or in the 3D
+            // model while the 2D view is shown.
+            if (m_fun_model == FUN_MODEL.Compared || (m_fun_model == FUN_MODEL.heat_3d && is_show_3d == false))
+            {
+                label_but_add_rect.Enabled = true;
+                label_but_add_polygon.Enabled = true;
             }
         }
 
@@ -131,13 +140,13 @@ namespace PCBDiagnose
                 string outputVideoFilePath = "";
                 if (System.IO.Directory.Exists(mainData.VideoPath))
                 {
-                    outputVideoFilePath = mainData.VideoPath + "\\" + fileName + ".mp4";
+                    outputVideoFilePath = mainData.VideoPath + "/" + fileName + ".mp4";
                 }
                 else
                 {
                     // Without a valid configured video folder, the file goes to the Video folder
                     // beside the executable.
-                    outputVideoFilePath = exe_path + "\\Video\\" + fileName + ".mp4";
+                    outputVideoFilePath = exe_path + "/Video/" + fileName + ".mp4";
                 }
                 int width = (int)(this.Width * PrimaryScreen.ScaleX);
                 int height = (int)(this.Height * PrimaryScreen.ScaleY);
@@ -245,7 +254,7 @@ namespace PCBDiagnose
             {
                 // The same fallback folder is used when recording, so the list matches where new
                 // videos go.
-                mainData.VideoPath = exe_path + "\\Video";
+                mainData.VideoPath = exe_path + "/Video";
             }
             // At most 255 files are listed.
             string[] fs = GetLatestFiles(mainData.VideoPath, 255, "*.mp4");
@@ -264,7 +273,7 @@ namespace PCBDiagnose
             is_list_img = true;
             if (!System.IO.Directory.Exists(mainData.PicPath))
             {
-                mainData.PicPath = exe_path + "\\Picture";
+                mainData.PicPath = exe_path + "/Picture";
             }
             string[] fs = GetLatestFiles(mainData.PicPath, 255, "*.jpg");
             img_files = fs.ToList<String>();
@@ -452,11 +461,11 @@ namespace PCBDiagnose
                         Bitmap img = null;
                         if (is_list_img)
                         {
-                            img = Example_GetThumb(mainData.PicPath + "\\" + img_files[first_img_index + i]); //获取图片缩略图
+                            img = Example_GetThumb(mainData.PicPath + "/" + img_files[first_img_index + i]); //获取图片缩略图
                         }
                         else
                         {
-                            img = GetVideoImg(mainData.VideoPath + "\\" + img_files[first_img_index + i]); //获取视频缩略图
+                            img = GetVideoImg(mainData.VideoPath + "/" + img_files[first_img_index + i]); //获取视频缩略图
                         }
                         list_lab[i].Text = img_files[first_img_index + i];
                         list_pic[i].Image = img;
@@ -499,11 +508,11 @@ namespace PCBDiagnose
 
                         if (is_list_img)
                         {
-                            img = Example_GetThumb(mainData.PicPath + "\\" + img_files[first_img_index + i]); //获取图片缩略图
+                            img = Example_GetThumb(mainData.PicPath + "/" + img_files[first_img_index + i]); //获取图片缩略图
                         }
                         else
                         {
-                            img = GetVideoImg(mainData.VideoPath + "\\" + img_files[first_img_index + i]); //获取视频缩略图
+                            img = GetVideoImg(mainData.VideoPath + "/" + img_files[first_img_index + i]); //获取视频缩略图
                         }
                         list_lab[i].Text = img_files[first_img_index + i];
                         list_pic[i].Image = img;
@@ -551,11 +560,11 @@ namespace PCBDiagnose
                     Bitmap img = null;
                     if (is_list_img)
                     {
-                        img = Example_GetThumb(mainData.PicPath + "\\" + img_files[first_img_index + i]); //获取图片缩略图
+                        img = Example_GetThumb(mainData.PicPath + "/" + img_files[first_img_index + i]); //获取图片缩略图
                     }
                     else
                     {
-                        img = GetVideoImg(mainData.VideoPath + "\\" + img_files[first_img_index + i]); //获取视频缩略图
+                        img = GetVideoImg(mainData.VideoPath + "/" + img_files[first_img_index + i]); //获取视频缩略图
                     }
                     list_lab[i].Text = img_files[first_img_index + i];
                     list_pic[i].Image = img;
@@ -611,11 +620,11 @@ namespace PCBDiagnose
             }
             if (is_list_img)
             {
-                OpenImage(mainData.PicPath + "\\" + fileName);
+                OpenImage(mainData.PicPath + "/" + fileName);
             }
             else
             {
-                OpenImage(mainData.VideoPath + "\\" + fileName);
+                OpenImage(mainData.VideoPath + "/" + fileName);
             }
         }
 
@@ -630,11 +639,11 @@ namespace PCBDiagnose
             }
             if (is_list_img)
             {
-                OpenImage(mainData.PicPath + "\\" + fileName);
+                OpenImage(mainData.PicPath + "/" + fileName);
             }
             else
             {
-                OpenImage(mainData.VideoPath + "\\" + fileName);
+                OpenImage(mainData.VideoPath + "/" + fileName);
             }
         }
 
@@ -648,11 +657,11 @@ namespace PCBDiagnose
             }
             if (is_list_img)
             {
-                OpenImage(mainData.PicPath + "\\" + fileName);
+                OpenImage(mainData.PicPath + "/" + fileName);
             }
             else
             {
-                OpenImage(mainData.VideoPath + "\\" + fileName);
+                OpenImage(mainData.VideoPath + "/" + fileName);
             }
         }
 
@@ -730,6 +739,15 @@ namespace PCBDiagnose
         {
             UpdateButBack(panel52, false);
         }
+        private void but_add_rect_Click(object sender, EventArgs e)
+        {
+        }
+        private void but_add_polygon_Click(object sender, EventArgs e)
+        {
+        }
+        private void but_add_point_Click(object sender, EventArgs e)
+        {
+        }
 
         private void panel_but_3d_Click(object sender, EventArgs e)
         {
@@ -784,6 +802,9 @@ namespace PCBDiagnose
                     }
                 }
             }
+        }
+        private void SwitchVision(bool show3d)
+        {
         }
         #endregion
 
@@ -848,6 +869,13 @@ namespace PCBDiagnose
         private void panel_website_Click(object sender, EventArgs e)
         {
             Process.Start("WWW.VENDOR-SITE.EXAMPLE");
+        }
+
+        private void panel_but_sett_Click(object sender, EventArgs e)
+        {
+        }
+        private void panel_but_tutorials_Click(object sender, EventArgs e)
+        {
         }
 
         //快速设定

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using UVCManage;
+using static PCBDiagnose.UVCManage;
 using System.Drawing.Imaging;
 using System.Threading;
 using System.Media;
@@ -128,7 +128,7 @@ namespace PCBDiagnose
         /// <summary>
         /// The path is built once, from the start-up folder, when the form is constructed.
         /// </summary>
-        public String m_SoundPath = Application.StartupPath + "\\Sound";
+        public String m_SoundPath = Application.StartupPath + "/Sound";
         private int gLut = 0;
 
         float gfHighWarnTempChange;
@@ -210,6 +210,11 @@ namespace PCBDiagnose
         private Boolean is_draw = false;
         private Boolean is_show_3d = false;
         private Boolean is_pictures = false;
+        /// <summary>
+        /// Set by displayCallback when it hands a frame to UpdatePictureBox, cleared when the
+        /// frame is shown; frames that come meanwhile are dropped.
+        /// </summary>
+        private Boolean show_flag = false;
 
         UVCManage._displayCallback MyDisplayCallback;
         private TEMP_MAX_MIN m_tempPoint;
@@ -227,9 +232,9 @@ namespace PCBDiagnose
 
         /// <summary>
         /// This bitmap is 7 pixels wide and 256 rows high, so its height matches the 256 entries of
-        /// bgr_pixels.
+        /// bgr_pixels. It is 32bpp because Mono does not paint a 24bpp image in pictureBox_lut.
         /// </summary>
-        Bitmap lut_bitmap = new Bitmap(7, 256, PixelFormat.Format24bppRgb);
+        Bitmap lut_bitmap = new Bitmap(7, 256, PixelFormat.Format32bppRgb);
 
         public int irRawDataWidth = 256;
         public int irRawDataHeight = 192;
@@ -859,11 +864,11 @@ namespace PCBDiagnose
                         Bitmap b = null;
                         if (is_img)
                         {
-                            b = Example_GetThumb(mainData.PicPath + "\\" + img_files[this.first_img_index + i]);
+                            b = Example_GetThumb(mainData.PicPath + "/" + img_files[this.first_img_index + i]);
                         }
                         else
                         {
-                            b = GetVideoImg(mainData.VideoPath + "\\" + img_files[this.first_img_index + i]);
+                            b = GetVideoImg(mainData.VideoPath + "/" + img_files[this.first_img_index + i]);
                         }
                         // A failed thumbnail still adds a null entry, so list_icon stays aligned
                         // with the rows. Its label is left blank.
