@@ -805,6 +805,12 @@ namespace PCBDiagnose
         }
         private void SwitchVision(bool show3d)
         {
+            myTabControl_display.SelectedTab = show3d ? tabPage_3d : tabPage_pic;
+            if (!show3d)
+            {
+                // The 3D frames leave show_flag set, and the 2D path drops every frame while it is.
+                show_flag = false;
+            }
         }
         #endregion
 

@@ -77,7 +77,17 @@ namespace SharpGL.SceneGraph.Core
     /// </summary>
     public class ArcBall
     {
+        private int lastX;
+        private int lastY;
+
         public float Scale { get; set; } = 1f;
+
+        /// <summary>
+        /// How far the mouse has been dragged in all, which is what turns the scene.
+        /// </summary>
+        public int DragX { get; private set; }
+
+        public int DragY { get; private set; }
 
         public void SetBounds(int width, int height)
         {
@@ -85,10 +95,16 @@ namespace SharpGL.SceneGraph.Core
 
         public void MouseDown(int x, int y)
         {
+            lastX = x;
+            lastY = y;
         }
 
         public void MouseMove(int x, int y)
         {
+            DragX += x - lastX;
+            DragY += y - lastY;
+            lastX = x;
+            lastY = y;
         }
 
         public void SetTranslate(double x, double y, double z)
