@@ -238,6 +238,7 @@ namespace PCBDiagnose
                 this.Invoke(new Action(() =>
                 {
                     UpdateListView(panel_list_view, is_list_img, true);
+                    UpdateViewPage();
                 }));
             }
         }
@@ -289,7 +290,7 @@ namespace PCBDiagnose
                 {
                     // Opens the file with its associated program. If that throws, Photo Viewer is
                     // tried through rundll32, and then Explorer with the file selected.
-                    Process.Start(fileName);
+                    ShellOpen(fileName);
                 }
             }
             catch (Exception e)
@@ -691,11 +692,27 @@ namespace PCBDiagnose
             if (is_list_img)
             {
                 // Opens the folder for whichever list is shown.
-                Process.Start(mainData.PicPath);
+                ShellOpen(mainData.PicPath);
             }
             else
             {
-                Process.Start(mainData.VideoPath);
+                ShellOpen(mainData.VideoPath);
+            }
+        }
+
+        /// <summary>
+        /// Opens a file or folder with the desktop's program for it. Under Mono on Linux,
+        /// Process.Start of a document or folder does not reach that program: xdg-open is called.
+        /// </summary>
+        private static void ShellOpen(string path)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                Process.Start("xdg-open", "\"" + path + "\"");
+            }
+            else
+            {
+                Process.Start(path);
             }
         }
 
@@ -915,7 +932,7 @@ namespace PCBDiagnose
             // The thumbnail is 40x30, the size of a row's picture box. Only 640x480 images are
             // scaled (1/16 in each direction); any other size returns null and the row shows no
             // picture.
-            Bitmap bmpThumbOut = new Bitmap(40, 30, PixelFormat.Format24bppRgb);
+            Bitmap bmpThumbOut = new Bitmap(40, 30, PixelFormat.Format32bppRgb);
             try
             {
                 Graphics g = Graphics.FromImage(bmpThumbOut);
@@ -941,7 +958,7 @@ namespace PCBDiagnose
 
         private Bitmap GetVideoImg(string filePath)
         {
-            Bitmap bmpThumbOut = new Bitmap(40, 30, PixelFormat.Format24bppRgb);
+            Bitmap bmpThumbOut = new Bitmap(40, 30, PixelFormat.Format32bppRgb);
             try
             {
                 VideoFileReader reader = new VideoFileReader();

@@ -795,7 +795,7 @@ namespace PCBDiagnose
                 // order as list_lab.
                 for (int i = list_lab.Count - 1; i >= 0; i--)
                 {
-                    panel.Controls.RemoveAt(i);
+                    panel.Controls[i].Dispose();
                     list_pic.RemoveAt(i);
                     list_lab.RemoveAt(i);
                     // list_icon owns the thumbnails. Each one is disposed as its row goes away,
@@ -887,7 +887,7 @@ namespace PCBDiagnose
                 // first, with their thumbnails disposed.
                 for (int i = num - 1; i > view_sum - 1; i--)
                 {
-                    panel.Controls.RemoveAt(i);
+                    panel.Controls[i].Dispose();
                     list_pic.RemoveAt(i);
                     list_lab.RemoveAt(i);
                     if (list_icon[i] != null)
