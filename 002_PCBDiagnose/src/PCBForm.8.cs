@@ -80,6 +80,7 @@ namespace PCBDiagnose
             }
             label_version.Text = resourceManager.GetString("Version") + softwareVersion;
             num_alarm_val.Text = gfHighWarnTempChange.ToString();
+            label_dev_sum.Text = devs_list.Count.ToString();
 
             // Markers for features that are on are shown again after the resource pass,
             // matching the current state.
@@ -374,6 +375,18 @@ namespace PCBDiagnose
             foreach (Control item in control.Controls)
             {
                 resources.ApplyResources(item, item.Name);
+                // A tooltip and the items of a list are no properties ApplyResources sets: they
+                // are read under the names the Designer uses.
+                string tip = resources.GetString(item.Name + ".ToolTip");
+                if (tip != null)
+                {
+                    toolTip1.SetToolTip(item, tip);
+                }
+                ComboBox combo = item as ComboBox;
+                for (int i = 0; combo != null && i < combo.Items.Count; i++)
+                {
+                    combo.Items[i] = resources.GetString(combo.Name + ".Items" + (i == 0 ? "" : i.ToString()));
+                }
                 AppLang(item, resources);
             }
         }
@@ -862,20 +875,89 @@ namespace PCBDiagnose
         private void linkLabel_email_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             // The address shown in the label is opened as a mail link.
-            Process.Start("mailto:" + this.linkLabel_email.Text);
+            OpenWithSystem("mailto:" + this.linkLabel_email.Text);
         }
 
         //界面美化：产品官网
         private void panel_website_Click(object sender, EventArgs e)
         {
-            Process.Start("WWW.VENDOR-SITE.EXAMPLE");
+            OpenWithSystem("http://WWW.VENDOR-SITE.EXAMPLE");
         }
 
+        /// <summary>
+        /// Opens a file or link with the program the system has for it. Mono's shell execute
+        /// finds xdg-open but does not start it, so where it fails xdg-open is started directly.
+        /// </summary>
+        private void OpenWithSystem(string target)
+        {
+            try
+            {
+                Process.Start(target);
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine("OpenWithSystem===========" + e.ToString());
+                try
+                {
+                    Process.Start("xdg-open", "\"" + target + "\"");
+                }
+                catch (Exception ex)
+                {
+                    Console.WriteLine("OpenWithSystem===========" + ex.ToString());
+                }
+            }
+        }
+
+        /// <summary>
+        /// The settings dialog edits settData. On OK its values become the settings in use, take
+        /// effect and are saved; on Cancel nothing changes.
+        /// </summary>
         private void panel_but_sett_Click(object sender, EventArgs e)
         {
+            SettingForm setting = new SettingForm(settData, m_SoundPath);
+            if (setting.ShowDialog(this) != DialogResult.OK)
+            {
+                return;
+            }
+            mainData.TempUnit = settData.TempUnit;
+            mainData.Fixed_temp_min = settData.Fixed_temp_min;
+            mainData.Fixed_temp_max = settData.Fixed_temp_max;
+            mainData.GsWarningSoundName = settData.GsWarningSoundName;
+            mainData.GdSoundIntervalSeconds = settData.GdSoundIntervalSeconds;
+            mainData.IsPointTemp = settData.IsPointTemp;
+            mainData.PicPath = settData.PicPath;
+            mainData.VideoPath = settData.VideoPath;
+            // The unit as ReadInitFile sets it up: the suffix, and the alarm level shown in it.
+            tempUnitStr = mainData.TempUnit == 2 ? "°F" : "°C";
+            gfHighWarnTempChange = mainData.TempUnit == 2 ? UnitConversion(1, mainData.GfHighWarnTemp) : mainData.GfHighWarnTemp;
+            num_alarm_val.Text = gfHighWarnTempChange.ToString();
+            // A zero fixedLen makes the next frame look the fixed range up again.
+            fixedLen = 0;
+            if (gWarningSound != null)
+            {
+                gWarningSound.Stop();
+            }
+            gbSoundWarningPlaying = false;
+            gWarningSound = loadWarningSound(mainData.GsWarningSoundName);
+            // The file list shows the folder now in use.
+            if (is_list_img)
+            {
+                button_img_Click(this, EventArgs.Empty);
+            }
+            else
+            {
+                button_video_Click(this, EventArgs.Empty);
+            }
+            WriteIniFile();
         }
+
+        /// <summary>
+        /// Opens the tutorial beside the program, a page of the keys and mouse actions, as
+        /// OpenImage opens a file.
+        /// </summary>
         private void panel_but_tutorials_Click(object sender, EventArgs e)
         {
+            OpenWithSystem(Path.Combine(exe_path, "Tutorial.html"));
         }
 
         //快速设定
