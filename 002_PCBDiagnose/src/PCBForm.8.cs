@@ -714,8 +714,8 @@ namespace PCBDiagnose
         }
 
         /// <summary>
-        /// Opens a file or folder with the desktop's program for it. Under Mono on Linux,
-        /// Process.Start of a document or folder does not reach that program: xdg-open is called.
+        /// Opens a file, folder or link with the desktop's program for it. Under Mono on Linux,
+        /// Process.Start of a document, folder or link does not reach that program: xdg-open is called.
         /// </summary>
         private static void ShellOpen(string path)
         {
@@ -898,37 +898,13 @@ namespace PCBDiagnose
         private void linkLabel_email_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             // The address shown in the label is opened as a mail link.
-            OpenWithSystem("mailto:" + this.linkLabel_email.Text);
+            ShellOpen("mailto:" + this.linkLabel_email.Text);
         }
 
         //界面美化：产品官网
         private void panel_website_Click(object sender, EventArgs e)
         {
-            OpenWithSystem("http://WWW.VENDOR-SITE.EXAMPLE");
-        }
-
-        /// <summary>
-        /// Opens a file or link with the program the system has for it. Mono's shell execute
-        /// finds xdg-open but does not start it, so where it fails xdg-open is started directly.
-        /// </summary>
-        private void OpenWithSystem(string target)
-        {
-            try
-            {
-                Process.Start(target);
-            }
-            catch (Exception e)
-            {
-                Console.WriteLine("OpenWithSystem===========" + e.ToString());
-                try
-                {
-                    Process.Start("xdg-open", "\"" + target + "\"");
-                }
-                catch (Exception ex)
-                {
-                    Console.WriteLine("OpenWithSystem===========" + ex.ToString());
-                }
-            }
+            ShellOpen("http://WWW.VENDOR-SITE.EXAMPLE");
         }
 
         /// <summary>
@@ -980,7 +956,7 @@ namespace PCBDiagnose
         /// </summary>
         private void panel_but_tutorials_Click(object sender, EventArgs e)
         {
-            OpenWithSystem(Path.Combine(exe_path, "Tutorial.html"));
+            ShellOpen(Path.Combine(exe_path, "Tutorial.html"));
         }
 
         //快速设定
