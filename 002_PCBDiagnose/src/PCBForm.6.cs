@@ -1152,14 +1152,14 @@ namespace PCBDiagnose
         /// <summary>
         /// Stops the looping warning once no MakeWarnings call has come for GdSoundIntervalSeconds.
         /// With an interval of 3, the sound stops on the first call more than 3 s after the last
-        /// warning.
+        /// warning. With the alarm switched off it stops on the first call.
         /// </summary>
         private void TryCancelWarning()
         {
             DateTime cts = DateTime.Now;
             if (gbSoundWarningPlaying)
             {
-                if ((cts - gtsLastSound).TotalSeconds > mainData.GdSoundIntervalSeconds)
+                if ((cts - gtsLastSound).TotalSeconds > mainData.GdSoundIntervalSeconds || !mainData.GbHighWarn)
                 {
                     gbSoundWarningPlaying = false;
                     gWarningSound.Stop();
@@ -1266,6 +1266,11 @@ namespace PCBDiagnose
             }
             lut_old_index = index;
             gLut = index;
+            // The list shows the palette in use too; it is set without its change event, which
+            // would load the palette again.
+            comboBox1.SelectedIndexChanged -= comboBox1_SelectedIndexChanged;
+            comboBox1.SelectedIndex = index;
+            comboBox1.SelectedIndexChanged += comboBox1_SelectedIndexChanged;
         }
         private void panel_but_fast_MouseEnter(object sender, EventArgs e)
         {
@@ -1276,8 +1281,16 @@ namespace PCBDiagnose
         {
             panel_fast.BackgroundImage = Properties.Resources.fast_inquire;
         }
+        /// <summary>
+        /// The quick button switches the fixed range on and off as the M key does: only with the
+        /// camera open and in Leakage mode.
+        /// </summary>
         private void panel_but_fast_Click(object sender, EventArgs e)
         {
+            if (is_open && m_fun_model == FUN_MODEL.Leakage)
+            {
+                Update_fixed_temp(is_fixed_temp_w);
+            }
         }
         private void panel_but_box_Click(object sender, EventArgs e)
         {
@@ -1316,6 +1329,8 @@ namespace PCBDiagnose
         }
         private void label_but_height_temp_Click(object sender, EventArgs e)
         {
+            is_show_height_temp = !is_show_height_temp;
+            panel_select_height_temp.Visible = is_show_height_temp;
         }
         private void label_reset_MouseEnter(object sender, EventArgs e)
         {
@@ -1355,8 +1370,18 @@ namespace PCBDiagnose
         {
             panel39.BackgroundImage = null;
         }
+        /// <summary>
+        /// The same switch as the A key; while the 3D view shows, its border flashing starts and
+        /// stops with it.
+        /// </summary>
         private void label_but_Alert_Click(object sender, EventArgs e)
         {
+            mainData.GbHighWarn = !mainData.GbHighWarn;
+            panel_select_but_Alert.Visible = mainData.GbHighWarn;
+            if (is_show_3d)
+            {
+                alert3DTimer.Enabled = mainData.GbHighWarn;
+            }
         }
         /// <summary>
         /// lut_num keeps the press position, and moves are measured from it.
@@ -1569,11 +1594,40 @@ namespace PCBDiagnose
             is_lut_pic = true;
             lut_num = e.Y;
         }
+        /// <summary>
+        /// Dragging the colour bar moves both bounds by the same travel, as far as the bound
+        /// nearer its end of the scale can go. Each bound moves as its handle's drag moves it,
+        /// the one that makes room first, so the range keeps its width in free and fixed mode.
+        /// </summary>
         private void pictureBox_lut_MouseMove(object sender, MouseEventArgs e)
         {
+            if (is_lut_pic)
+            {
+                int change = Math.Max(panel_lut_max.Height - panel_lut_top.Height, Math.Min(e.Y - lut_num, panel_lut_bottom.Height - panel_lut_min.Height));
+                if (change == 0)
+                {
+                    return;
+                }
+                MouseEventArgs move = new MouseEventArgs(e.Button, 0, e.X, lut_num + change, 0);
+                is_lut_min = true;
+                is_lut_max = true;
+                if (change > 0)
+                {
+                    panel_lut_min_but_MouseMove(sender, move);
+                    panel_lut_max_but_MouseMove(sender, move);
+                }
+                else
+                {
+                    panel_lut_max_but_MouseMove(sender, move);
+                    panel_lut_min_but_MouseMove(sender, move);
+                }
+                is_lut_min = false;
+                is_lut_max = false;
+            }
         }
         private void pictureBox_lut_MouseUp(object sender, MouseEventArgs e)
         {
+            is_lut_pic = false;
         }
     }
 }

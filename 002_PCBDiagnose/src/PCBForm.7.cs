@@ -570,14 +570,42 @@ namespace PCBDiagnose
                 panel_lut_top.Height = panel_lut_max.Height + 2 + temp_up_height;
             }
         }
+        /// <summary>
+        /// The full-range button (and its caption label11) does what holding Space does: the
+        /// palette spans the whole frame while it is pressed, and the narrowed range comes back
+        /// when it is released.
+        /// </summary>
         private void panel_but_update_t_p_MouseDown(object sender, MouseEventArgs e)
         {
+            short_temp_width = true;
+            panel_but_update_t_p.BackgroundImage = global::PCBDiagnose.Properties.Resources.select_but;
         }
         private void panel_but_update_t_p_MouseUp(object sender, MouseEventArgs e)
         {
+            short_temp_width = false;
+            panel_but_update_t_p.BackgroundImage = null;
         }
+        /// <summary>
+        /// Enter makes the box's value the alarm threshold. The box shows the unit in use, and the
+        /// threshold is kept in °C. Text that is not a number is refused: the box shows the old
+        /// value again.
+        /// </summary>
         private void num_alarm_val_KeyPress(object sender, KeyPressEventArgs e)
         {
+            if (e.KeyChar != (char)Keys.Enter)
+            {
+                return;
+            }
+            e.Handled = true;
+            if (float.TryParse(num_alarm_val.Text, out float value))
+            {
+                gfHighWarnTempChange = value;
+                mainData.GfHighWarnTemp = mainData.TempUnit == 2 ? UnitConversion(-1, value) : value;
+            }
+            else
+            {
+                num_alarm_val.Text = gfHighWarnTempChange.ToString();
+            }
         }
         private void label_but_pic_Click(object sender, EventArgs e)
         {

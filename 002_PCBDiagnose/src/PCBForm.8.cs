@@ -881,6 +881,7 @@ namespace PCBDiagnose
         //快速设定
         private void label_fast_Click(object sender, EventArgs e)
         {
+            panel_but_fast_Click(sender, e);
         }
 
         public void AppLang(ContextMenuStrip item, ComponentResourceManager resources)
