@@ -2,7 +2,8 @@ namespace PCBDiagnose
 {
     /// <summary>
     /// What the mouse does on the image: None is idle; the others draw, hover over, drag or delete
-    /// a shape, label or point.
+    /// a shape, label or point. Point and Label wait for the press that places a measurement
+    /// point or a new text label.
     /// </summary>
     public enum DRAW_CODE
     {
@@ -20,6 +21,8 @@ namespace PCBDiagnose
         deleteLabel,
         SelsectPoint,
         fancyPoint,
-        deletePoint
+        deletePoint,
+        Point,
+        Label
     }
 }

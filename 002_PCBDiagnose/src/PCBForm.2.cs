@@ -1043,12 +1043,180 @@ namespace PCBDiagnose
             }
         }
 
+        /// <summary>
+        /// Starts what a press does according to cursor_code: a rectangle or a polygon corner, a
+        /// measurement point or a new label where it is pressed; the hovered shape, label or
+        /// point is selected for a drag, a handle starts a stretch, a delete handle deletes. A
+        /// press on nothing cancels the selections.
+        /// </summary>
         private void pictureBox_display_MouseDown(object sender, MouseEventArgs e)
         {
+            this.m_MouseDownPoint = e.Location;
+            // The press is tested like a move, so the second press of a double-click finds again
+            // what the first one selected.
+            if (this.cursor_code == DRAW_CODE.None)
+            {
+                this.M_isContain(e.Location);
+            }
+            // The press relative to the image's top-left, as draw_shape holds its points.
+            Point point = new Point(e.X - ((this.pictureBox_display.Width - this.imgShowWidth) >> 1), e.Y - ((this.pictureBox_display.Height - this.imgShowHeight) >> 1));
+            switch (this.cursor_code)
+            {
+                case DRAW_CODE.Rect:
+                case DRAW_CODE.Elipse:
+                    this.is_draw = true;
+                    this.m_show_point_len = 1;
+                    this.draw_shape.shape_type = (this.cursor_code == DRAW_CODE.Rect) ? 2 : 3;
+                    this.draw_shape.shape_points = new Point[10];
+                    this.draw_shape.shape_points[0] = point;
+                    this.draw_shape.shape_points[1] = point;
+                    this.draw_shape.points_len = 1;
+                    break;
+
+                case DRAW_CODE.Polygon:
+                    if (!this.is_draw)
+                    {
+                        this.is_draw = true;
+                        this.m_show_point_len = 0;
+                        this.draw_shape.shape_type = 4;
+                        this.draw_shape.shape_points = new Point[10];
+                    }
+                    else if (this.draw_shape.shape_points[this.m_show_point_len - 1] == point)
+                    {
+                        // A second press on the last corner (a double-click) adds no corner.
+                        break;
+                    }
+                    this.draw_shape.shape_points[this.m_show_point_len] = point;
+                    this.m_show_point_len++;
+                    this.draw_shape.points_len = this.m_show_point_len;
+                    // The last slot is kept for the corner under the cursor that MouseMove
+                    // shows, so the polygon is finished when only that slot is left.
+                    if (this.m_show_point_len == this.draw_shape.shape_points.Length - 1)
+                    {
+                        this.DrawEnd();
+                    }
+                    break;
+
+                case DRAW_CODE.fancyShape:
+                    {
+                        if (this.m_selected_num != this.m_fancy_num)
+                        {
+                            this.shapeCancelSelect();
+                        }
+                        this.labelCancelSelect();
+                        this.PointCancelSelect();
+                        // The stored shape is hidden while draw_shape, its copy in image
+                        // coordinates, is shown with its handles and dragged.
+                        this.m_selected_num = this.m_fancy_num;
+                        this.is_draw_select = true;
+                        SHAPE_COM shape_com = this.arry_shape[this.m_selected_num - 1];
+                        shape_com.shape_is_draw = false;
+                        this.draw_shape.points_len = shape_com.points_len;
+                        this.draw_shape.max_p = shape_com.max_p;
+                        this.draw_shape.min_p = shape_com.min_p;
+                        this.draw_shape.shape_type = shape_com.shape_type;
+                        this.draw_shape.shape_is_exact = shape_com.shape_is_exact;
+                        this.draw_shape.shape_points = this.rawShapeToShow(shape_com.shape_points);
+                        this.cursor_code = DRAW_CODE.SelsectShape;
+                        this.is_move_down = true;
+                        break;
+                    }
+                case DRAW_CODE.stretchShape:
+                    this.is_stretch_down = true;
+                    break;
+
+                case DRAW_CODE.deleteShape:
+                    this.DeleteSelectShape();
+                    break;
+
+                // M_isContain has already ended the selection of another label or point under
+                // the cursor. select_label is the copy that is dragged; the stored label is
+                // hidden meanwhile.
+                case DRAW_CODE.fancyLabel:
+                    this.shapeCancelSelect();
+                    this.PointCancelSelect();
+                    this.is_select_lable = true;
+                    this.select_label.point_location = this.arry_lable[this.m_fancy_num_label - 1].point_location;
+                    this.select_label.label_width = this.arry_lable[this.m_fancy_num_label - 1].label_width;
+                    this.arry_lable[this.m_fancy_num_label - 1].is_draw = false;
+                    this.cursor_code = DRAW_CODE.SelsectLabel;
+                    break;
+                case DRAW_CODE.deleteLabel:
+                    this.DeleteSelectLabel();
+                    break;
+
+                case DRAW_CODE.fancyPoint:
+                    this.shapeCancelSelect();
+                    this.labelCancelSelect();
+                    this.is_select_point = true;
+                    this.select_point = this.arry_point[this.m_fancy_num_point - 1];
+                    this.is_move_point_down = true;
+                    this.cursor_code = DRAW_CODE.SelsectPoint;
+                    break;
+                case DRAW_CODE.deletePoint:
+                    this.DeleteSelectPoint();
+                    break;
+
+                case DRAW_CODE.Point:
+                    // Points are kept unrotated, inside the frame, at most arry_point_total.
+                    if (this.arry_point_len < this.arry_point_total)
+                    {
+                        Point raw = this.ShowToBit(e.Location);
+                        raw.X = Math.Max(0, Math.Min(raw.X, this.irMatrixRawDataWidth - 1));
+                        raw.Y = Math.Max(0, Math.Min(raw.Y, this.irMatrixRawDataHeight - 1));
+                        this.arry_point[this.arry_point_len] = this.ReductionPoint(raw);
+                        this.arry_point_len++;
+                    }
+                    this.pictureBox_display.Cursor = Cursors.Default;
+                    this.cursor_code = DRAW_CODE.None;
+                    break;
+
+                case DRAW_CODE.Label:
+                    // A new label: AddLable places it at label_location when it is confirmed.
+                    this.m_fancy_num_label = 0;
+                    this.pureLabelEdit1.label_location = e.Location;
+                    this.ShowLabelEdit(e.Location);
+                    this.pictureBox_display.Cursor = Cursors.Default;
+                    this.cursor_code = DRAW_CODE.None;
+                    break;
+
+                case DRAW_CODE.None:
+                    this.shapeCancelSelect();
+                    this.labelCancelSelect();
+                    this.PointCancelSelect();
+                    break;
+            }
         }
 
+        /// <summary>
+        /// A double-click finishes the polygon being drawn, or opens the label editor on the
+        /// selected label with its text.
+        /// </summary>
         private void pictureBox_display_MouseDoubleClick(object sender, MouseEventArgs e)
         {
+            if (this.cursor_code == DRAW_CODE.Polygon)
+            {
+                this.DrawEnd();
+            }
+            else if (this.is_select_lable && (this.m_fancy_num_label > 0))
+            {
+                this.pureLabelEdit1.setText(this.arry_lable[this.m_fancy_num_label - 1].label_str);
+                this.ShowLabelEdit(e.Location);
+            }
+        }
+
+        /// <summary>
+        /// Shows the label editor at a place in the picture box, kept inside it, and sends the
+        /// keys to it.
+        /// </summary>
+        private void ShowLabelEdit(Point location)
+        {
+            int x = Math.Min(location.X, this.pictureBox_display.Width - this.pureLabelEdit1.Width);
+            int y = Math.Min(location.Y, this.pictureBox_display.Height - this.pureLabelEdit1.Height);
+            this.pureLabelEdit1.Location = new Point(this.pictureBox_display.Left + x, this.pictureBox_display.Top + y);
+            this.pureLabelEdit1.Show();
+            this.pureLabelEdit1.BringToFront();
+            this.is_edit_lable = true;
         }
 
         /// <summary>

@@ -413,7 +413,7 @@ namespace PCBDiagnose
                                 this.cursor_code = DRAW_CODE.None;
                             }
                             break;
-                        case (int)SHAPE_TYPE.M_RECT://矩形碎片
+                        case (int)SHAPE_TYPE.M_ELIPSE://椭圆碎片
                             // The handles are built in raw coordinates as edge midpoints in the
                             // order top, right, bottom, left. stretch_point_index keeps that
                             // order, so 0/2 resize vertically and 1/3 horizontally. The half sizes
@@ -455,7 +455,7 @@ namespace PCBDiagnose
                                 this.cursor_code = DRAW_CODE.None;
                             }
                             break;
-                        case (int)SHAPE_TYPE.M_ELIPSE://椭圆碎片
+                        case (int)SHAPE_TYPE.M_RECT://矩形碎片
                             p = this.rawToShowPic(shape.shape_points, shape.points_len);
                             // The delete handle is at the right edge + 13 and top + 3 in picture
                             // pixels.
@@ -651,7 +651,9 @@ namespace PCBDiagnose
             }
 
             //<text> 文字标签
-            if (arry_lable_len > 0)
+            // While the label editor is open, m_fancy_num_label names the label it edits (0 for a
+            // new one), so labels are not hovered.
+            if (arry_lable_len > 0 && !this.is_edit_lable)
             {
                 // m_fancy_num_label is 1-based, set as i + 1 below.
                 if (this.m_fancy_num_label > 0)
@@ -724,6 +726,12 @@ namespace PCBDiagnose
                         && e.Y >= templabelpoint.Y && e.Y <= templabelpoint.Y + this.arry_lable[i].label_hight)
                     {
                         this.pictureBox_display.Cursor = Cursors.SizeAll;
+                        // The index names the selected label too, so another label under the
+                        // cursor ends that selection first.
+                        if (this.m_fancy_num_label != i + 1)
+                        {
+                            this.labelCancelSelect();
+                        }
                         this.m_fancy_num_label = i + 1;
                         this.cursor_code = DRAW_CODE.fancyLabel;
                         return true;
@@ -807,6 +815,10 @@ namespace PCBDiagnose
                     if (tempWidth < 5 && tempHeigth < 5)
                     {
                         this.pictureBox_display.Cursor = Cursors.SizeAll;
+                        if (this.m_fancy_num_point != i + 1)
+                        {
+                            this.PointCancelSelect();
+                        }
                         this.m_fancy_num_point = i + 1;
                         this.cursor_code = DRAW_CODE.fancyPoint;
                         return true;

@@ -362,6 +362,7 @@ namespace PCBDiagnose
                 else {
                     arry_shape[i - 1] = arry_shape[i];
                     arry_shape[i - 1].shape_index = i;
+                    arry_shape_video[i - 1] = arry_shape_video[i];
                 }
             }
             // The guard keeps an empty list at zero.
@@ -522,17 +523,83 @@ namespace PCBDiagnose
             keyTimer.Start();
         }
 
+        /// <summary>
+        /// Removes the selected shape. A shape with a chart goes through its chart's close,
+        /// which removes the shape (ToMyCloseChart, ChartFromClose).
+        /// </summary>
         private void DeleteSelectShape()
         {
+            int index = m_selected_num - 1;
+            int flag = arry_shape[index].shape_chart_flag;
+            m_selected_num = 0;
+            is_draw_select = false;
+            pictureBox_display.Cursor = Cursors.Default;
+            cursor_code = DRAW_CODE.None;
+            foreach (MyChartForm chart in new MyChartForm[] { m_ChartForm_1, m_ChartForm_2, m_ChartForm_3 })
+            {
+                if (chart != null && flag > 0 && chart.chart_flag == flag)
+                {
+                    chart.Close();
+                    return;
+                }
+            }
+            // Later shapes move down one slot and keep shape_index equal to slot + 1.
+            for (int i = index + 1; i < arry_shape_len; i++)
+            {
+                arry_shape[i - 1] = arry_shape[i];
+                arry_shape[i - 1].shape_index = i;
+                arry_shape_video[i - 1] = arry_shape_video[i];
+            }
+            arry_shape_len--;
         }
         private void DeleteSelectLabel()
         {
+            for (int i = m_fancy_num_label; i < arry_lable_len; i++)
+            {
+                arry_lable[i - 1] = arry_lable[i];
+            }
+            arry_lable_len--;
+            m_fancy_num_label = 0;
+            is_select_lable = false;
+            pictureBox_display.Cursor = Cursors.Default;
+            cursor_code = DRAW_CODE.None;
         }
         private void DeleteSelectPoint()
         {
+            for (int i = m_fancy_num_point; i < arry_point_len; i++)
+            {
+                arry_point[i - 1] = arry_point[i];
+            }
+            arry_point_len--;
+            m_fancy_num_point = 0;
+            is_select_point = false;
+            pictureBox_display.Cursor = Cursors.Default;
+            cursor_code = DRAW_CODE.None;
         }
+        /// <summary>
+        /// Clears the drawing: ends any drawing or label edit, cancels the selections and removes
+        /// every shape (closing its chart), label and point.
+        /// </summary>
         private void ResetView()
         {
+            pureLabelEdit1_AfterCancel(this, EventArgs.Empty);
+            cursor_code = DRAW_CODE.None;
+            is_draw = false;
+            m_show_point_len = 0;
+            pictureBox_display.Cursor = Cursors.Default;
+            shapeCancelSelect();
+            labelCancelSelect();
+            PointCancelSelect();
+            foreach (MyChartForm chart in new MyChartForm[] { m_ChartForm_1, m_ChartForm_2, m_ChartForm_3 })
+            {
+                if (chart != null)
+                {
+                    chart.Close();
+                }
+            }
+            arry_shape_len = 0;
+            arry_lable_len = 0;
+            arry_point_len = 0;
         }
 
         /**

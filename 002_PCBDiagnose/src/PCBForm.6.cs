@@ -978,16 +978,18 @@ namespace PCBDiagnose
                 {
                     continue;
                 }
+                // Turned a quarter, the sensor's halves are the top and bottom of the frame.
+                bool quarter = RotateAngle == 90 || RotateAngle == 270;
                 Point[] mirror = new Point[shape.points_len];
                 for (int k = 0; k < shape.points_len; k++)
                 {
-                    mirror[k] = new Point(irMatrixRawDataWidth - 1 - shape.shape_points[k].X, shape.shape_points[k].Y);
+                    mirror[k] = quarter ? new Point(shape.shape_points[k].X, irMatrixRawDataHeight - 1 - shape.shape_points[k].Y) : new Point(irMatrixRawDataWidth - 1 - shape.shape_points[k].X, shape.shape_points[k].Y);
                 }
                 if (shape.shape_type == 2 || shape.shape_type == 3)
                 {
-                    int x = mirror[0].X;
-                    mirror[0].X = mirror[1].X;
-                    mirror[1].X = x;
+                    Point corner = mirror[0];
+                    mirror[0] = new Point(Math.Min(corner.X, mirror[1].X), Math.Min(corner.Y, mirror[1].Y));
+                    mirror[1] = new Point(Math.Max(corner.X, mirror[1].X), Math.Max(corner.Y, mirror[1].Y));
                 }
                 ShapeTemp(shape.shape_type, shape.shape_points, shape.points_len, out float atemp_l, out float tmax_l, out float ctemp_l);
                 ShapeTemp(shape.shape_type, mirror, shape.points_len, out float atemp_r, out float tmax_r, out float ctemp_r);
@@ -1219,8 +1221,41 @@ namespace PCBDiagnose
         {
 
         }
+        /// <summary>
+        /// Switches to a mode: its label is highlighted, the rectangle and polygon tools (with
+        /// their charts) belong to the compared and 3D modes, the leakage rectangle and exact
+        /// censor to the leakage mode, and the 3D button works in the 3D mode only. Leaving the
+        /// 3D mode leaves its 3D view. The drawing is cleared, so the shapes and charts of one
+        /// mode do not carry into another.
+        /// </summary>
         private void CutoverFun(int mode)
         {
+            if (is_show_3d)
+            {
+                if (mode == (int)FUN_MODEL.heat_3d)
+                {
+                    return;
+                }
+                is_show_3d = false;
+                SwitchVision(false);
+                alert3DTimer.Stop();
+            }
+            ResetView();
+            m_fun_model = (FUN_MODEL)mode;
+            bool leakage = m_fun_model == FUN_MODEL.Leakage;
+            label_pcb.Image = leakage ? Properties.Resources.select_but_min : null;
+            label_compared.Image = m_fun_model == FUN_MODEL.Compared ? Properties.Resources.select_but_min : null;
+            label_3d.Image = m_fun_model == FUN_MODEL.heat_3d ? Properties.Resources.select_but_min : null;
+            label_but_add_rect.Enabled = !leakage;
+            label_but_add_polygon.Enabled = !leakage;
+            label_but_add_r.Enabled = leakage;
+            panel_but_box.Enabled = leakage;
+            label_but_height_temp.Enabled = true;
+            label_but_add_point.Enabled = true;
+            label_but_pic.Enabled = true;
+            label_but_reset.Enabled = true;
+            label_but_remark.Enabled = true;
+            panel_but_3d.BackgroundImage = m_fun_model == FUN_MODEL.heat_3d ? Properties.Resources.model_2d : Properties.Resources.prohibit_3d;
         }
         /// <summary>
         /// Palette panels are numbered from 1 and palettes from 0.
@@ -1279,8 +1314,13 @@ namespace PCBDiagnose
         private void panel_but_fast_Click(object sender, EventArgs e)
         {
         }
+        /// <summary>
+        /// Exact censor on or off: in leakage mode the image is grey outside the shapes.
+        /// </summary>
         private void panel_but_box_Click(object sender, EventArgs e)
         {
+            is_exact_censor = !is_exact_censor;
+            panel_select_box.Visible = is_exact_censor;
         }
 
         private void panel_but_box_MouseEnter(object sender, EventArgs e)
@@ -1327,6 +1367,7 @@ namespace PCBDiagnose
         }
         private void label_but_reset_Click(object sender, EventArgs e)
         {
+            ResetView();
         }
         private void label_but_pic_MouseEnter(object sender, EventArgs e)
         {
@@ -1344,8 +1385,16 @@ namespace PCBDiagnose
         {
             UpdateButBack(panel29, false);
         }
+        /// <summary>
+        /// Arms the label tool: the next press on the image opens the label editor there.
+        /// </summary>
         private void label_but_remark_Click(object sender, EventArgs e)
         {
+            shapeCancelSelect();
+            labelCancelSelect();
+            PointCancelSelect();
+            cursor_code = DRAW_CODE.Label;
+            pictureBox_display.Cursor = curLabel;
         }
         private void label_but_Alert_MouseEnter(object sender, EventArgs e)
         {

@@ -739,14 +739,35 @@ namespace PCBDiagnose
         {
             UpdateButBack(panel52, false);
         }
+        /// <summary>
+        /// The rectangle, polygon and point tools: the next presses on the image draw or place
+        /// (pictureBox_display_MouseDown). Selections end first, as draw_shape is drawn into.
+        /// </summary>
         private void but_add_rect_Click(object sender, EventArgs e)
         {
+            shapeCancelSelect();
+            labelCancelSelect();
+            PointCancelSelect();
+            cursor_code = DRAW_CODE.Rect;
+            pictureBox_display.Cursor = curRect;
         }
         private void but_add_polygon_Click(object sender, EventArgs e)
         {
+            shapeCancelSelect();
+            labelCancelSelect();
+            PointCancelSelect();
+            cursor_code = DRAW_CODE.Polygon;
+            is_draw = false;
+            m_show_point_len = 0;
+            pictureBox_display.Cursor = curLine;
         }
         private void but_add_point_Click(object sender, EventArgs e)
         {
+            shapeCancelSelect();
+            labelCancelSelect();
+            PointCancelSelect();
+            cursor_code = DRAW_CODE.Point;
+            pictureBox_display.Cursor = curPoint;
         }
 
         private void panel_but_3d_Click(object sender, EventArgs e)

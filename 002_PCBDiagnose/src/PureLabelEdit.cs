@@ -25,6 +25,9 @@ namespace PCBDiagnose
             textBox.Dock = DockStyle.Top;
             butOK.Dock = DockStyle.Left;
             butCancel.Dock = DockStyle.Right;
+            // The buttons take the editor's dark background, so their captions are white.
+            butOK.ForeColor = Color.White;
+            butCancel.ForeColor = Color.White;
             butOK.Click += (s, e) => AfterOK?.Invoke(this, e);
             butCancel.Click += (s, e) => AfterCancel?.Invoke(this, e);
             Controls.Add(butOK);
@@ -45,6 +48,18 @@ namespace PCBDiagnose
         public void setText(string str)
         {
             textBox.Text = str;
+        }
+
+        /// <summary>
+        /// Shown, the editor takes the keys in its text box.
+        /// </summary>
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (Visible)
+            {
+                textBox.Focus();
+            }
         }
 
         public void SetButText(string ok, string cancel)
