@@ -615,7 +615,7 @@ namespace PCBDiagnose
         }
         private void panel_but_max_MouseEnter(object sender, EventArgs e)
         {
-            if (base.WindowState == FormWindowState.Maximized)
+            if (WinUtils.FormUtils.IsMaximized(Handle))
             {
                 panel_but_max.BackgroundImage = global::PCBDiagnose.Properties.Resources.from_max;
             }
@@ -626,7 +626,7 @@ namespace PCBDiagnose
         }
         private void panel_but_max_MouseLeave(object sender, EventArgs e)
         {
-            if (base.WindowState == FormWindowState.Maximized)
+            if (WinUtils.FormUtils.IsMaximized(Handle))
             {
                 panel_but_max.BackgroundImage = global::PCBDiagnose.Properties.Resources.from_max_e;
             }
@@ -645,14 +645,14 @@ namespace PCBDiagnose
         }
         private void panel_but_max_Click(object sender, EventArgs e)
         {
-            if (base.WindowState == FormWindowState.Maximized)
+            if (WinUtils.FormUtils.IsMaximized(Handle))
             {
-                base.WindowState = FormWindowState.Normal;
+                WinUtils.FormUtils.MaximizeWindow(Handle, false);
                 panel_but_max.BackgroundImage = global::PCBDiagnose.Properties.Resources.form_Max_e;
             }
             else
             {
-                base.WindowState = FormWindowState.Maximized;
+                WinUtils.FormUtils.MaximizeWindow(Handle, true);
                 panel_but_max.BackgroundImage = global::PCBDiagnose.Properties.Resources.from_max_e;
             }
         }
@@ -666,27 +666,42 @@ namespace PCBDiagnose
         }
         private void panel_but_close_MouseEnter(object sender, EventArgs e)
         {
+            panel_but_close.BackgroundImage = global::PCBDiagnose.Properties.Resources.from_close;
         }
         private void panel_but_close_MouseLeave(object sender, EventArgs e)
         {
+            panel_but_close.BackgroundImage = global::PCBDiagnose.Properties.Resources.from_close_e;
         }
+        // The form has no border: its right and bottom strips resize it.
         private void panel_fill_two_right_MouseDown(object sender, MouseEventArgs e)
         {
+            if (e.Button == MouseButtons.Left)
+            {
+                WinUtils.FormUtils.DragWindow(Handle, AnchorStyles.Right);
+            }
         }
         private void panel_fill_two_right_MouseEnter(object sender, EventArgs e)
         {
+            panel_fill_two_right.Cursor = Cursors.SizeWE;
         }
         private void panel_fill_two_right_MouseLeave(object sender, EventArgs e)
         {
+            panel_fill_two_right.Cursor = Cursors.Default;
         }
         private void panel_fill_three_bottom_MouseDown(object sender, MouseEventArgs e)
         {
+            if (e.Button == MouseButtons.Left)
+            {
+                WinUtils.FormUtils.DragWindow(Handle, AnchorStyles.Bottom);
+            }
         }
         private void panel_fill_three_bottom_MouseEnter(object sender, EventArgs e)
         {
+            panel_fill_three_bottom.Cursor = Cursors.SizeNS;
         }
         private void panel_fill_three_bottom_MouseLeave(object sender, EventArgs e)
         {
+            panel_fill_three_bottom.Cursor = Cursors.Default;
         }
         private void panel_fill_three_Paint(object sender, PaintEventArgs e)
         {
@@ -710,8 +725,13 @@ namespace PCBDiagnose
         {
             Console.WriteLine("panel_top_Click111111111111111");
         }
+        // panel_top is the title bar of the borderless form: dragging it moves the window.
         private void panel_top_MouseMove(object sender, MouseEventArgs e)
         {
+            if (e.Button == MouseButtons.Left)
+            {
+                WinUtils.FormUtils.DragWindow(Handle);
+            }
         }
         private void panel_top_Paint(object sender, PaintEventArgs e)
         {

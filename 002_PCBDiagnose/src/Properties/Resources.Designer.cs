@@ -77,6 +77,11 @@ namespace PCBDiagnose.Properties
             get { return (System.Drawing.Bitmap)ResourceManager.GetObject("form_Max_e", resourceCulture); }
         }
 
+        internal static System.Drawing.Bitmap from_close
+        {
+            get { return (System.Drawing.Bitmap)ResourceManager.GetObject("from_close", resourceCulture); }
+        }
+
         internal static System.Drawing.Bitmap from_close_e
         {
             get { return (System.Drawing.Bitmap)ResourceManager.GetObject("from_close_e", resourceCulture); }
