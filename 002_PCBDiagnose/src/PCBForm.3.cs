@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
@@ -180,14 +180,39 @@ namespace PCBDiagnose
             }
             return result;
         }
+        /// <summary>
+        /// Turns the shown frame a quarter clockwise: the matrix sides swap, the image is fitted
+        /// again and each shape turns with it. Labels and points are kept unrotated.
+        /// </summary>
         private void panel_but_spin_Click(object sender, EventArgs e)
         {
+            RotateAngle = (RotateAngle + 90) % 360;
+            int width = irMatrixRawDataWidth;
+            irMatrixRawDataWidth = irMatrixRawDataHeight;
+            irMatrixRawDataHeight = width;
+            pictureBox_display_SizeChanged(pictureBox_display, EventArgs.Empty);
+            // The frame is mirrored after it is turned, so under one mirror the turn shows
+            // anticlockwise on screen, and the shapes turn that way too.
+            for (int i = 0; i < arry_shape_len; i++)
+            {
+                RotateShape(arry_shape[i], isXRoll == isYRoll ? 1 : 3);
+            }
         }
         private void panel_but_roll_Click(object sender, EventArgs e)
         {
+            isXRoll = !isXRoll;
+            for (int i = 0; i < arry_shape_len; i++)
+            {
+                RotateShape(arry_shape[i], 4);
+            }
         }
         private void panel_but_roll_Y_Click(object sender, EventArgs e)
         {
+            isYRoll = !isYRoll;
+            for (int i = 0; i < arry_shape_len; i++)
+            {
+                RotateShape(arry_shape[i], 5);
+            }
         }
         private void RotateShape(SHAPE_COM shape, int rotateType)
         {
@@ -659,8 +684,8 @@ namespace PCBDiagnose
                     Point pstemp1 = this.select_label.point_location;// 被选中对象 删除游标
                     // Stored positions are unrotated raw points. The display rotation is applied
                     // first: 90, 180 and 270 map to codes 1, 2 and 3, and any other angle leaves
-                    // the point as is. Then at most one flip is applied, with Y (code 5) taking
-                    // precedence over X (code 4).
+                    // the point as is. Then each active flip is applied, Y (code 5) and X (code
+                    // 4), as the frame is flipped.
                     switch (RotateAngle)
                     {
                         case 90:
@@ -677,7 +702,7 @@ namespace PCBDiagnose
                     {
                         pstemp1 = MyMatrixVary.RotatePoint(pstemp1, this.irMatrixRawDataWidth, irMatrixRawDataHeight, 5);
                     }
-                    else if (this.isXRoll)
+                    if (this.isXRoll)
                     {
                         pstemp1 = MyMatrixVary.RotatePoint(pstemp1, this.irMatrixRawDataWidth, irMatrixRawDataHeight, 4);
                     }
@@ -713,7 +738,7 @@ namespace PCBDiagnose
                     {
                         templabelpoint = MyMatrixVary.RotatePoint(templabelpoint, this.irMatrixRawDataWidth, this.irMatrixRawDataHeight, 5);
                     }
-                    else if (this.isXRoll)
+                    if (this.isXRoll)
                     {
                         templabelpoint = MyMatrixVary.RotatePoint(templabelpoint, this.irMatrixRawDataWidth, this.irMatrixRawDataHeight, 4);
                     }
@@ -759,7 +784,7 @@ namespace PCBDiagnose
                     {
                         pstemp1 = MyMatrixVary.RotatePoint(pstemp1, this.irMatrixRawDataWidth, irMatrixRawDataHeight, 5);
                     }
-                    else if (this.isXRoll)
+                    if (this.isXRoll)
                     {
                         pstemp1 = MyMatrixVary.RotatePoint(pstemp1, this.irMatrixRawDataWidth, irMatrixRawDataHeight, 4);
                     }
@@ -796,7 +821,7 @@ namespace PCBDiagnose
                     {
                         tempPoint = MyMatrixVary.RotatePoint(tempPoint, this.irMatrixRawDataWidth, this.irMatrixRawDataHeight, 5);
                     }
-                    else if (this.isXRoll)
+                    if (this.isXRoll)
                     {
                         tempPoint = MyMatrixVary.RotatePoint(tempPoint, this.irMatrixRawDataWidth, this.irMatrixRawDataHeight, 4);
                     }

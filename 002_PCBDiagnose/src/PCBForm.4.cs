@@ -655,15 +655,14 @@ namespace PCBDiagnose
                     arry_lable[arry_lable_len] = temp_label;
                     arry_lable_len++;
 
-                    // A Y flip is checked before an X flip, and either is applied before the
-                    // rotation. For 90 and 270 degrees the raw width and height are passed
-                    // swapped. All of these steps change temp_label after it has already been
-                    // stored in arry_lable.
+                    // The flips are undone first, Y then X, and then the rotation. For 90 and 270
+                    // degrees the raw width and height are passed swapped. All of these steps
+                    // change temp_label after it has already been stored in arry_lable.
                     if (isYRoll)
                     {
                         temp_label.point_location = MyMatrixVary.RotatePoint(temp_label.point_location, irMatrixRawDataWidth, irMatrixRawDataHeight, 5);
                     }
-                    else if (isXRoll)
+                    if (isXRoll)
                     {
                         temp_label.point_location = MyMatrixVary.RotatePoint(temp_label.point_location, irMatrixRawDataWidth, irMatrixRawDataHeight, 4);
                     }

@@ -219,43 +219,28 @@ namespace PCBDiagnose
             {
                 shape.shape_points[i].X = points[i].X;
                 shape.shape_points[i].Y = points[i].Y;
+                // The shown frame is turned, then flipped; so the flips are undone first, then
+                // the turn.
                 if (isYRoll)
                 {
-                    shape.shape_points[i] = MyMatrixVary.RotatePoint(points[i], irMatrixRawDataWidth, irMatrixRawDataHeight, 5);
+                    shape.shape_points[i] = MyMatrixVary.RotatePoint(shape.shape_points[i], irMatrixRawDataWidth, irMatrixRawDataHeight, 5);
                 }
-                else if (isXRoll)
+                if (isXRoll)
                 {
-                    shape.shape_points[i] = MyMatrixVary.RotatePoint(points[i], irMatrixRawDataWidth, irMatrixRawDataHeight, 4);
+                    shape.shape_points[i] = MyMatrixVary.RotatePoint(shape.shape_points[i], irMatrixRawDataWidth, irMatrixRawDataHeight, 4);
                 }
                 switch (RotateAngle)
                 {
                     case 90:
-                        shape.shape_points[i] = MyMatrixVary.RotatePoint(points[i], irMatrixRawDataHeight, irMatrixRawDataWidth, 3);
+                        shape.shape_points[i] = MyMatrixVary.RotatePoint(shape.shape_points[i], irMatrixRawDataHeight, irMatrixRawDataWidth, 3);
                         break;
                     case 180:
-                        shape.shape_points[i] = MyMatrixVary.RotatePoint(points[i], irMatrixRawDataWidth, irMatrixRawDataHeight, 2);
+                        shape.shape_points[i] = MyMatrixVary.RotatePoint(shape.shape_points[i], irMatrixRawDataWidth, irMatrixRawDataHeight, 2);
                         break;
                     case 270:
-                        shape.shape_points[i] = MyMatrixVary.RotatePoint(points[i], irMatrixRawDataHeight, irMatrixRawDataWidth, 1);
+                        shape.shape_points[i] = MyMatrixVary.RotatePoint(shape.shape_points[i], irMatrixRawDataHeight, irMatrixRawDataWidth, 1);
                         break;
                 }
-                // The flip is applied again here after rotation, as in ReductionPoint; for a Y
-                // roll at 90 degrees, X 40 becomes 256 - 40 = 216.
-                if (isXRoll)
-                {
-                    if (RotateAngle == 90 || RotateAngle == 270)
-                    {
-                        shape.shape_points[i].Y = 192 - shape.shape_points[i].Y;
-                    }
-                }
-                else if (isYRoll)
-                {
-                    if (RotateAngle == 90 || RotateAngle == 270)
-                    {
-                        shape.shape_points[i].X = 256 - shape.shape_points[i].X;
-                    }
-                }
-
             }
             // Type 2 keeps only two corners. They are swapped so that point 0 has the smaller X
             // and Y, and max_p and min_p are left unchanged.
