@@ -9,6 +9,7 @@ namespace PCBDiagnose.WinUtils
     {
         static bool dragging;
         static Rectangle restoreBounds;
+        static Rectangle maximizedBounds;
 
         /// <summary>
         /// Moves the window of the handle with the mouse until the left button is released, the
@@ -36,12 +37,11 @@ namespace PCBDiagnose.WinUtils
         }
 
         /// <summary>
-        /// Whether the window fills its screen's working area, as MaximizeWindow leaves it.
+        /// Whether the window has the bounds MaximizeWindow gave it.
         /// </summary>
         public static bool IsMaximized(IntPtr handle)
         {
-            Control form = Control.FromHandle(handle);
-            return form.Bounds == Screen.FromControl(form).WorkingArea;
+            return Control.FromHandle(handle).Bounds == maximizedBounds;
         }
 
         /// <summary>
@@ -57,6 +57,7 @@ namespace PCBDiagnose.WinUtils
             {
                 restoreBounds = form.Bounds;
                 form.Bounds = Screen.FromControl(form).WorkingArea;
+                maximizedBounds = form.Bounds;
             }
             else
             {
