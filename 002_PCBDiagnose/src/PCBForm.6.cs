@@ -1405,11 +1405,7 @@ namespace PCBDiagnose
         /// </summary>
         private void label_but_remark_Click(object sender, EventArgs e)
         {
-            shapeCancelSelect();
-            labelCancelSelect();
-            PointCancelSelect();
-            cursor_code = DRAW_CODE.Label;
-            pictureBox_display.Cursor = curLabel;
+            StartTool(DRAW_CODE.Label, curLabel);
         }
         private void label_but_Alert_MouseEnter(object sender, EventArgs e)
         {

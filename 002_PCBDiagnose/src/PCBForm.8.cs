@@ -775,29 +775,25 @@ namespace PCBDiagnose
         /// </summary>
         private void but_add_rect_Click(object sender, EventArgs e)
         {
-            shapeCancelSelect();
-            labelCancelSelect();
-            PointCancelSelect();
-            cursor_code = DRAW_CODE.Rect;
-            pictureBox_display.Cursor = curRect;
+            StartTool(DRAW_CODE.Rect, curRect);
         }
         private void but_add_polygon_Click(object sender, EventArgs e)
         {
-            shapeCancelSelect();
-            labelCancelSelect();
-            PointCancelSelect();
-            cursor_code = DRAW_CODE.Polygon;
+            StartTool(DRAW_CODE.Polygon, curLine);
             is_draw = false;
             m_show_point_len = 0;
-            pictureBox_display.Cursor = curLine;
         }
         private void but_add_point_Click(object sender, EventArgs e)
+        {
+            StartTool(DRAW_CODE.Point, curPoint);
+        }
+        private void StartTool(DRAW_CODE code, Cursor cursor)
         {
             shapeCancelSelect();
             labelCancelSelect();
             PointCancelSelect();
-            cursor_code = DRAW_CODE.Point;
-            pictureBox_display.Cursor = curPoint;
+            cursor_code = code;
+            pictureBox_display.Cursor = cursor;
         }
 
         private void panel_but_3d_Click(object sender, EventArgs e)
