@@ -172,39 +172,23 @@ namespace PCBDiagnose
             {
                 pont_reduction = MyMatrixVary.RotatePoint(point, irMatrixRawDataWidth, irMatrixRawDataHeight, 5);
             }
-            else if (isXRoll)
+            if (isXRoll)
             {
-                pont_reduction = MyMatrixVary.RotatePoint(point, irMatrixRawDataWidth, irMatrixRawDataHeight, 4);
+                pont_reduction = MyMatrixVary.RotatePoint(pont_reduction, irMatrixRawDataWidth, irMatrixRawDataHeight, 4);
             }
-            // Width and height are passed swapped for 90 and 270 because a quarter turn swaps the
-            // axes. Any case here replaces the flipped result computed above.
+            // The flips are undone first, Y then X, and then the turn; for 90 and 270 width and
+            // height are passed swapped because a quarter turn swaps the axes.
             switch (RotateAngle)
             {
                 case 90:
-                    pont_reduction = MyMatrixVary.RotatePoint(point, irMatrixRawDataHeight, irMatrixRawDataWidth, 3);
+                    pont_reduction = MyMatrixVary.RotatePoint(pont_reduction, irMatrixRawDataHeight, irMatrixRawDataWidth, 3);
                     break;
                 case 180:
-                    pont_reduction = MyMatrixVary.RotatePoint(point, irMatrixRawDataWidth, irMatrixRawDataHeight, 2);
+                    pont_reduction = MyMatrixVary.RotatePoint(pont_reduction, irMatrixRawDataWidth, irMatrixRawDataHeight, 2);
                     break;
                 case 270:
-                    pont_reduction = MyMatrixVary.RotatePoint(point, irMatrixRawDataHeight, irMatrixRawDataWidth, 1);
+                    pont_reduction = MyMatrixVary.RotatePoint(pont_reduction, irMatrixRawDataHeight, irMatrixRawDataWidth, 1);
                     break;
-            }
-            // For quarter turns the switch above rotates the unflipped point, so the flip is
-            // applied again here on the rotated axes; for example Y 50 becomes 192 - 50 = 142.
-            if (isXRoll)
-            {
-                if (RotateAngle == 90 || RotateAngle == 270)
-                {
-                    pont_reduction.Y = 192 - pont_reduction.Y;
-                }
-            }
-            else if (isYRoll)
-            {
-                if (RotateAngle == 90 || RotateAngle == 270)
-                {
-                    pont_reduction.X = 256 - pont_reduction.X;
-                }
             }
             return pont_reduction;
         }

@@ -126,6 +126,16 @@ namespace PCBDiagnose.Tests
                 Mouse(form, "Move", Pic(form, 50, 70));
                 Point raw = FormTest.Get<Point>(form, "point_raw_location");
                 Assert.Equal(60f, FormTest.Get<float[]>(form, "mLastThermImage")[raw.Y * 256 + raw.X]);
+
+                // Half a turn and the X mirror show the 30 °C spot at (100 to 119, 92 to 131); a
+                // point placed there reads it.
+                FormTest.Get<SettingObject>(form, "mainData").IsPointTemp = false;
+                FormTest.Call(form, "panel_but_spin_Click", null, EventArgs.Empty);
+                FormTest.Call(form, "panel_but_spin_Click", null, EventArgs.Empty);
+                FormTest.Call(form, "panel_but_roll_Click", null, EventArgs.Empty);
+                FormTest.Call(form, "but_add_point_Click", null, EventArgs.Empty);
+                Click(form, Pic(form, 110, 111));
+                Assert.Equal(30f, Reading(form, 3));
                 form.Close();
             }
         }
