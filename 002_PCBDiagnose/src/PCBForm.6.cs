@@ -210,9 +210,9 @@ namespace PCBDiagnose
                         // back onto the span ends.
                         UVCManage.DevGetTempTable(raws[Datalength + 7] + raw_temp_min, out lut_adjust_temp_min);
                         UVCManage.DevGetTempTable(raws[Datalength + 4] - raw_temp_max, out lut_adjust_temp_max);
-                        // Keeps the adjusted minimum 0.1 below the maximum when both ends land on
-                        // the same table entry.
-                        if (lut_adjust_temp_max == lut_adjust_temp_min)
+                        // Keeps the adjusted minimum 0.1 below the maximum when both ends meet: the
+                        // truncated offsets can leave them on the same entry or one raw step apart.
+                        if (lut_adjust_temp_max - lut_adjust_temp_min < 0.1f)
                         {
                             lut_adjust_temp_min = lut_adjust_temp_max - 0.1f;
                         }
@@ -1503,8 +1503,9 @@ namespace PCBDiagnose
                 {
                     // Without a fixed width, the cut is kept as a fraction of the scale height,
                     // which the frame callback reads on every frame. With 100 px over 400 px this
-                    // is 0.25.
-                    temp_width_min = (next_height - panel_height_max) * 1.0f / panel_temp_show_height.Height;
+                    // is 0.25. The keys keep exact fractions but truncated heights, so it is held
+                    // at 1 - temp_width_max: the two together never pass 1.
+                    temp_width_min = Math.Min((next_height - panel_height_max) * 1.0f / panel_temp_show_height.Height, 1f - temp_width_max);
                     if (m_fun_model == FUN_MODEL.heat_3d)
                     {
                         // The 3D path returns before the 2D mapping, so the new width has to be
@@ -1599,9 +1600,9 @@ namespace PCBDiagnose
                 }
                 else
                 {
-                    // Kept as a fraction of the scale height, like temp_width_min. Together they
-                    // must stay below 1, or the frame callback forces the divisor to 1.
-                    temp_width_max = (next_height - panel_height_max) * 1.0f / panel_temp_show_height.Height;
+                    // Kept as a fraction of the scale height, like temp_width_min, and held at
+                    // 1 - temp_width_min so that the two never pass 1.
+                    temp_width_max = Math.Min((next_height - panel_height_max) * 1.0f / panel_temp_show_height.Height, 1f - temp_width_min);
                     if (m_fun_model == FUN_MODEL.heat_3d)
                     {
                         grid.UpdateGLPar(mainData.TempWidthType, mainData.Temp_line_start, mainData.Temp_line_end, mainData.SmoothGrade3D);

@@ -166,6 +166,21 @@ namespace PCBDiagnose.Tests
                 // And at its own end.
                 Drag(form, "panel_lut_min_but", 2 * h);
                 Assert.Equal(0, bottom());
+
+                // The keys move the upper bound down by 0.2 °C steps, which its handle shows
+                // truncated; the lower handle dragged past it still leaves the bounds in order and
+                // the image upright.
+                Drag(form, "panel_lut_max_but", -2 * h);
+                for (int i = 0; i < 25; i++)
+                {
+                    FormTest.Call(form, "ProcessCmdKey", new Message(), Keys.Up);
+                    FormTest.Call(form, "ProcessCmdKey", new Message(), Keys.Control | Keys.Down);
+                }
+                Drag(form, "panel_lut_min_but", -2 * h);
+                FormTest.Frames(5);
+                Assert.True(Label(form, "label_lut_adjust_min") < Label(form, "label_lut_adjust_max"));
+                Assert.Equal(Lut(form, 255), Shown(form, 90));
+                Assert.Equal(Lut(form, 0), Shown(form, 10));
                 form.Close();
             }
         }
