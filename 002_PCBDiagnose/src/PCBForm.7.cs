@@ -824,6 +824,12 @@ namespace PCBDiagnose
             timeLineTimer_1.Stop();
             timeLineTimer_2.Stop();
             timeLineTimer_3.Stop();
+            // A warning that still loops is stopped, as when the alarm ends.
+            if (gbSoundWarningPlaying)
+            {
+                gbSoundWarningPlaying = false;
+                gWarningSound.Stop();
+            }
             // Frames that still come find the device closed and are not handed on.
             is_open = false;
             UVCManage.StopDev();

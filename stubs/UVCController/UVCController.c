@@ -11,6 +11,7 @@
  * 1/128 degree.
  */
 #include <dlfcn.h>
+#include <errno.h>
 #include <pthread.h>
 #include <stdint.h>
 #include <stdio.h>
@@ -220,7 +221,10 @@ static void *frame_thread(void *arg)
             next.tv_sec++;
             next.tv_nsec -= 1000000000L;
         }
-        clock_nanosleep(CLOCK_MONOTONIC, TIMER_ABSTIME, &next, NULL);
+        /* Mono's collector signals this thread often (many times a second while a sound plays):
+           an interrupted sleep is resumed, so the frames keep their pace. */
+        while (clock_nanosleep(CLOCK_MONOTONIC, TIMER_ABSTIME, &next, NULL) == EINTR)
+            ;
     }
     return NULL;
 }

@@ -60,7 +60,12 @@ namespace PCBDiagnose.Tests
                 Assert.False(FormTest.Get<Panel>(form, "panel_select_but_Alert").Visible);
                 FormTest.Frames();
                 Assert.False(playing());
+
+                // Closed while it sounds, the window stops the warning.
+                FormTest.Call(form, "label_but_Alert_Click", null, EventArgs.Empty);
+                Assert.True(FormTest.WaitUntil(playing));
                 form.Close();
+                Assert.False(playing());
             }
         }
 
