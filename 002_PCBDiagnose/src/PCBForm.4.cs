@@ -655,29 +655,9 @@ namespace PCBDiagnose
                     arry_lable[arry_lable_len] = temp_label;
                     arry_lable_len++;
 
-                    // The flips are undone first, Y then X, and then the rotation. For 90 and 270
-                    // degrees the raw width and height are passed swapped. All of these steps
-                    // change temp_label after it has already been stored in arry_lable.
-                    if (isYRoll)
-                    {
-                        temp_label.point_location = MyMatrixVary.RotatePoint(temp_label.point_location, irMatrixRawDataWidth, irMatrixRawDataHeight, 5);
-                    }
-                    if (isXRoll)
-                    {
-                        temp_label.point_location = MyMatrixVary.RotatePoint(temp_label.point_location, irMatrixRawDataWidth, irMatrixRawDataHeight, 4);
-                    }
-                    switch (RotateAngle)
-                    {
-                        case 90:
-                            temp_label.point_location = MyMatrixVary.RotatePoint(temp_label.point_location, irMatrixRawDataHeight, irMatrixRawDataWidth, 3);
-                            break;
-                        case 180:
-                            temp_label.point_location = MyMatrixVary.RotatePoint(temp_label.point_location, irMatrixRawDataWidth, irMatrixRawDataHeight, 2);
-                            break;
-                        case 270:
-                            temp_label.point_location = MyMatrixVary.RotatePoint(temp_label.point_location, irMatrixRawDataHeight, irMatrixRawDataWidth, 1);
-                            break;
-                    }
+                    // The flips and the turn are undone. This changes temp_label after it has
+                    // already been stored in arry_lable.
+                    temp_label.point_location = ReductionPoint(temp_label.point_location);
                 }
             }
         }

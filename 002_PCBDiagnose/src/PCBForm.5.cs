@@ -201,30 +201,8 @@ namespace PCBDiagnose
             // place.
             for (int i = 0; i < points_len; i++)
             {
-                shape.shape_points[i].X = points[i].X;
-                shape.shape_points[i].Y = points[i].Y;
-                // The shown frame is turned, then flipped; so the flips are undone first, then
-                // the turn.
-                if (isYRoll)
-                {
-                    shape.shape_points[i] = MyMatrixVary.RotatePoint(shape.shape_points[i], irMatrixRawDataWidth, irMatrixRawDataHeight, 5);
-                }
-                if (isXRoll)
-                {
-                    shape.shape_points[i] = MyMatrixVary.RotatePoint(shape.shape_points[i], irMatrixRawDataWidth, irMatrixRawDataHeight, 4);
-                }
-                switch (RotateAngle)
-                {
-                    case 90:
-                        shape.shape_points[i] = MyMatrixVary.RotatePoint(shape.shape_points[i], irMatrixRawDataHeight, irMatrixRawDataWidth, 3);
-                        break;
-                    case 180:
-                        shape.shape_points[i] = MyMatrixVary.RotatePoint(shape.shape_points[i], irMatrixRawDataWidth, irMatrixRawDataHeight, 2);
-                        break;
-                    case 270:
-                        shape.shape_points[i] = MyMatrixVary.RotatePoint(shape.shape_points[i], irMatrixRawDataHeight, irMatrixRawDataWidth, 1);
-                        break;
-                }
+                // The shown frame is turned, then flipped; ReductionPoint undoes both.
+                shape.shape_points[i] = ReductionPoint(points[i]);
             }
             // Type 2 keeps only two corners. They are swapped so that point 0 has the smaller X
             // and Y, and max_p and min_p are left unchanged.
