@@ -69,6 +69,12 @@ namespace PCBDiagnose
                         pmax.X = j;
                         pmax.Y = i;
                     }
+                    if (temp < tmin)
+                    {
+                        tmin = temp;
+                        pmin.X = j;
+                        pmin.Y = i;
+                    }
                 }
             }
             atemp = sum_temp / count;
@@ -106,7 +112,9 @@ namespace PCBDiagnose
                 {
                     // Example: the segment (0,0) to (4,2) has slope 0.5 and samples y 0, 1, 1, 2,
                     // 2.
-                    int pos_y = (int)(k_line * (j - p_lower.X) + p_lower.Y + 0.5);
+                    // The first column is sampled at p_lower itself. That also gives a vertical
+                    // segment, whose slope is not finite, its one sample.
+                    int pos_y = (j == p_lower.X) ? p_lower.Y : (int)(k_line * (j - p_lower.X) + p_lower.Y + 0.5);
                     if (pos_y >= bottom && pos_y <= top)
                     {
                         float temp = src_float[j + pos_y * img_w];
@@ -196,10 +204,17 @@ namespace PCBDiagnose
                             pmax.X = j;
                             pmax.Y = i;
                         }
+                        if (temp < tmin)
+                        {
+                            tmin = temp;
+                            pmin.X = j;
+                            pmin.Y = i;
+                        }
                     }
 
                 }
             }
+            gp.Dispose();
             atemp = sum_temp / count;
             return true;
         }
@@ -264,6 +279,12 @@ namespace PCBDiagnose
                             tmax = temp;
                             pmax.X = j;
                             pmax.Y = i;
+                        }
+                        if (temp < tmin)
+                        {
+                            tmin = temp;
+                            pmin.X = j;
+                            pmin.Y = i;
                         }
 
                     }

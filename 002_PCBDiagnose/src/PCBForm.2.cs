@@ -922,13 +922,13 @@ namespace PCBDiagnose
                                             case 1:
                                                 {
                                                     Point point11 = shape_com.max_p;
-                                                    if ((dy > 0) && ((point11.Y + dy) >= this.HIGHT))
+                                                    if ((dx > 0) && ((point11.X + dx) >= width))
                                                     {
-                                                        dy -= (point11.Y + dy) - (this.HIGHT - 1);
+                                                        dx -= (point11.X + dx) - (width - 1);
                                                     }
-                                                    else if ((point11.Y + dy) < (shape_com.min_p.Y + 5))
+                                                    else if ((point11.X + dx) < (shape_com.min_p.X + 5))
                                                     {
-                                                        dy += (shape_com.min_p.Y + 5) - (point11.Y + dy);
+                                                        dx += (shape_com.min_p.X + 5) - (point11.X + dx);
                                                     }
                                                     shape_com.shape_points[1].X += dx;
                                                     shape_com.max_p.X += dx;
@@ -937,13 +937,13 @@ namespace PCBDiagnose
                                             case 2:
                                                 {
                                                     Point point4 = new Point(shape_com.min_p.X, shape_com.max_p.Y);
-                                                    if ((dx > 0) && ((point4.X + dx) >= width))
+                                                    if ((dy > 0) && ((point4.Y + dy) >= this.HIGHT))
                                                     {
-                                                        dx -= (point4.X + dx) - (width - 1);
+                                                        dy -= (point4.Y + dy) - (this.HIGHT - 1);
                                                     }
-                                                    else if ((point4.X + dx) < (shape_com.min_p.X + 5))
+                                                    else if ((point4.Y + dy) < (shape_com.min_p.Y + 5))
                                                     {
-                                                        dx += (shape_com.min_p.X + 5) - (point4.X + dx);
+                                                        dy += (shape_com.min_p.Y + 5) - (point4.Y + dy);
                                                     }
                                                     shape_com.shape_points[1].Y += dy;
                                                     shape_com.max_p.Y += dy;
@@ -952,9 +952,9 @@ namespace PCBDiagnose
                                             case 3:
                                                 {
                                                     Point point6 = new Point(shape_com.min_p.X, shape_com.max_p.Y);
-                                                    if ((dx > 0) && ((point6.X + dx) >= width))
+                                                    if ((dx > 0) && ((point6.X + dx) >= (shape_com.max_p.X - 5)))
                                                     {
-                                                        dx -= (point6.X + dx) - (width - 5);
+                                                        dx -= (point6.X + dx) - (shape_com.max_p.X - 5);
                                                     }
                                                     else if ((point6.X + dx) < 0)
                                                     {
@@ -973,6 +973,7 @@ namespace PCBDiagnose
                                                     break;
                                                 }
                                         }
+                                        this.VideoReductionShape(this.arry_shape_video, this.arry_shape, this.m_selected_num - 1);
                                         return;
                                     }
                                 // Types 1 and 4 move one vertex, already clamped to the frame

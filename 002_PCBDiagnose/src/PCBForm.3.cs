@@ -639,7 +639,9 @@ namespace PCBDiagnose
                             path.CloseFigure();
                             // IsVisible tests the filled interior, so any point inside the ellipse
                             // counts, not only its outline.
-                            if (path.IsVisible(e.X, e.Y))
+                            bool inEllipse = path.IsVisible(e.X, e.Y);
+                            path.Dispose();
+                            if (inEllipse)
                             {
                                 this.pictureBox_display.Cursor = Cursors.SizeAll;
                                 this.m_fancy_num = shape.shape_index;

@@ -624,7 +624,9 @@ namespace PCBDiagnose
                     arry_lable[label_num - 1].label_color = pureLabelEdit1.color;
                     // The measured size is raised by 1 before truncation, so a width of 37.4
                     // becomes 38.
-                    SizeF TextSizeF = this.CreateGraphics().MeasureString(arry_lable[label_num - 1].label_str, arry_lable[label_num - 1].label_font);
+                    Graphics graphics = this.CreateGraphics();
+                    SizeF TextSizeF = graphics.MeasureString(arry_lable[label_num - 1].label_str, arry_lable[label_num - 1].label_font);
+                    graphics.Dispose();
                     arry_lable[label_num - 1].label_width = (int)(TextSizeF.Width + 1.0);
                     arry_lable[label_num - 1].label_hight = (int)(TextSizeF.Height + 1.0);
                 }
@@ -649,7 +651,9 @@ namespace PCBDiagnose
                     temp_label.label_font = pureLabelEdit1.font;
                     temp_label.label_str = pureLabelEdit1.text;
                     temp_label.label_color = pureLabelEdit1.color;
-                    SizeF TextSizeF = this.CreateGraphics().MeasureString(temp_label.label_str, temp_label.label_font);
+                    Graphics graphics = this.CreateGraphics();
+                    SizeF TextSizeF = graphics.MeasureString(temp_label.label_str, temp_label.label_font);
+                    graphics.Dispose();
                     temp_label.label_width = (int)(TextSizeF.Width + 1.0);
                     temp_label.label_hight = (int)(TextSizeF.Height + 1.0);
                     arry_lable[arry_lable_len] = temp_label;
@@ -783,46 +787,53 @@ namespace PCBDiagnose
                     // The form's chart_flag bit (1, 2 or 4) selects which group of fields, the
                     // _one, _two or _three set, is sent to the chart. Every other value is
                     // ignored.
+                    float atemp_l, tmax_l, ctemp_l, atemp_r, tmax_r, ctemp_r;
                     switch (m_ChartForm_1.chart_flag)
                     {
                         case 1:
                             // UnitConversion with mode 1 runs only when the selected unit is not
-                            // 1. Its results are written back into the same fields that are then
-                            // sent to the chart.
+                            // 1. It converts copies, so the fields stay in °C until the next frame
+                            // refreshes them, however often the timer ticks before.
+                            atemp_l = chart_atemp_one_l; tmax_l = chart_tmax_one_l; ctemp_l = chart_ctemp_one_l;
+                            atemp_r = chart_atemp_one_r; tmax_r = chart_tmax_one_r; ctemp_r = chart_ctemp_one_r;
                             if (mainData.TempUnit != 1)
                             {
-                                chart_atemp_one_l = UnitConversion(1, chart_atemp_one_l);
-                                chart_tmax_one_l = UnitConversion(1, chart_tmax_one_l);
-                                chart_ctemp_one_l = UnitConversion(1, chart_ctemp_one_l);
-                                chart_atemp_one_r = UnitConversion(1, chart_atemp_one_r);
-                                chart_tmax_one_r = UnitConversion(1, chart_tmax_one_r);
-                                chart_ctemp_one_r = UnitConversion(1, chart_ctemp_one_r);
+                                atemp_l = UnitConversion(1, atemp_l);
+                                tmax_l = UnitConversion(1, tmax_l);
+                                ctemp_l = UnitConversion(1, ctemp_l);
+                                atemp_r = UnitConversion(1, atemp_r);
+                                tmax_r = UnitConversion(1, tmax_r);
+                                ctemp_r = UnitConversion(1, ctemp_r);
                             }
-                            m_ChartForm_1.UpdateQueueValue(chart_atemp_one_l, chart_tmax_one_l, chart_ctemp_one_l, chart_atemp_one_r, chart_tmax_one_r, chart_ctemp_one_r, mainData.TempUnit);
+                            m_ChartForm_1.UpdateQueueValue(atemp_l, tmax_l, ctemp_l, atemp_r, tmax_r, ctemp_r, mainData.TempUnit);
                             break;
                         case 2:
+                            atemp_l = chart_atemp_two_l; tmax_l = chart_tmax_two_l; ctemp_l = chart_ctemp_two_l;
+                            atemp_r = chart_atemp_two_r; tmax_r = chart_tmax_two_r; ctemp_r = chart_ctemp_two_r;
                             if (mainData.TempUnit != 1)
                             {
-                                chart_atemp_two_l = UnitConversion(1, chart_atemp_two_l);
-                                chart_tmax_two_l = UnitConversion(1, chart_tmax_two_l);
-                                chart_ctemp_two_l = UnitConversion(1, chart_ctemp_two_l);
-                                chart_atemp_two_r = UnitConversion(1, chart_atemp_two_r);
-                                chart_tmax_two_r = UnitConversion(1, chart_tmax_two_r);
-                                chart_ctemp_two_r = UnitConversion(1, chart_ctemp_two_r);
+                                atemp_l = UnitConversion(1, atemp_l);
+                                tmax_l = UnitConversion(1, tmax_l);
+                                ctemp_l = UnitConversion(1, ctemp_l);
+                                atemp_r = UnitConversion(1, atemp_r);
+                                tmax_r = UnitConversion(1, tmax_r);
+                                ctemp_r = UnitConversion(1, ctemp_r);
                             }
-                            m_ChartForm_1.UpdateQueueValue(chart_atemp_two_l, chart_tmax_two_l, chart_ctemp_two_l, chart_atemp_two_r, chart_tmax_two_r, chart_ctemp_two_r, mainData.TempUnit);
+                            m_ChartForm_1.UpdateQueueValue(atemp_l, tmax_l, ctemp_l, atemp_r, tmax_r, ctemp_r, mainData.TempUnit);
                             break;
                         case 4:
+                            atemp_l = chart_atemp_three_l; tmax_l = chart_tmax_three_l; ctemp_l = chart_ctemp_three_l;
+                            atemp_r = chart_atemp_three_r; tmax_r = chart_tmax_three_r; ctemp_r = chart_ctemp_three_r;
                             if (mainData.TempUnit != 1)
                             {
-                                chart_atemp_three_l = UnitConversion(1, chart_atemp_three_l);
-                                chart_tmax_three_l = UnitConversion(1, chart_tmax_three_l);
-                                chart_ctemp_three_l = UnitConversion(1, chart_ctemp_three_l);
-                                chart_atemp_three_r = UnitConversion(1, chart_atemp_three_r);
-                                chart_tmax_three_r = UnitConversion(1, chart_tmax_three_r);
-                                chart_ctemp_three_r = UnitConversion(1, chart_ctemp_three_r);
+                                atemp_l = UnitConversion(1, atemp_l);
+                                tmax_l = UnitConversion(1, tmax_l);
+                                ctemp_l = UnitConversion(1, ctemp_l);
+                                atemp_r = UnitConversion(1, atemp_r);
+                                tmax_r = UnitConversion(1, tmax_r);
+                                ctemp_r = UnitConversion(1, ctemp_r);
                             }
-                            m_ChartForm_1.UpdateQueueValue(chart_atemp_three_l, chart_tmax_three_l, chart_ctemp_three_l, chart_atemp_three_r, chart_tmax_three_r, chart_ctemp_three_r, mainData.TempUnit);
+                            m_ChartForm_1.UpdateQueueValue(atemp_l, tmax_l, ctemp_l, atemp_r, tmax_r, ctemp_r, mainData.TempUnit);
                             break;
 
                     }

@@ -18,48 +18,55 @@ namespace PCBDiagnose
                 {
                     // chart_flag selects which of the three shape slots this form charts. The
                     // values 1, 2 and 4 let ChartFromClose add them into one combined flag.
+                    float atemp_l, tmax_l, ctemp_l, atemp_r, tmax_r, ctemp_r;
                     switch (m_ChartForm_2.chart_flag)
                     {
                         case 1:
-                            // Any TempUnit other than 1 converts all six values and stores the
-                            // results back into the same fields before they are queued.
+                            // Any TempUnit other than 1 converts copies of all six values before
+                            // they are queued; the fields stay in °C.
+                            atemp_l = chart_atemp_one_l; tmax_l = chart_tmax_one_l; ctemp_l = chart_ctemp_one_l;
+                            atemp_r = chart_atemp_one_r; tmax_r = chart_tmax_one_r; ctemp_r = chart_ctemp_one_r;
                             if (mainData.TempUnit != 1)
                             {
-                                chart_atemp_one_l = UnitConversion(1, chart_atemp_one_l);
-                                chart_tmax_one_l = UnitConversion(1, chart_tmax_one_l);
-                                chart_ctemp_one_l = UnitConversion(1, chart_ctemp_one_l);
-                                chart_atemp_one_r = UnitConversion(1, chart_atemp_one_r);
-                                chart_tmax_one_r = UnitConversion(1, chart_tmax_one_r);
-                                chart_ctemp_one_r = UnitConversion(1, chart_ctemp_one_r);
+                                atemp_l = UnitConversion(1, atemp_l);
+                                tmax_l = UnitConversion(1, tmax_l);
+                                ctemp_l = UnitConversion(1, ctemp_l);
+                                atemp_r = UnitConversion(1, atemp_r);
+                                tmax_r = UnitConversion(1, tmax_r);
+                                ctemp_r = UnitConversion(1, ctemp_r);
                             }
-                            m_ChartForm_2.UpdateQueueValue(chart_atemp_one_l, chart_tmax_one_l, chart_ctemp_one_l
-                                , chart_atemp_one_r, chart_tmax_one_r, chart_ctemp_one_r, mainData.TempUnit);
+                            m_ChartForm_2.UpdateQueueValue(atemp_l, tmax_l, ctemp_l
+                                , atemp_r, tmax_r, ctemp_r, mainData.TempUnit);
                             break;
                         case 2:
+                            atemp_l = chart_atemp_two_l; tmax_l = chart_tmax_two_l; ctemp_l = chart_ctemp_two_l;
+                            atemp_r = chart_atemp_two_r; tmax_r = chart_tmax_two_r; ctemp_r = chart_ctemp_two_r;
                             if (mainData.TempUnit != 1)
                             {
-                                chart_atemp_two_l = UnitConversion(1, chart_atemp_two_l);
-                                chart_tmax_two_l = UnitConversion(1, chart_tmax_two_l);
-                                chart_ctemp_two_l = UnitConversion(1, chart_ctemp_two_l);
-                                chart_atemp_two_r = UnitConversion(1, chart_atemp_two_r);
-                                chart_tmax_two_r = UnitConversion(1, chart_tmax_two_r);
-                                chart_ctemp_two_r = UnitConversion(1, chart_ctemp_two_r);
+                                atemp_l = UnitConversion(1, atemp_l);
+                                tmax_l = UnitConversion(1, tmax_l);
+                                ctemp_l = UnitConversion(1, ctemp_l);
+                                atemp_r = UnitConversion(1, atemp_r);
+                                tmax_r = UnitConversion(1, tmax_r);
+                                ctemp_r = UnitConversion(1, ctemp_r);
                             }
-                            m_ChartForm_2.UpdateQueueValue(chart_atemp_two_l, chart_tmax_two_l, chart_ctemp_two_l
-                                , chart_atemp_two_r, chart_tmax_two_r, chart_ctemp_two_r, mainData.TempUnit);
+                            m_ChartForm_2.UpdateQueueValue(atemp_l, tmax_l, ctemp_l
+                                , atemp_r, tmax_r, ctemp_r, mainData.TempUnit);
                             break;
                         case 4:
+                            atemp_l = chart_atemp_three_l; tmax_l = chart_tmax_three_l; ctemp_l = chart_ctemp_three_l;
+                            atemp_r = chart_atemp_three_r; tmax_r = chart_tmax_three_r; ctemp_r = chart_ctemp_three_r;
                             if (mainData.TempUnit != 1)
                             {
-                                chart_atemp_three_l = UnitConversion(1, chart_atemp_three_l);
-                                chart_tmax_three_l = UnitConversion(1, chart_tmax_three_l);
-                                chart_ctemp_three_l = UnitConversion(1, chart_ctemp_three_l);
-                                chart_atemp_three_r = UnitConversion(1, chart_atemp_three_r);
-                                chart_tmax_three_r = UnitConversion(1, chart_tmax_three_r);
-                                chart_ctemp_three_r = UnitConversion(1, chart_ctemp_three_r);
+                                atemp_l = UnitConversion(1, atemp_l);
+                                tmax_l = UnitConversion(1, tmax_l);
+                                ctemp_l = UnitConversion(1, ctemp_l);
+                                atemp_r = UnitConversion(1, atemp_r);
+                                tmax_r = UnitConversion(1, tmax_r);
+                                ctemp_r = UnitConversion(1, ctemp_r);
                             }
-                            m_ChartForm_2.UpdateQueueValue(chart_atemp_three_l, chart_tmax_three_l, chart_ctemp_three_l,
-                                chart_atemp_three_r, chart_tmax_three_r, chart_ctemp_three_r, mainData.TempUnit);
+                            m_ChartForm_2.UpdateQueueValue(atemp_l, tmax_l, ctemp_l,
+                                atemp_r, tmax_r, ctemp_r, mainData.TempUnit);
                             break;
                     }
                 }
@@ -90,46 +97,53 @@ namespace PCBDiagnose
             {
                 try
                 {
+                    float atemp_l, tmax_l, ctemp_l, atemp_r, tmax_r, ctemp_r;
                     switch (m_ChartForm_3.chart_flag)
                     {
                         case 1:
+                            atemp_l = chart_atemp_one_l; tmax_l = chart_tmax_one_l; ctemp_l = chart_ctemp_one_l;
+                            atemp_r = chart_atemp_one_r; tmax_r = chart_tmax_one_r; ctemp_r = chart_ctemp_one_r;
                             if (mainData.TempUnit != 1)
                             {
-                                chart_atemp_one_l = UnitConversion(1, chart_atemp_one_l);
-                                chart_tmax_one_l = UnitConversion(1, chart_tmax_one_l);
-                                chart_ctemp_one_l = UnitConversion(1, chart_ctemp_one_l);
-                                chart_atemp_one_r = UnitConversion(1, chart_atemp_one_r);
-                                chart_tmax_one_r = UnitConversion(1, chart_tmax_one_r);
-                                chart_ctemp_one_r = UnitConversion(1, chart_ctemp_one_r);
+                                atemp_l = UnitConversion(1, atemp_l);
+                                tmax_l = UnitConversion(1, tmax_l);
+                                ctemp_l = UnitConversion(1, ctemp_l);
+                                atemp_r = UnitConversion(1, atemp_r);
+                                tmax_r = UnitConversion(1, tmax_r);
+                                ctemp_r = UnitConversion(1, ctemp_r);
                             }
-                            m_ChartForm_3.UpdateQueueValue(chart_atemp_one_l, chart_tmax_one_l, chart_ctemp_one_l
-                                , chart_atemp_one_r, chart_tmax_one_r, chart_ctemp_one_r, mainData.TempUnit);
+                            m_ChartForm_3.UpdateQueueValue(atemp_l, tmax_l, ctemp_l
+                                , atemp_r, tmax_r, ctemp_r, mainData.TempUnit);
                             break;
                         case 2:
+                            atemp_l = chart_atemp_two_l; tmax_l = chart_tmax_two_l; ctemp_l = chart_ctemp_two_l;
+                            atemp_r = chart_atemp_two_r; tmax_r = chart_tmax_two_r; ctemp_r = chart_ctemp_two_r;
                             if (mainData.TempUnit != 1)
                             {
-                                chart_atemp_two_l = UnitConversion(1, chart_atemp_two_l);
-                                chart_tmax_two_l = UnitConversion(1, chart_tmax_two_l);
-                                chart_ctemp_two_l = UnitConversion(1, chart_ctemp_two_l);
-                                chart_atemp_two_r = UnitConversion(1, chart_atemp_two_r);
-                                chart_tmax_two_r = UnitConversion(1, chart_tmax_two_r);
-                                chart_ctemp_two_r = UnitConversion(1, chart_ctemp_two_r);
+                                atemp_l = UnitConversion(1, atemp_l);
+                                tmax_l = UnitConversion(1, tmax_l);
+                                ctemp_l = UnitConversion(1, ctemp_l);
+                                atemp_r = UnitConversion(1, atemp_r);
+                                tmax_r = UnitConversion(1, tmax_r);
+                                ctemp_r = UnitConversion(1, ctemp_r);
                             }
-                            m_ChartForm_3.UpdateQueueValue(chart_atemp_two_l, chart_tmax_two_l, chart_ctemp_two_l
-                                , chart_atemp_two_r, chart_tmax_two_r, chart_ctemp_two_r, mainData.TempUnit);
+                            m_ChartForm_3.UpdateQueueValue(atemp_l, tmax_l, ctemp_l
+                                , atemp_r, tmax_r, ctemp_r, mainData.TempUnit);
                             break;
                         case 4:
+                            atemp_l = chart_atemp_three_l; tmax_l = chart_tmax_three_l; ctemp_l = chart_ctemp_three_l;
+                            atemp_r = chart_atemp_three_r; tmax_r = chart_tmax_three_r; ctemp_r = chart_ctemp_three_r;
                             if (mainData.TempUnit != 1)
                             {
-                                chart_atemp_three_l = UnitConversion(1, chart_atemp_three_l);
-                                chart_tmax_three_l = UnitConversion(1, chart_tmax_three_l);
-                                chart_ctemp_three_l = UnitConversion(1, chart_ctemp_three_l);
-                                chart_atemp_three_r = UnitConversion(1, chart_atemp_three_r);
-                                chart_tmax_three_r = UnitConversion(1, chart_tmax_three_r);
-                                chart_ctemp_three_r = UnitConversion(1, chart_ctemp_three_r);
+                                atemp_l = UnitConversion(1, atemp_l);
+                                tmax_l = UnitConversion(1, tmax_l);
+                                ctemp_l = UnitConversion(1, ctemp_l);
+                                atemp_r = UnitConversion(1, atemp_r);
+                                tmax_r = UnitConversion(1, tmax_r);
+                                ctemp_r = UnitConversion(1, ctemp_r);
                             }
-                            m_ChartForm_3.UpdateQueueValue(chart_atemp_three_l, chart_tmax_three_l, chart_ctemp_three_l,
-                                chart_atemp_three_r, chart_tmax_three_r, chart_ctemp_three_r, mainData.TempUnit);
+                            m_ChartForm_3.UpdateQueueValue(atemp_l, tmax_l, ctemp_l,
+                                atemp_r, tmax_r, ctemp_r, mainData.TempUnit);
                             break;
                     }
                 }
@@ -312,8 +326,8 @@ namespace PCBDiagnose
                     arry_shape_video[i - 1] = arry_shape_video[i];
                 }
             }
-            // The guard keeps an empty list at zero.
-            if (arry_shape_len > 0)
+            // Only a removed entry shortens the list; with every shape still charted none is.
+            if (!is_null)
             {
                 arry_shape_len--;
             }

@@ -1146,10 +1146,15 @@ namespace PCBDiagnose
         private void MyDrawArrow(Graphics g, Color color)
         {
             AdjustableArrowCap bigArrow = new AdjustableArrowCap(6f, 6f, true);
+            AdjustableArrowCap startArrow = new AdjustableArrowCap(5, 10f, true);
             Pen pen1 = new Pen(Color.Red, 4);
-            pen1.CustomStartCap = new AdjustableArrowCap(5, 10f, true);
+            pen1.CustomStartCap = startArrow;
             pen1.CustomEndCap = bigArrow;
             g.DrawLine(pen1, 25, 5, 25, 100);
+            // The pen keeps its own copies of the caps, so all three are released here.
+            pen1.Dispose();
+            startArrow.Dispose();
+            bigArrow.Dispose();
         }
         /// <summary>
         /// Stops the looping warning once no MakeWarnings call has come for GdSoundIntervalSeconds.
@@ -1515,16 +1520,19 @@ namespace PCBDiagnose
                 }
                 
                 // At the rest position the range returns to the full fixed start, and the handle
-                // is held at its bare height.
+                // is held at its bare height. The label is reset only in fixed-width mode.
                 if (panel_lut_bottom.Height <= panel_height_max)
                 {
-                    if (mainData.TempUnit == 1)
+                    if (is_fixed_temp_w)
                     {
-                        label_lut_adjust_min.Text = mainData.Fixed_temp_min.ToString("0.0");
-                    }
-                    else
-                    {
-                        label_lut_adjust_min.Text = UnitConversion(1, mainData.Fixed_temp_min).ToString("0.0");
+                        if (mainData.TempUnit == 1)
+                        {
+                            label_lut_adjust_min.Text = mainData.Fixed_temp_min.ToString("0.0");
+                        }
+                        else
+                        {
+                            label_lut_adjust_min.Text = UnitConversion(1, mainData.Fixed_temp_min).ToString("0.0");
+                        }
                     }
                     raw_temp_min = fixedStartRaw;
                     datalen_par_adjust = raw_temp_max - raw_temp_min;

@@ -132,10 +132,6 @@ namespace PCBDiagnose
                 }
                 label_but_video.Text = resourceManager.GetString("StopVideo");
                 Point point = LocationOnClient(this);
-                // The capture rectangle is in physical pixels, so position and size are scaled by
-                // the screen factor. At 1.25, a 1024x768 window at (100,80) captures 1280x960
-                // starting at (125,100).
-                screenShot = new ScreenCaptureStream(new Rectangle((int)(point.X * PrimaryScreen.ScaleX), (int)(point.Y * PrimaryScreen.ScaleY), (int)(this.Width * PrimaryScreen.ScaleX), (int)(this.Height * PrimaryScreen.ScaleY)));
                 videoFile = new VideoFileWriter();
                 string fileName = DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss");
                 string outputVideoFilePath = "";
@@ -156,6 +152,10 @@ namespace PCBDiagnose
                 if (width % 2 != 0)  width = width - 1;
                 // An odd size loses one pixel: 1281x721 becomes 1280x720.
                 if (height % 2 != 0) height = height - 1;
+                // The capture rectangle is in physical pixels, so position and size are scaled by
+                // the screen factor, and its frames have the even size the writer takes. At 1.25,
+                // a 1024x768 window at (100,80) captures 1280x960 starting at (125,100).
+                screenShot = new ScreenCaptureStream(new Rectangle((int)(point.X * PrimaryScreen.ScaleX), (int)(point.Y * PrimaryScreen.ScaleY), width, height));
                 Console.WriteLine();
                 videoName = fileName + ".mp4";
                 // The writer gets the even-trimmed size and a bit rate equal to the pixel count.
@@ -1021,11 +1021,13 @@ namespace PCBDiagnose
                 Image image = Image.FromFile(filePath);
                 if ((image.Width != 640) || (image.Height != 480))
                 {
+                    g.Dispose();
                     bmpThumbOut.Dispose();
                     image.Dispose();
                     return null;
                 }
                 g.DrawImage(image, new Rectangle(0, 0, 40, 30), new Rectangle(0, 0, 640, 480), GraphicsUnit.Pixel);
+                g.Dispose();
                 image.Dispose();
                 return bmpThumbOut;
             }
@@ -1041,9 +1043,9 @@ namespace PCBDiagnose
         private Bitmap GetVideoImg(string filePath)
         {
             Bitmap bmpThumbOut = new Bitmap(40, 30, PixelFormat.Format32bppRgb);
+            VideoFileReader reader = new VideoFileReader();
             try
             {
-                VideoFileReader reader = new VideoFileReader();
                 reader.Open(filePath);
                 // The first frame of the video is scaled whole into the 40x30 thumbnail.
                 Bitmap img=reader.ReadVideoFrame();
@@ -1051,13 +1053,16 @@ namespace PCBDiagnose
                 reader.Dispose();
                 Graphics g = Graphics.FromImage(bmpThumbOut);
                 g.DrawImage(img, new Rectangle(0, 0, 40, 30), new Rectangle(0, 0, img.Width, img.Height), GraphicsUnit.Pixel);
+                g.Dispose();
                 img.Dispose();
                 return bmpThumbOut;
             }
             catch (Exception e)
             {
-                // Any failure opening or decoding the video gives a null thumbnail.
+                // Any failure opening or decoding the video gives a null thumbnail, and the
+                // reader is closed.
                 Console.WriteLine("ReadInitFile===========" + e.ToString());
+                reader.Close();
                 bmpThumbOut.Dispose();
                 return null;
             }

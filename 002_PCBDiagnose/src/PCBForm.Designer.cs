@@ -958,7 +958,7 @@ namespace PCBDiagnose
             // 
             this.label_but_add_rect.Cursor = System.Windows.Forms.Cursors.Hand;
             resources.ApplyResources(this.label_but_add_rect, "label_but_add_rect");
-            this.label_but_add_rect.ForeColor = System.Drawing.Color.Transparent;
+            this.label_but_add_rect.ForeColor = System.Drawing.Color.White;
             this.label_but_add_rect.Name = "label_but_add_rect";
             this.label_but_add_rect.Click += new System.EventHandler(this.but_add_rect_Click);
             this.label_but_add_rect.MouseDown += new System.Windows.Forms.MouseEventHandler(this.label_but_MouseDown);

@@ -776,6 +776,7 @@ namespace PCBDiagnose
             streamElipse.Close();
             streamLine.Close();
             streamHigh.Close();
+            streamLow.Close();
         }
 
         #region "子窗口"

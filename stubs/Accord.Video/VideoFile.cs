@@ -44,8 +44,8 @@ namespace Accord.Video.FFMPEG
         }
 
         /// <summary>
-        /// Writes the frame's top left width x height pixels, black where the frame is smaller.
-        /// Does nothing once the file is closed.
+        /// Writes the frame, which must have the size given to Open. Does nothing once the file is
+        /// closed.
         /// </summary>
         public void WriteVideoFrame(Bitmap frame)
         {
@@ -55,14 +55,16 @@ namespace Accord.Video.FFMPEG
                 {
                     return;
                 }
-                Array.Clear(buffer, 0, buffer.Length);
-                Rectangle area = new Rectangle(0, 0, Math.Min(width, frame.Width), Math.Min(height, frame.Height));
-                BitmapData data = frame.LockBits(area, ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
+                if (frame.Width != width || frame.Height != height)
+                {
+                    throw new ArgumentException("The frame is " + frame.Width + "x" + frame.Height + ", the video " + width + "x" + height + ".");
+                }
+                BitmapData data = frame.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
                 try
                 {
-                    for (int y = 0; y < area.Height; y++)
+                    for (int y = 0; y < height; y++)
                     {
-                        Marshal.Copy(data.Scan0 + y * data.Stride, buffer, y * width * 3, area.Width * 3);
+                        Marshal.Copy(data.Scan0 + y * data.Stride, buffer, y * width * 3, width * 3);
                     }
                 }
                 finally

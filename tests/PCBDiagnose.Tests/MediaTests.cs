@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using Accord.Video.FFMPEG;
 using Xunit;
 
 namespace PCBDiagnose.Tests
@@ -120,6 +121,34 @@ namespace PCBDiagnose.Tests
                     Environment.SetEnvironmentVariable("PATH", path);
                 }
                 Assert.Equal(dir + "/" + newest[rows + 1], File.ReadAllText(log).Trim());
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void ARecordingOfAnOddSizedWindowHasItsEvenSizeAndIsListed()
+        {
+            string dir = EmptyFolder();
+            using (PCBForm form = FormTest.Open())
+            {
+                form.mainData.VideoPath = dir;
+                form.Size = new Size(1001, 681);
+                FormTest.Call(form, "panel_video_but_Click", null, EventArgs.Empty);
+                FormTest.Frames(25);
+                FormTest.Call(form, "panel_video_but_Click", null, EventArgs.Empty);
+
+                string video = Assert.Single(Directory.GetFiles(dir, "*.mp4"));
+                using (VideoFileReader reader = new VideoFileReader())
+                {
+                    reader.Open(video);
+                    using (Bitmap frame = reader.ReadVideoFrame())
+                    {
+                        Assert.Equal(new Size(1000, 680), frame.Size);
+                    }
+                }
+                FormTest.Call(form, "button_video_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { Path.GetFileName(video) }, FormTest.Get<List<Label>>(form, "list_lab").Select(l => l.Text));
+                Assert.NotNull(FormTest.Get<List<PictureBox>>(form, "list_pic")[0].Image);
                 form.Close();
             }
         }

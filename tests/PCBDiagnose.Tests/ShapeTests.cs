@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using ZedGraph;
@@ -90,6 +91,13 @@ namespace PCBDiagnose.Tests
                 Assert.Equal(128, shape.max_p.X);
                 Assert.True(Shows(chart, 60, 40));
 
+                // In °F the chart gets 140 and 104, however often its timer ticks between frames.
+                form.mainData.TempUnit = 2;
+                System.Threading.Thread.Sleep(700);
+                Assert.True(Shows(chart, 140, 104));
+                IPointList maxima = FormTest.Get<ZedGraphControl>(chart, "zedGraph").GraphPane.CurveList[1].Points;
+                Assert.Equal(140, Enumerable.Range(0, maxima.Count).Max(i => maxima[i].Y));
+
                 // The delete handle, just right of the top-right corner, closes the chart and the
                 // shape goes with it.
                 Point corner = Pic(form, shape.max_p.X, shape.min_p.Y);
@@ -169,6 +177,73 @@ namespace PCBDiagnose.Tests
                 Assert.Equal(0, FormTest.Get<int>(form, "chart_flag"));
                 form.Close();
             }
+        }
+
+        [Fact]
+        public void EllipseHandlesKeepItInTheFrameAndFivePixelsWideAndTheVideoCopyFollows()
+        {
+            using (PCBForm form = OpenScene())
+            {
+                // No button offers the ellipse tool; its draw code starts it as a tool button would.
+                FormTest.Set(form, "cursor_code", DRAW_CODE.Elipse);
+                Drag(form, Pic(form, 60, 60), Pic(form, 100, 100));
+                SHAPE_COM shape = Shape(form, 0);
+                Assert.Equal(3, shape.shape_type);
+                // The handles sit on the middle of each edge: 0 top, 1 right, 2 bottom, 3 left;
+                // -1 is the centre.
+                Func<int, Point> handle = i => Pic(form, i == 1 ? shape.max_p.X : i == 3 ? shape.min_p.X : (shape.min_p.X + shape.max_p.X) / 2,
+                    i == 0 ? shape.min_p.Y : i == 2 ? shape.max_p.Y : (shape.min_p.Y + shape.max_p.Y) / 2);
+                Action<int, int, int> stretch = (i, x, y) =>
+                {
+                    Point inside = handle(-1);
+                    Mouse(form, "Move", inside);
+                    Mouse(form, "Down", inside);
+                    Mouse(form, "Up", inside);
+                    Point from = handle(i);
+                    Drag(form, from, new Point(from.X + x, from.Y + y));
+                };
+
+                // The left edge pulled far right stops 5 pixels short of the right one.
+                int right = shape.max_p.X;
+                stretch(3, 600, 0);
+                Assert.Equal(new[] { right - 5, right }, new[] { shape.min_p.X, shape.max_p.X });
+                // The right and the bottom edges pulled far out stop at the frame's edges.
+                stretch(1, 900, 0);
+                stretch(2, 0, 900);
+                Assert.Equal(new Point(255, 191), shape.max_p);
+                Assert.Equal(right - 5, shape.min_p.X);
+                // What a recording and exact censor use follows the stretches.
+                Assert.Equal(shape.shape_points.Take(2), FormTest.Get<SHAPE_COM[]>(form, "arry_shape_video")[0].shape_points.Take(2));
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void ReadingsFindTheColdestPixelOfEachShapeAndALineStartingUpright()
+        {
+            // A 25 °C frame with a 10 °C pixel at (52, 32) and a 50 °C one at (55, 35).
+            float[] frame = Enumerable.Repeat(25f, 256 * 192).ToArray();
+            frame[32 * 256 + 52] = 10;
+            frame[35 * 256 + 55] = 50;
+            float atemp = 0, tmax = 0, tmin = 0, ctemp = 0;
+            Point pmax = Point.Empty, pmin = Point.Empty;
+            Action readsBoth = () => Assert.Equal(new object[] { 10f, new Point(52, 32), 50f, new Point(55, 35) }, new object[] { tmin, pmin, tmax, pmax });
+            MyShapeCompute.getRectTemp(frame, 256, 192, new Point(50, 30), 10, 10, ref atemp, ref pmax, ref tmax, ref pmin, ref tmin, ref ctemp);
+            readsBoth();
+            MyShapeCompute.getEllipseTemp(frame, 256, 192, new Point(45, 25), 20, 20, ref atemp, ref pmax, ref tmax, ref pmin, ref tmin);
+            readsBoth();
+            Point[] square = { new Point(50, 30), new Point(60, 30), new Point(60, 40), new Point(50, 40) };
+            MyShapeCompute.getPolygonTemp(frame, 256, 192, square, new Point(50, 30), new Point(60, 40), ref atemp, ref pmax, ref tmax, ref pmin, ref tmin);
+            readsBoth();
+
+            // Up from the cold pixel, then right through the hot one: its first, upright segment
+            // has no finite slope.
+            tmin = -100;
+            tmax = 100;
+            Point[] line = { new Point(52, 32), new Point(52, 35), new Point(58, 35) };
+            MyShapeCompute.getLineTemp(frame, 256, line, 3, ref atemp, ref pmax, ref tmax, ref pmin, ref tmin);
+            readsBoth();
+            Assert.False(float.IsNaN(atemp));
         }
 
         [Fact]
