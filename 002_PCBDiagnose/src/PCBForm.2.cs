@@ -730,7 +730,7 @@ namespace PCBDiagnose
                                                     // Example: min X 10, max X 40, dx 35; 45 >= 40, so
                                                     // dx -= 45 - 35, leaving dx 25 and min X 35, which
                                                     // is max X minus 5.
-                                                    if ((point7.X + dx) >= shape_com.max_p.X)
+                                                    if ((point7.X + dx) >= (shape_com.max_p.X - 5))
                                                     {
                                                         dx -= (point7.X + dx) - (shape_com.max_p.X - 5);
                                                     }
@@ -738,7 +738,7 @@ namespace PCBDiagnose
                                                     {
                                                         dx += 0 - (point7.X + dx);
                                                     }
-                                                    if ((point7.Y + dy) >= shape_com.max_p.Y)
+                                                    if ((point7.Y + dy) >= (shape_com.max_p.Y - 5))
                                                     {
                                                         dy -= (point7.Y + dy) - (shape_com.max_p.Y - 5);
                                                     }
@@ -755,7 +755,7 @@ namespace PCBDiagnose
                                             case 1:
                                                 {
                                                     Point point10 = shape_com.min_p;
-                                                    if ((point10.Y + dy) >= shape_com.max_p.Y)
+                                                    if ((point10.Y + dy) >= (shape_com.max_p.Y - 5))
                                                     {
                                                         dy -= (point10.Y + dy) - (shape_com.max_p.Y - 5);
                                                     }
@@ -780,7 +780,7 @@ namespace PCBDiagnose
                                                     {
                                                         dx += (shape_com.min_p.X + 5) - (point5.X + dx);
                                                     }
-                                                    if ((point5.Y + dy) >= shape_com.max_p.Y)
+                                                    if ((point5.Y + dy) >= (shape_com.max_p.Y - 5))
                                                     {
                                                         dy -= (point5.Y + dy) - (shape_com.max_p.Y - 5);
                                                     }

@@ -563,7 +563,7 @@ namespace PCBDiagnose
                 {
                     list_pic.RemoveAt(i);
                     list_lab.RemoveAt(i);
-                    panel_list_view.Controls.RemoveAt(i);
+                    panel_list_view.Controls[i].Dispose();
                 }
             }
             list_icon.Clear();
@@ -593,7 +593,7 @@ namespace PCBDiagnose
                 {
                     if ((i + first_img_index) >= img_files.Count)
                     {
-                        panel_list_view.Controls.RemoveAt(i);
+                        panel_list_view.Controls[i].Dispose();
                         list_pic.RemoveAt(i);
                         list_lab.RemoveAt(i);
                     }
