@@ -232,14 +232,14 @@ namespace FTPClient
 
         public bool TextSet(string str)
         {
-            bool bl = false;
+            bool result = false;
             WebRequest req= WebRequest.Create(str);
             req.Method = "GET";
             using (WebResponse resp = req.GetResponse())
             {
                 Console.WriteLine("111111111111111111");
             }
-            return bl;
+            return result;
         }
 
         /// <summary>
@@ -250,7 +250,7 @@ namespace FTPClient
         /// <returns>true 上传成功，false 上传失败</returns>
         public bool Upload(FileInfo localFile, string remoteFileName)
         {
-            bool flag = false;
+            bool uploaded = false;
             if (localFile.Exists)
             {
                 string url = this.Host.TrimEnd('/') + this.RemotePath + remoteFileName;
@@ -272,7 +272,7 @@ namespace FTPClient
                             fs.Close();
                             // This is set only after every byte of the local file has been written to
                             // the request stream.
-                            flag = true;
+                            uploaded = true;
                         }
                     }
                 }
@@ -290,7 +290,7 @@ namespace FTPClient
                 // request also propagate, so false is never actually returned.
                 throw new Exception(string.Format("本地文件不存在,文件路径:{0}", localFile.FullName));
             }
-            return flag;
+            return uploaded;
         }
 
         /// <summary>
@@ -302,7 +302,7 @@ namespace FTPClient
         public bool Download(string serverName, string localName)
         {
             
-            bool flag = false;
+            bool downloaded = false;
             //断点续传　　
 
             using (FileStream outputStream = new FileStream(localName, FileMode.OpenOrCreate))
@@ -350,26 +350,26 @@ namespace FTPClient
                 DownLoadFinished(serverName);
                 TransferFinished(serverName);
                 Disconnected();
-                flag = true;
+                downloaded = true;
             }
 
-            return flag;
+            return downloaded;
         }
 
 
         public Stream GetFtpFileStream(string serverName)
         {
-            string NFile = serverName;
+            string requestName = serverName;
             // The name requested from the server has ".tif" replaced with ".jpg", for example
             // "p.tif" becomes "p.jpg", and the size below is requested for that name too.
-            NFile = NFile.Replace(".tif", ".jpg");
-            string url = Host.TrimEnd('/') + RemotePath + NFile;
-            FtpWebRequest ftp = CreateRequest(url, WebRequestMethods.Ftp.DownloadFile);
-            FtpWebResponse response = (FtpWebResponse)ftp.GetResponse();
+            requestName = requestName.Replace(".tif", ".jpg");
+            string url = Host.TrimEnd('/') + RemotePath + requestName;
+            FtpWebRequest request = CreateRequest(url, WebRequestMethods.Ftp.DownloadFile);
+            FtpWebResponse response = (FtpWebResponse)request.GetResponse();
             Stream stream = response.GetResponseStream();
 
             // An empty folder name makes GetFileSize look directly under RemotePath.
-            long filesize = GetFileSize("", NFile);
+            long filesize = GetFileSize("", requestName);
             // Subscribers receive the same open response stream that is returned, so reading it in
             // a handler uses up data the caller would otherwise read.
             TransferFinishedGetStream(serverName, stream, filesize);
@@ -387,7 +387,7 @@ namespace FTPClient
         /// <returns></returns>
         public bool Rename(string oldFileName, string newFileName)
         {
-            bool flag = false;
+            bool renamed = false;
             string url = Host.TrimEnd('/') + this.RemotePath + oldFileName;
             FtpWebRequest request = this.CreateRequest(url, WebRequestMethods.Ftp.Rename);
             //指定新的文件名称
@@ -396,9 +396,9 @@ namespace FTPClient
             {
                 // The result becomes true only when the server accepts the command. A rejection
                 // throws a WebException instead of returning false.
-                flag = true;
+                renamed = true;
             }
-            return flag;
+            return renamed;
         }
 
         /// <summary>
@@ -422,11 +422,11 @@ namespace FTPClient
                 // The listing is decoded with the system's default code page, so non-ASCII names
                 // come out correctly only when the server uses the same encoding.
                 StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.Default);
-                string files = reader.ReadLine();
-                while (files != null)
+                string line = reader.ReadLine();
+                while (line != null)
                 {
-                    list.Add(files);
-                    files = reader.ReadLine();
+                    list.Add(line);
+                    line = reader.ReadLine();
                 }
             }
             
@@ -446,11 +446,11 @@ namespace FTPClient
                 // Each line is the raw detail text sent by the server. Its layout depends on the
                 // server and is not parsed here.
                 StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.Default);
-                string files = reader.ReadLine();
-                while (files != null)
+                string line = reader.ReadLine();
+                while (line != null)
                 {
-                    list.Add(files);
-                    files = reader.ReadLine();
+                    list.Add(line);
+                    line = reader.ReadLine();
                 }
             }
             return list;
@@ -463,13 +463,13 @@ namespace FTPClient
         /// <returns></returns>
         public bool DeleteFile(string fileName)
         {
-            bool flag = false;
+            bool deleted = false;
             string url = Host.TrimEnd('/') + this.RemotePath + fileName;
             using (FtpWebResponse response = (FtpWebResponse)this.CreateRequest(url, WebRequestMethods.Ftp.DeleteFile).GetResponse())
             {
-                flag = true;
+                deleted = true;
             }
-            return flag;
+            return deleted;
         }
 
         /// <summary>
@@ -479,13 +479,13 @@ namespace FTPClient
         /// <returns>true 建立目录成功，false 建立目录失败</returns>
         public bool MakeDirectory(string dirName)
         {
-            bool flag = false;
+            bool created = false;
             string url = Host.TrimEnd('/') + this.RemotePath + dirName;
             using (FtpWebResponse response = (FtpWebResponse)this.CreateRequest(url, WebRequestMethods.Ftp.MakeDirectory).GetResponse())
             {
-                flag = true;
+                created = true;
             }
-            return flag;
+            return created;
         }
 
         /// <summary>
@@ -495,13 +495,13 @@ namespace FTPClient
         /// <returns>true 删除目录成功，false 删除目录失败</returns>
         public bool DeleteDirectory(string dirName)
         {
-            bool flag = false;
+            bool deleted = false;
             string url = Host.TrimEnd('/') + this.RemotePath + dirName;
             using (FtpWebResponse response = (FtpWebResponse)this.CreateRequest(url, WebRequestMethods.Ftp.RemoveDirectory).GetResponse())
             {
-                flag = true;
+                deleted = true;
             }
-            return flag;
+            return deleted;
         }
 
         /// <summary>
@@ -533,12 +533,12 @@ namespace FTPClient
         /// <returns></returns>
         public bool Append(FileInfo localFile, string remoteFileName)
         {
-            bool flag;
+            bool appended;
             if (localFile.Exists)
             {
                 using (FileStream stream = new FileStream(localFile.FullName, FileMode.Open))
                 {
-                    flag = this.Append(stream, remoteFileName);
+                    appended = this.Append(stream, remoteFileName);
                 }
             }
             else
@@ -546,7 +546,7 @@ namespace FTPClient
                 // This matches Upload: a missing file throws rather than returning false.
                 throw new Exception(string.Format("本地文件不存在,文件路径:{0}", localFile.FullName));
             }
-            return flag;
+            return appended;
         }
 
         /// <summary>
@@ -557,7 +557,7 @@ namespace FTPClient
         /// <returns></returns>
         public bool Append(Stream stream, string remoteFileName)
         {
-            bool flag = false;
+            bool appended = false;
             // A null or unreadable stream returns false without any request. Reading starts at the
             // stream's current position and does not rewind.
             if ((stream != null) && stream.CanRead)
@@ -578,7 +578,7 @@ namespace FTPClient
                             Transferring(sent, total);
                             readLength = stream.Read(buffer, 0, buffer.Length);
                         }
-                        flag = true;
+                        appended = true;
                     }
                 }
                 catch (Exception ex)
@@ -589,7 +589,7 @@ namespace FTPClient
                 TransferFinished(remoteFileName);
                 Disconnected();
             }
-            return flag;
+            return appended;
         }
 
         /// <summary>
@@ -599,7 +599,7 @@ namespace FTPClient
         {
             get
             {
-                string str = string.Empty;
+                string directory = string.Empty;
                 string requestUriString = this.Host.TrimEnd('/') + this.RemotePath;
                 //指定文件路径
                 using (FtpWebResponse response = (FtpWebResponse)this.CreateRequest(requestUriString, WebRequestMethods.Ftp.PrintWorkingDirectory).GetResponse())
@@ -612,10 +612,10 @@ namespace FTPClient
                     int lastIndex = statusDescription.LastIndexOf('"');
                     if (lastIndex >= startIndex)
                     {
-                        str = statusDescription.Substring(startIndex, lastIndex - startIndex);
+                        directory = statusDescription.Substring(startIndex, lastIndex - startIndex);
                     }
                 }
-                return str;
+                return directory;
             }
         }
 
@@ -627,7 +627,7 @@ namespace FTPClient
         /// <returns>文件是否存在</returns>
         public bool CheckFileExist(string fileName)
         {
-            bool flag = false;
+            bool exists = false;
             // A null or blank name returns false without contacting the server. Surrounding spaces
             // are trimmed before the name is compared.
             if ((fileName != null) && (fileName.Trim().Length > 0))
@@ -637,19 +637,19 @@ namespace FTPClient
                 List<string> fileList = this.GetFileList("");
                 if ((fileList != null) && (fileList.Count > 0))
                 {
-                    foreach (string str in fileList)
+                    foreach (string name in fileList)
                     {
                         // Names are compared without regard to case, so "A.TXT" matches "a.txt"
                         // even on a server that tells them apart.
-                        if (str.ToLower() == fileName.ToLower())
+                        if (name.ToLower() == fileName.ToLower())
                         {
-                            flag = true;
+                            exists = true;
                             break;
                         }
                     }
                 }
             }
-            return flag;
+            return exists;
         }
 
         /// <summary>
@@ -663,11 +663,11 @@ namespace FTPClient
             using (FtpWebResponse response = (FtpWebResponse)this.CreateRequest(url, WebRequestMethods.Ftp.ListDirectory).GetResponse())
             {
                 StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.Default);
-                string files = reader.ReadLine();
-                while (files != null)
+                string line = reader.ReadLine();
+                while (line != null)
                 {
-                    list.Add(files);
-                    files = reader.ReadLine();
+                    list.Add(line);
+                    line = reader.ReadLine();
                 }
             }
             return list;
