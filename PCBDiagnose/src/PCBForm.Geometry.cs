@@ -258,8 +258,8 @@ namespace PCBDiagnose
             // The offset centres the image in the picture box; >> 1 floors, including for a
             // negative difference. Example: box 640, image 512, matrix width 256 gives offset 64,
             // and raw x 128 maps to 64 + 256 = 320.
-            point2.X = ((pictureBox_display.Width - imgShowWidth) >> 1) + (int)((float)point.X / (float)irMatrixRawDataWidth * imgShowWidth);
-            point2.Y = ((pictureBox_display.Height - imgShowHeight) >> 1) + (int)((float)point.Y / (float)irMatrixRawDataHeight * imgShowHeight);
+            point2.X = ((pictureBox_display.Width - imgShowWidth) >> 1) + (int)((float)point.X / irMatrixRawDataWidth * imgShowWidth);
+            point2.Y = ((pictureBox_display.Height - imgShowHeight) >> 1) + (int)((float)point.Y / irMatrixRawDataHeight * imgShowHeight);
             return point2;
         }
         /// <summary>
@@ -275,8 +275,8 @@ namespace PCBDiagnose
             for (int i = 0; i < len; i++)
             {
                 Point point2 = new Point(0, 0);
-                point2.X = ((pictureBox_display.Width - imgShowWidth) >> 1) + (int)((float)points[i].X / (float)irMatrixRawDataWidth * imgShowWidth);
-                point2.Y = ((pictureBox_display.Height - imgShowHeight) >> 1) + (int)((float)points[i].Y / (float)irMatrixRawDataHeight * imgShowHeight);
+                point2.X = ((pictureBox_display.Width - imgShowWidth) >> 1) + (int)((float)points[i].X / irMatrixRawDataWidth * imgShowWidth);
+                point2.Y = ((pictureBox_display.Height - imgShowHeight) >> 1) + (int)((float)points[i].Y / irMatrixRawDataHeight * imgShowHeight);
                 points2[i] = point2;
             }
             return points2;
@@ -294,8 +294,8 @@ namespace PCBDiagnose
                 Point point2 = new Point();
                 // This scales by irRawDataWidth/Height rather than the matrix sizes, and adds no
                 // centring offset.
-                point2.X = (int)((float)points[i].X / (float)irRawDataWidth * videoWidth);
-                point2.Y = (int)((float)points[i].Y / (float)irRawDataHeight * videoHeight);
+                point2.X = (int)((float)points[i].X / irRawDataWidth * videoWidth);
+                point2.Y = (int)((float)points[i].Y / irRawDataHeight * videoHeight);
                 points2[i] = point2;
             }
             return points2;
@@ -303,8 +303,8 @@ namespace PCBDiagnose
         private Point rawShapeToVideo(Point rawPoint)
         {
             Point point2 = new Point();
-            point2.X = (int)((float)rawPoint.X / (float)irRawDataWidth * videoWidth);
-            point2.Y = (int)((float)rawPoint.Y / (float)irRawDataHeight * videoHeight);
+            point2.X = (int)((float)rawPoint.X / irRawDataWidth * videoWidth);
+            point2.Y = (int)((float)rawPoint.Y / irRawDataHeight * videoHeight);
             return point2;
         }
         /// <summary>
@@ -320,8 +320,8 @@ namespace PCBDiagnose
                 Point point2 = new Point();
                 // There is no centring offset, so results are relative to the image's top-left,
                 // not the picture box.
-                point2.X = (int)((float)points[i].X / (float)irMatrixRawDataWidth * imgShowWidth);
-                point2.Y = (int)((float)points[i].Y / (float)irMatrixRawDataHeight * imgShowHeight);
+                point2.X = (int)((float)points[i].X / irMatrixRawDataWidth * imgShowWidth);
+                point2.Y = (int)((float)points[i].Y / irMatrixRawDataHeight * imgShowHeight);
                 points2[i] = point2;
             }
             return points2;
@@ -329,8 +329,8 @@ namespace PCBDiagnose
         private Point rawPointToShow(Point rawPoint)
         {
             Point point2 = new Point();
-            point2.X = (int)((float)rawPoint.X / (float)irMatrixRawDataWidth * imgShowWidth);
-            point2.Y = (int)((float)rawPoint.Y / (float)irMatrixRawDataHeight * imgShowHeight);
+            point2.X = (int)((float)rawPoint.X / irMatrixRawDataWidth * imgShowWidth);
+            point2.Y = (int)((float)rawPoint.Y / irMatrixRawDataHeight * imgShowHeight);
             return point2;
         }
         /// <summary>
@@ -411,7 +411,7 @@ namespace PCBDiagnose
                             // axis, away from the second-to-last point. A hit is any |dx| < 6 and
                             // |dy| < 6, an 11 by 11 px square.
                             linePoint = calculationPosition(p[p.Length - 2], p[p.Length - 1], 5, 8);//右下角为 拉伸圆游标
-                            select_pointx = (int)Math.Abs(e.X - linePoint.X);
+                            select_pointx = Math.Abs(e.X - linePoint.X);
                             if (Math.Abs(e.Y - linePoint.Y) < 6 && select_pointx < 6)
                             {
                                 this.pictureBox_display.Cursor = Cursors.Hand;
@@ -425,7 +425,7 @@ namespace PCBDiagnose
                             // in shape_points.
                             for (int i = 0; i < p.Length; i++)//拉伸
                             {
-                                select_pointx = (int)Math.Abs(e.X - p[i].X);
+                                select_pointx = Math.Abs(e.X - p[i].X);
                                 if (Math.Abs(e.Y - p[i].Y) < 6 && select_pointx < 6)
                                 {
                                     this.pictureBox_display.Cursor = Cursors.NoMove2D;
@@ -457,7 +457,7 @@ namespace PCBDiagnose
                             p = this.rawToShowPic(listP.ToArray(), listP.Count);
                             for (int i = 0; i < p.Length; i++)//拉伸
                             {
-                                select_pointx = (int)Math.Abs(e.X - p[i].X);
+                                select_pointx = Math.Abs(e.X - p[i].X);
                                 if (Math.Abs(e.Y - p[i].Y) < 6 && select_pointx < 6)
                                 {
                                     switch (i)
@@ -485,7 +485,7 @@ namespace PCBDiagnose
                             // The delete handle is at the right edge + 13 and top + 3 in picture
                             // pixels.
                             linePoint = new Point(p[1].X + 5 + 8, p[0].Y - 5 + 8);//右上角为 删除碎片游标
-                            select_pointx = (int)Math.Abs(e.X - linePoint.X);
+                            select_pointx = Math.Abs(e.X - linePoint.X);
                             if (Math.Abs(e.Y - linePoint.Y) < 6 && select_pointx < 6)
                             {
                                 this.pictureBox_display.Cursor = Cursors.Hand;
@@ -520,7 +520,7 @@ namespace PCBDiagnose
                             p = this.rawToShowPic(listP.ToArray(), listP.Count);
                             for (int i = 0; i < p.Length; i++)//拉伸
                             {
-                                select_pointx = (int)Math.Abs(e.X - p[i].X);
+                                select_pointx = Math.Abs(e.X - p[i].X);
                                 if (Math.Abs(e.Y - p[i].Y) < 6 && select_pointx < 6)
                                 {
                                     switch (i)
@@ -554,7 +554,7 @@ namespace PCBDiagnose
                         case (int)SHAPE_TYPE.M_POLYGON://多边形碎片
                             p = this.rawToShowPic(shape.shape_points, shape.points_len);
                             linePoint = calculationPosition(p[p.Length - 2], p[p.Length - 1], 5, 8);//右下角为 拉伸圆游标
-                            select_pointx = (int)Math.Abs(e.X - linePoint.X);
+                            select_pointx = Math.Abs(e.X - linePoint.X);
                             if (Math.Abs(e.Y - linePoint.Y) < 6 && select_pointx < 6)
                             {
                                 this.pictureBox_display.Cursor = Cursors.Hand;
@@ -566,7 +566,7 @@ namespace PCBDiagnose
 
                             for (int i = 0; i < p.Length; i++)//拉伸
                             {
-                                select_pointx = (int)Math.Abs(e.X - p[i].X);
+                                select_pointx = Math.Abs(e.X - p[i].X);
                                 if (Math.Abs(e.Y - p[i].Y) < 6 && select_pointx < 6)
                                 {
                                     this.pictureBox_display.Cursor = Cursors.NoMove2D;
@@ -585,17 +585,16 @@ namespace PCBDiagnose
                 for (int i = 0; i < this.arry_shape_len; i++)
                 {
                     SHAPE_COM shape = this.arry_shape[i];
-                    SHAPE_TYPE type = (SHAPE_TYPE)shape.shape_type;
-                    switch (type)
+                    switch ((SHAPE_TYPE)shape.shape_type)
                     {
                         // Each segment is tested with GetPointIsInLine and a tolerance argument of
                         // 2. The break on a hit leaves only the segment loop, then the outer break
                         // leaves the switch.
                         case SHAPE_TYPE.M_LINES:
                             Point[] p1 = this.rawToShowPic(shape.shape_points, shape.points_len);
-                            for (int i2 = 1; i2 < p1.Length; i2++)
+                            for (int j = 1; j < p1.Length; j++)
                             {
-                                if (MyShapeCompute.GetPointIsInLine(e, p1[i2 - 1], p1[i2], 2))//如果p 是在线上
+                                if (MyShapeCompute.GetPointIsInLine(e, p1[j - 1], p1[j], 2))//如果p 是在线上
                                 {
                                     this.pictureBox_display.Cursor = Cursors.SizeAll;
                                     // This stores shape_index, not the array position. A hit only
@@ -614,8 +613,7 @@ namespace PCBDiagnose
                             }
                             break;
                         case SHAPE_TYPE.M_RECT:
-                            Point[] _p = shape.shape_points;
-                            Point[] p2 = this.rawToShowPic(_p, shape.points_len);
+                            Point[] p2 = this.rawToShowPic(shape.shape_points, shape.points_len);
                             // The bounds are inclusive and assume p2[0] is the top-left corner.
                             if (e.X >= p2[0].X && e.X <= p2[1].X && e.Y >= p2[0].Y && e.Y <= p2[1].Y)
                             {
@@ -713,7 +711,7 @@ namespace PCBDiagnose
                     Point pstemp2 = this.rawMPointToPic(pstemp1);
                     // The label delete handle is at the label's right edge + 13 and top + 3.
                     Point pstemp3 = new Point(pstemp2.X + this.select_label.label_width + 5 + 8, pstemp2.Y - 5 + 8);
-                    int tempW = (int)Math.Abs(e.X - pstemp3.X);
+                    int tempW = Math.Abs(e.X - pstemp3.X);
                     if (Math.Abs(e.Y - pstemp3.Y) < 6 && tempW < 6)
                     {
                         this.pictureBox_display.Cursor = Cursors.Hand;
@@ -801,7 +799,7 @@ namespace PCBDiagnose
                     Point pstemp2 = this.rawMPointToPic(pstemp1);
                     // The point delete handle is offset by +23, -12 from the point.
                     Point pstemp3 = new Point(pstemp2.X + 10 + 5 + 8, pstemp2.Y - 20 + 8);
-                    int tempW = (int)Math.Abs(e.X - pstemp3.X);
+                    int tempW = Math.Abs(e.X - pstemp3.X);
                     if (Math.Abs(e.Y - pstemp3.Y) < 6 && tempW < 6)
                     {
                         this.pictureBox_display.Cursor = Cursors.Hand;
@@ -836,8 +834,8 @@ namespace PCBDiagnose
                         tempPoint = MyMatrixVary.RotatePoint(tempPoint, this.irMatrixRawDataWidth, this.irMatrixRawDataHeight, 4);
                     }
                     tempPoint = this.rawMPointToPic(tempPoint);
-                    int tempWidth = (int)Math.Abs(e.X - tempPoint.X);
-                    int tempHeigth = (int)Math.Abs(e.Y - tempPoint.Y);
+                    int tempWidth = Math.Abs(e.X - tempPoint.X);
+                    int tempHeigth = Math.Abs(e.Y - tempPoint.Y);
                     // Points use a tighter 9 by 9 px box (< 5 each way).
                     if (tempWidth < 5 && tempHeigth < 5)
                     {

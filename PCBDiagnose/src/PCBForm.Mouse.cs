@@ -14,8 +14,7 @@ namespace PCBDiagnose
         /// </summary>
         private void pictureBox_display_MouseMove(object sender, MouseEventArgs e)
         {
-            DRAW_CODE cursor_code = this.cursor_code;
-            switch (cursor_code)
+            switch (this.cursor_code)
             {
                 case DRAW_CODE.lines:
                     // This reads slot m_show_point_len - 1, so m_show_point_len must be at least 1
@@ -41,24 +40,24 @@ namespace PCBDiagnose
                         this.draw_shape.shape_points[this.m_show_point_len].Y = e.Y - ((this.pictureBox_display.Height - this.imgShowHeight) >> 1);
                         // The anchor is rebuilt from the mouse-down point on every move because
                         // the swap below may have overwritten slot 0 on an earlier move.
-                        Point point3 = new Point(this.m_MouseDownPoint.X - ((this.pictureBox_display.Width - this.imgShowWidth) >> 1), this.m_MouseDownPoint.Y - ((this.pictureBox_display.Height - this.imgShowHeight) >> 1));
-                        this.draw_shape.shape_points[0].X = point3.X;
-                        this.draw_shape.shape_points[0].Y = point3.Y;
+                        Point anchor = new Point(this.m_MouseDownPoint.X - ((this.pictureBox_display.Width - this.imgShowWidth) >> 1), this.m_MouseDownPoint.Y - ((this.pictureBox_display.Height - this.imgShowHeight) >> 1));
+                        this.draw_shape.shape_points[0].X = anchor.X;
+                        this.draw_shape.shape_points[0].Y = anchor.Y;
                         // Slots 0 and 1 are swapped per axis so that slot 0 holds the top-left
                         // corner and slot 1 the bottom-right, however the user drags. The swap
                         // compares slots 0 and 1 only, so the live corner has to be in slot 1.
-                        int num6 = 0;
+                        int swap = 0;
                         if (this.draw_shape.shape_points[0].X > this.draw_shape.shape_points[1].X)
                         {
-                            num6 = this.draw_shape.shape_points[0].X;
+                            swap = this.draw_shape.shape_points[0].X;
                             this.draw_shape.shape_points[0].X = this.draw_shape.shape_points[1].X;
-                            this.draw_shape.shape_points[1].X = num6;
+                            this.draw_shape.shape_points[1].X = swap;
                         }
                         if (this.draw_shape.shape_points[0].Y > this.draw_shape.shape_points[1].Y)
                         {
-                            num6 = this.draw_shape.shape_points[0].Y;
+                            swap = this.draw_shape.shape_points[0].Y;
                             this.draw_shape.shape_points[0].Y = this.draw_shape.shape_points[1].Y;
-                            this.draw_shape.shape_points[1].Y = num6;
+                            this.draw_shape.shape_points[1].Y = swap;
                         }
                         this.draw_shape.points_len = this.m_show_point_len + 1;
                     }
@@ -142,40 +141,40 @@ namespace PCBDiagnose
                         // since mouse-down on every move, so the offsets do not add up across move
                         // events.
                         SHAPE_COM shape_com = this.arry_shape[this.m_selected_num - 1];
-                        Point[] pointArray2 = this.rawShapeToShow(shape_com.shape_points);
+                        Point[] points = this.rawShapeToShow(shape_com.shape_points);
                         // These are the left and top margins of the centred image inside the
                         // picture box.
-                        int num = (this.pictureBox_display.Width - this.imgShowWidth) >> 1;
-                        int num2 = (this.pictureBox_display.Height - this.imgShowHeight) >> 1;
-                        int num5 = e.X - this.m_MouseDownPoint.X;
-                        int num6 = e.Y - this.m_MouseDownPoint.Y;
+                        int left = (this.pictureBox_display.Width - this.imgShowWidth) >> 1;
+                        int top = (this.pictureBox_display.Height - this.imgShowHeight) >> 1;
+                        int dx = e.X - this.m_MouseDownPoint.X;
+                        int dy = e.Y - this.m_MouseDownPoint.Y;
                         // The offset is clamped so that the shape's bounding box, in picture-box
                         // coordinates, stays inside the image area. Example: the image spans X
                         // 80..560, max X is 550 and the offset is 20; 570 > 560, so the offset
                         // becomes 560 - 550 - 1 = 9.
-                        Point point8 = this.rawMPointToPic(this.draw_shape.max_p);
-                        Point point9 = this.rawMPointToPic(this.draw_shape.min_p);
-                        if ((point8.X + num5) > (this.imgShowWidth + num))
+                        Point maxPic = this.rawMPointToPic(this.draw_shape.max_p);
+                        Point minPic = this.rawMPointToPic(this.draw_shape.min_p);
+                        if ((maxPic.X + dx) > (this.imgShowWidth + left))
                         {
-                            num5 = ((this.imgShowWidth + num) - point8.X) - 1;
+                            dx = ((this.imgShowWidth + left) - maxPic.X) - 1;
                         }
-                        else if ((point9.X + num5) < num)
+                        else if ((minPic.X + dx) < left)
                         {
-                            num5 = (num - point9.X) + 1;
+                            dx = (left - minPic.X) + 1;
                         }
-                        if ((point8.Y + num6) > (this.imgShowHeight + num2))
+                        if ((maxPic.Y + dy) > (this.imgShowHeight + top))
                         {
-                            num6 = ((this.imgShowHeight + num2) - point8.Y) - 1;
+                            dy = ((this.imgShowHeight + top) - maxPic.Y) - 1;
                         }
-                        else if ((point9.Y + num6) < num2)
+                        else if ((minPic.Y + dy) < top)
                         {
-                            num6 = (num2 - point9.Y) + 1;
+                            dy = (top - minPic.Y) + 1;
                         }
                         // Only the first points_len entries are valid for the shape.
                         for (int i = 0; i < this.draw_shape.points_len; i++)
                         {
-                            this.draw_shape.shape_points[i].X = pointArray2[i].X + num5;
-                            this.draw_shape.shape_points[i].Y = pointArray2[i].Y + num6;
+                            this.draw_shape.shape_points[i].X = points[i].X + dx;
+                            this.draw_shape.shape_points[i].Y = points[i].Y + dy;
                         }
                     }
                     break;
@@ -197,26 +196,26 @@ namespace PCBDiagnose
                     {
                         this.m_MouseDownPoint_move = e.Location;
                         this.is_stretch = true;
-                        int num = (this.pictureBox_display.Width - this.imgShowWidth) >> 1;
-                        int num2 = (this.pictureBox_display.Height - this.imgShowHeight) >> 1;
+                        int left = (this.pictureBox_display.Width - this.imgShowWidth) >> 1;
+                        int top = (this.pictureBox_display.Height - this.imgShowHeight) >> 1;
                         // Moves outside the image area are ignored, so the preview stays at the
                         // last position that was inside.
-                        if (((e.X >= num) && (e.X <= (this.imgShowWidth + num))) && ((e.Y >= num2) && (e.Y <= (this.imgShowHeight + num2))))
+                        if (((e.X >= left) && (e.X <= (this.imgShowWidth + left))) && ((e.Y >= top) && (e.Y <= (this.imgShowHeight + top))))
                         {
                             // The offset is measured from the mouse-down point and applied to a
                             // fresh copy of the committed shape, the same way as in a move.
                             int x = e.X - this.m_MouseDownPoint.X;
-                            int num4 = e.Y - this.m_MouseDownPoint.Y;
-                            SHAPE_COM shape_com2 = this.arry_shape[this.m_selected_num - 1];
-                            Point[] pointArray = this.rawShapeToShow(shape_com2.shape_points);
+                            int y = e.Y - this.m_MouseDownPoint.Y;
+                            SHAPE_COM shape_com = this.arry_shape[this.m_selected_num - 1];
+                            Point[] points = this.rawShapeToShow(shape_com.shape_points);
                             // Type 2 is the rectangle and type 3 the ellipse, matching the
                             // AddShape calls in MouseUp. Types 1 and 4 move the vertex whose index
                             // is the handle index.
-                            switch (shape_com2.shape_type)
+                            switch (shape_com.shape_type)
                             {
                                 case 1:
-                                    pointArray[this.stretch_point_index].X += x;
-                                    pointArray[this.stretch_point_index].Y += num4;
+                                    points[this.stretch_point_index].X += x;
+                                    points[this.stretch_point_index].Y += y;
                                     break;
 
                                 case 2:
@@ -227,39 +226,39 @@ namespace PCBDiagnose
                                     switch (this.stretch_point_index)
                                     {
                                         case 0:
-                                            pointArray[0].X += x;
-                                            pointArray[0].Y += num4;
+                                            points[0].X += x;
+                                            points[0].Y += y;
                                             break;
 
                                         case 1:
-                                            pointArray[0].Y += num4;
+                                            points[0].Y += y;
                                             break;
 
                                         case 2:
-                                            pointArray[1].X += x;
-                                            pointArray[0].Y += num4;
+                                            points[1].X += x;
+                                            points[0].Y += y;
                                             break;
 
                                         case 3:
-                                            pointArray[1].X += x;
+                                            points[1].X += x;
                                             break;
 
                                         case 4:
-                                            pointArray[1].X += x;
-                                            pointArray[1].Y += num4;
+                                            points[1].X += x;
+                                            points[1].Y += y;
                                             break;
 
                                         case 5:
-                                            pointArray[1].Y += num4;
+                                            points[1].Y += y;
                                             break;
 
                                         case 6:
-                                            pointArray[0].X += x;
-                                            pointArray[1].Y += num4;
+                                            points[0].X += x;
+                                            points[1].Y += y;
                                             break;
 
                                         case 7:
-                                            pointArray[0].X += x;
+                                            points[0].X += x;
                                             break;
                                     }
                                     break;
@@ -270,33 +269,33 @@ namespace PCBDiagnose
                                     switch (this.stretch_point_index)
                                     {
                                         case 0:
-                                            pointArray[0].Y += num4;
+                                            points[0].Y += y;
                                             break;
 
                                         case 1:
-                                            pointArray[1].X += x;
+                                            points[1].X += x;
                                             break;
 
                                         case 2:
-                                            pointArray[1].Y += num4;
+                                            points[1].Y += y;
                                             break;
 
                                         case 3:
-                                            pointArray[0].X += x;
+                                            points[0].X += x;
                                             break;
                                     }
                                     break;
 
                                 case 4:
-                                    pointArray[this.stretch_point_index].X += x;
-                                    pointArray[this.stretch_point_index].Y += num4;
+                                    points[this.stretch_point_index].X += x;
+                                    points[this.stretch_point_index].Y += y;
                                     break;
                             }
                             // The copy covers points_len entries, so points_len must match the
                             // selected shape.
                             for (int j = 0; j < this.draw_shape.points_len; j++)
                             {
-                                this.draw_shape.shape_points[j] = pointArray[j];
+                                this.draw_shape.shape_points[j] = points[j];
                             }
                         }
                     }
@@ -308,39 +307,39 @@ namespace PCBDiagnose
 
                 case DRAW_CODE.SelsectLabel:
                     {
-                        int num8 = e.X - this.m_MouseDownPoint.X;
-                        int num9 = e.Y - this.m_MouseDownPoint.Y;
+                        int dx = e.X - this.m_MouseDownPoint.X;
+                        int dy = e.Y - this.m_MouseDownPoint.Y;
                         // The screen offset is first negated for each active flip and then turned
                         // by RotateAngle before it is added, so a drag follows the cursor on a
                         // flipped or rotated view. Example: at 90 degrees, a drag of 10 to the
                         // right (10, 0) becomes (0, -10).
                         if (this.isYRoll)
                         {
-                            num9 = -num9;
+                            dy = -dy;
                         }
                         if (this.isXRoll)
                         {
-                            num8 = -num8;
+                            dx = -dx;
                         }
                         switch (this.RotateAngle)
                         {
                             case 90:
                                 {
-                                    int num11 = num8;
-                                    num8 = num9;
-                                    num9 = -num11;
+                                    int turn = dx;
+                                    dx = dy;
+                                    dy = -turn;
                                     break;
                                 }
                             case 180:
-                                num8 = -num8;
-                                num9 = -num9;
+                                dx = -dx;
+                                dy = -dy;
                                 break;
 
                             case 270:
                                 {
-                                    int num14 = num9;
-                                    num9 = num8;
-                                    num8 = -num14;
+                                    int turn = dy;
+                                    dy = dx;
+                                    dx = -turn;
                                     break;
                                 }
                         }
@@ -349,7 +348,7 @@ namespace PCBDiagnose
                         // ShowToBit. Label and point indexes subtract one, so these numbers count
                         // from 1.
                         Point point = this.rawMPointToPic(this.arry_lable[this.m_fancy_num_label - 1].point_location);
-                        point = this.ShowToBit(new Point(point.X + num8, point.Y + num9));
+                        point = this.ShowToBit(new Point(point.X + dx, point.Y + dy));
                         this.select_label.point_location = point;
                         break;
                     }
@@ -360,43 +359,43 @@ namespace PCBDiagnose
                     if (this.is_move_point_down)
                     {
                         this.is_move_point = true;
-                        int num10 = e.X - this.m_MouseDownPoint.X;
-                        int num12 = e.Y - this.m_MouseDownPoint.Y;
+                        int dx = e.X - this.m_MouseDownPoint.X;
+                        int dy = e.Y - this.m_MouseDownPoint.Y;
                         if (this.isYRoll)
                         {
-                            num12 = -num12;
+                            dy = -dy;
                         }
                         if (this.isXRoll)
                         {
-                            num10 = -num10;
+                            dx = -dx;
                         }
                         switch (this.RotateAngle)
                         {
                             case 90:
                                 {
-                                    int num15 = num10;
-                                    num10 = num12;
-                                    num12 = -num15;
+                                    int turn = dx;
+                                    dx = dy;
+                                    dy = -turn;
                                     break;
                                 }
                             case 180:
-                                num10 = -num10;
-                                num12 = -num12;
+                                dx = -dx;
+                                dy = -dy;
                                 break;
 
                             case 270:
                                 {
-                                    int num17 = num12;
-                                    num12 = num10;
-                                    num10 = -num17;
+                                    int turn = dy;
+                                    dy = dx;
+                                    dx = -turn;
                                     break;
                                 }
                         }
                         // The result goes only into select_point; arry_point changes in MouseUp.
-                        Point point6 = this.rawMPointToPic(this.arry_point[this.m_fancy_num_point - 1]);
-                        Point point7 = this.ShowToBit(new Point(point6.X + num10, point6.Y + num12));
-                        this.select_point.X = point7.X;
-                        this.select_point.Y = point7.Y;
+                        Point pic = this.rawMPointToPic(this.arry_point[this.m_fancy_num_point - 1]);
+                        Point raw = this.ShowToBit(new Point(pic.X + dx, pic.Y + dy));
+                        this.select_point.X = raw.X;
+                        this.select_point.Y = raw.Y;
                     }
                     else
                     {
@@ -472,30 +471,30 @@ namespace PCBDiagnose
                             }
                         case DRAW_CODE.Elipse:
                             {
-                                UVCManage.M_POINT m_point3;
-                                UVCManage.M_POINT m_point4;
+                                UVCManage.M_POINT m_point;
+                                UVCManage.M_POINT m_point2;
                                 if (this.m_MouseDownPoint.X > e.X)
                                 {
-                                    m_point3.X = e.X;
-                                    m_point4.X = this.m_MouseDownPoint.X;
+                                    m_point.X = e.X;
+                                    m_point2.X = this.m_MouseDownPoint.X;
                                 }
                                 else
                                 {
-                                    m_point3.X = this.m_MouseDownPoint.X;
-                                    m_point4.X = e.X;
+                                    m_point.X = this.m_MouseDownPoint.X;
+                                    m_point2.X = e.X;
                                 }
                                 if (this.m_MouseDownPoint.Y > e.Y)
                                 {
-                                    m_point3.Y = e.Y;
-                                    m_point4.Y = this.m_MouseDownPoint.Y;
+                                    m_point.Y = e.Y;
+                                    m_point2.Y = this.m_MouseDownPoint.Y;
                                 }
                                 else
                                 {
-                                    m_point3.Y = this.m_MouseDownPoint.Y;
-                                    m_point4.Y = e.Y;
+                                    m_point.Y = this.m_MouseDownPoint.Y;
+                                    m_point2.Y = e.Y;
                                 }
-                                this.m_shapes_draw[0] = m_point3;
-                                this.m_shapes_draw[1] = m_point4;
+                                this.m_shapes_draw[0] = m_point;
+                                this.m_shapes_draw[1] = m_point2;
                                 this.m_show_point_len = 2;
                                 this.AddShape(3, this.m_shapes_draw);
                                 break;
@@ -532,7 +531,6 @@ namespace PCBDiagnose
                         // left unchanged.
                         if ((dx != 0) || (dy != 0))
                         {
-                            int irMatrixRawDataWidth = this.irMatrixRawDataWidth;
                             // The bounding box is kept inside [0, width-1]. Example: width 256,
                             // max X 250, dx 10; 260 >= 256, so dx -= 260 - 255 and max X ends at
                             // 255.
@@ -638,11 +636,11 @@ namespace PCBDiagnose
                                 shape_com.shape_points[i].X += dx;
                                 shape_com.shape_points[i].Y += dy;
                             }
-                            Point[] pointArray = this.rawShapeToShow(shape_com.shape_points);
-                            for (int j = 0; j < pointArray.Length; j++)
+                            Point[] points = this.rawShapeToShow(shape_com.shape_points);
+                            for (int j = 0; j < points.Length; j++)
                             {
-                                pointArray[j].X += (this.pictureBox_display.Width - this.imgShowWidth) >> 1;
-                                pointArray[j].Y += (this.pictureBox_display.Height - this.imgShowHeight) >> 1;
+                                points[j].X += (this.pictureBox_display.Width - this.imgShowWidth) >> 1;
+                                points[j].Y += (this.pictureBox_display.Height - this.imgShowHeight) >> 1;
                             }
                             // draw_shape is brought in line with the committed shape because the
                             // next drag clamps against draw_shape.max_p and min_p.
@@ -721,30 +719,29 @@ namespace PCBDiagnose
                                 // and min_p/max_p are updated together.
                                 case 2:
                                     {
-                                        Point point5;
                                         switch (this.stretch_point_index)
                                         {
                                             case 0:
                                                 {
-                                                    Point point7 = shape_com.min_p;
+                                                    Point corner = shape_com.min_p;
                                                     // Example: min X 10, max X 40, dx 35; 45 >= 40, so
                                                     // dx -= 45 - 35, leaving dx 25 and min X 35, which
                                                     // is max X minus 5.
-                                                    if ((point7.X + dx) >= (shape_com.max_p.X - 5))
+                                                    if ((corner.X + dx) >= (shape_com.max_p.X - 5))
                                                     {
-                                                        dx -= (point7.X + dx) - (shape_com.max_p.X - 5);
+                                                        dx -= (corner.X + dx) - (shape_com.max_p.X - 5);
                                                     }
-                                                    else if ((point7.X + dx) < 0)
+                                                    else if ((corner.X + dx) < 0)
                                                     {
-                                                        dx += 0 - (point7.X + dx);
+                                                        dx += 0 - (corner.X + dx);
                                                     }
-                                                    if ((point7.Y + dy) >= (shape_com.max_p.Y - 5))
+                                                    if ((corner.Y + dy) >= (shape_com.max_p.Y - 5))
                                                     {
-                                                        dy -= (point7.Y + dy) - (shape_com.max_p.Y - 5);
+                                                        dy -= (corner.Y + dy) - (shape_com.max_p.Y - 5);
                                                     }
-                                                    else if ((point7.Y + dy) < 0)
+                                                    else if ((corner.Y + dy) < 0)
                                                     {
-                                                        dy += 0 - (point7.Y + dy);
+                                                        dy += 0 - (corner.Y + dy);
                                                     }
                                                     shape_com.shape_points[0].X += dx;
                                                     shape_com.shape_points[0].Y += dy;
@@ -754,14 +751,14 @@ namespace PCBDiagnose
                                                 }
                                             case 1:
                                                 {
-                                                    Point point10 = shape_com.min_p;
-                                                    if ((point10.Y + dy) >= (shape_com.max_p.Y - 5))
+                                                    Point corner = shape_com.min_p;
+                                                    if ((corner.Y + dy) >= (shape_com.max_p.Y - 5))
                                                     {
-                                                        dy -= (point10.Y + dy) - (shape_com.max_p.Y - 5);
+                                                        dy -= (corner.Y + dy) - (shape_com.max_p.Y - 5);
                                                     }
-                                                    else if ((point10.Y + dy) < 0)
+                                                    else if ((corner.Y + dy) < 0)
                                                     {
-                                                        dy += 0 - (point10.Y + dy);
+                                                        dy += 0 - (corner.Y + dy);
                                                     }
                                                     shape_com.shape_points[0].Y += dy;
                                                     shape_com.min_p.Y += dy;
@@ -771,22 +768,22 @@ namespace PCBDiagnose
                                                 {
                                                     // The top-right handle moves the right edge (slot 1
                                                     // X, max_p.X) and the top edge (slot 0 Y, min_p.Y).
-                                                    point5 = new Point(shape_com.max_p.X, shape_com.min_p.Y);
-                                                    if ((point5.X + dx) >= width)
+                                                    Point corner = new Point(shape_com.max_p.X, shape_com.min_p.Y);
+                                                    if ((corner.X + dx) >= width)
                                                     {
-                                                        dx -= (point5.X + dx) - (width - 1);
+                                                        dx -= (corner.X + dx) - (width - 1);
                                                     }
-                                                    else if ((point5.X + dx) < (shape_com.min_p.X + 5))
+                                                    else if ((corner.X + dx) < (shape_com.min_p.X + 5))
                                                     {
-                                                        dx += (shape_com.min_p.X + 5) - (point5.X + dx);
+                                                        dx += (shape_com.min_p.X + 5) - (corner.X + dx);
                                                     }
-                                                    if ((point5.Y + dy) >= (shape_com.max_p.Y - 5))
+                                                    if ((corner.Y + dy) >= (shape_com.max_p.Y - 5))
                                                     {
-                                                        dy -= (point5.Y + dy) - (shape_com.max_p.Y - 5);
+                                                        dy -= (corner.Y + dy) - (shape_com.max_p.Y - 5);
                                                     }
-                                                    else if ((point5.Y + dy) < 0)
+                                                    else if ((corner.Y + dy) < 0)
                                                     {
-                                                        dy += 0 - (point5.Y + dy);
+                                                        dy += 0 - (corner.Y + dy);
                                                     }
                                                     shape_com.shape_points[1].X += dx;
                                                     shape_com.shape_points[0].Y += dy;
@@ -796,14 +793,14 @@ namespace PCBDiagnose
                                                 }
                                             case 3:
                                                 {
-                                                    point5 = shape_com.max_p;
-                                                    if ((point5.X + dx) >= width)
+                                                    Point corner = shape_com.max_p;
+                                                    if ((corner.X + dx) >= width)
                                                     {
-                                                        dx -= (point5.X + dx) - (width - 1);
+                                                        dx -= (corner.X + dx) - (width - 1);
                                                     }
-                                                    else if ((point5.X + dx) < (shape_com.min_p.X + 5))
+                                                    else if ((corner.X + dx) < (shape_com.min_p.X + 5))
                                                     {
-                                                        dx += (shape_com.min_p.X + 5) - (point5.X + dx);
+                                                        dx += (shape_com.min_p.X + 5) - (corner.X + dx);
                                                     }
                                                     shape_com.shape_points[1].X += dx;
                                                     shape_com.max_p.X += dx;
@@ -811,24 +808,24 @@ namespace PCBDiagnose
                                                 }
                                             case 4:
                                                 {
-                                                    point5 = shape_com.max_p;
-                                                    if ((point5.X + dx) >= width)
+                                                    Point corner = shape_com.max_p;
+                                                    if ((corner.X + dx) >= width)
                                                     {
-                                                        dx -= (point5.X + dx) - (width - 1);
+                                                        dx -= (corner.X + dx) - (width - 1);
                                                     }
-                                                    else if ((point5.X + dx) < (shape_com.min_p.X + 5))
+                                                    else if ((corner.X + dx) < (shape_com.min_p.X + 5))
                                                     {
-                                                        dx += (shape_com.min_p.X + 5) - (point5.X + dx);
+                                                        dx += (shape_com.min_p.X + 5) - (corner.X + dx);
                                                     }
                                                     // For the bottom edge the handles below hold max_p.Y
                                                     // under HIGHT rather than irMatrixRawDataHeight.
-                                                    if ((point5.Y + dy) >= this.HIGHT)
+                                                    if ((corner.Y + dy) >= this.HIGHT)
                                                     {
-                                                        dy -= (point5.Y + dy) - (this.HIGHT - 1);
+                                                        dy -= (corner.Y + dy) - (this.HIGHT - 1);
                                                     }
-                                                    else if ((point5.Y + dy) < (shape_com.min_p.Y + 5))
+                                                    else if ((corner.Y + dy) < (shape_com.min_p.Y + 5))
                                                     {
-                                                        dy += (shape_com.min_p.Y + 5) - (point5.Y + dy);
+                                                        dy += (shape_com.min_p.Y + 5) - (corner.Y + dy);
                                                     }
                                                     shape_com.shape_points[1].X += dx;
                                                     shape_com.shape_points[1].Y += dy;
@@ -838,14 +835,14 @@ namespace PCBDiagnose
                                                 }
                                             case 5:
                                                 {
-                                                    point5 = shape_com.max_p;
-                                                    if ((dy > 0) && ((point5.Y + dy) >= this.HIGHT))
+                                                    Point corner = shape_com.max_p;
+                                                    if ((dy > 0) && ((corner.Y + dy) >= this.HIGHT))
                                                     {
-                                                        dy -= (point5.Y + dy) - (this.HIGHT - 1);
+                                                        dy -= (corner.Y + dy) - (this.HIGHT - 1);
                                                     }
-                                                    else if ((point5.Y + dy) < (shape_com.min_p.Y + 5))
+                                                    else if ((corner.Y + dy) < (shape_com.min_p.Y + 5))
                                                     {
-                                                        dy += (shape_com.min_p.Y + 5) - (point5.Y + dy);
+                                                        dy += (shape_com.min_p.Y + 5) - (corner.Y + dy);
                                                     }
                                                     shape_com.shape_points[1].Y += dy;
                                                     shape_com.max_p.Y += dy;
@@ -853,22 +850,22 @@ namespace PCBDiagnose
                                                 }
                                             case 6:
                                                 {
-                                                    point5 = new Point(shape_com.min_p.X, shape_com.max_p.Y);
-                                                    if ((dx > 0) && ((point5.X + dx) >= (shape_com.max_p.X - 5)))
+                                                    Point corner = new Point(shape_com.min_p.X, shape_com.max_p.Y);
+                                                    if ((dx > 0) && ((corner.X + dx) >= (shape_com.max_p.X - 5)))
                                                     {
-                                                        dx -= (point5.X + dx) - (shape_com.max_p.X - 5);
+                                                        dx -= (corner.X + dx) - (shape_com.max_p.X - 5);
                                                     }
-                                                    else if ((point5.X + dx) < 0)
+                                                    else if ((corner.X + dx) < 0)
                                                     {
-                                                        dx += 0 - (point5.X + dx);
+                                                        dx += 0 - (corner.X + dx);
                                                     }
-                                                    if ((dy > 0) && ((point5.Y + dy) >= this.HIGHT))
+                                                    if ((dy > 0) && ((corner.Y + dy) >= this.HIGHT))
                                                     {
-                                                        dy -= (point5.Y + dy) - (this.HIGHT - 1);
+                                                        dy -= (corner.Y + dy) - (this.HIGHT - 1);
                                                     }
-                                                    else if ((point5.Y + dy) < (shape_com.min_p.Y + 5))
+                                                    else if ((corner.Y + dy) < (shape_com.min_p.Y + 5))
                                                     {
-                                                        dy += (shape_com.min_p.Y + 5) - (point5.Y + dy);
+                                                        dy += (shape_com.min_p.Y + 5) - (corner.Y + dy);
                                                     }
                                                     shape_com.shape_points[0].X += dx;
                                                     shape_com.shape_points[1].Y += dy;
@@ -878,14 +875,14 @@ namespace PCBDiagnose
                                                 }
                                             case 7:
                                                 {
-                                                    point5 = shape_com.min_p;
-                                                    if ((dx > 0) && ((point5.X + dx) >= (shape_com.max_p.X - 5)))
+                                                    Point corner = shape_com.min_p;
+                                                    if ((dx > 0) && ((corner.X + dx) >= (shape_com.max_p.X - 5)))
                                                     {
-                                                        dx -= (point5.X + dx) - (shape_com.max_p.X - 5);
+                                                        dx -= (corner.X + dx) - (shape_com.max_p.X - 5);
                                                     }
-                                                    else if ((point5.X + dx) < 0)
+                                                    else if ((corner.X + dx) < 0)
                                                     {
-                                                        dx += 0 - (point5.X + dx);
+                                                        dx += 0 - (corner.X + dx);
                                                     }
                                                     shape_com.shape_points[0].X += dx;
                                                     shape_com.min_p.X += dx;
@@ -906,14 +903,14 @@ namespace PCBDiagnose
                                             // below.
                                             case 0:
                                                 {
-                                                    Point point8 = shape_com.min_p;
-                                                    if ((point8.Y + dy) >= (shape_com.max_p.Y - 5))
+                                                    Point corner = shape_com.min_p;
+                                                    if ((corner.Y + dy) >= (shape_com.max_p.Y - 5))
                                                     {
-                                                        dy -= (point8.Y + dy) - (shape_com.max_p.Y - 5);
+                                                        dy -= (corner.Y + dy) - (shape_com.max_p.Y - 5);
                                                     }
-                                                    else if ((point8.Y + dy) < 0)
+                                                    else if ((corner.Y + dy) < 0)
                                                     {
-                                                        dy += 0 - (point8.Y + dy);
+                                                        dy += 0 - (corner.Y + dy);
                                                     }
                                                     shape_com.shape_points[0].Y += dy;
                                                     shape_com.min_p.Y += dy;
@@ -921,14 +918,14 @@ namespace PCBDiagnose
                                                 }
                                             case 1:
                                                 {
-                                                    Point point11 = shape_com.max_p;
-                                                    if ((dx > 0) && ((point11.X + dx) >= width))
+                                                    Point corner = shape_com.max_p;
+                                                    if ((dx > 0) && ((corner.X + dx) >= width))
                                                     {
-                                                        dx -= (point11.X + dx) - (width - 1);
+                                                        dx -= (corner.X + dx) - (width - 1);
                                                     }
-                                                    else if ((point11.X + dx) < (shape_com.min_p.X + 5))
+                                                    else if ((corner.X + dx) < (shape_com.min_p.X + 5))
                                                     {
-                                                        dx += (shape_com.min_p.X + 5) - (point11.X + dx);
+                                                        dx += (shape_com.min_p.X + 5) - (corner.X + dx);
                                                     }
                                                     shape_com.shape_points[1].X += dx;
                                                     shape_com.max_p.X += dx;
@@ -936,14 +933,14 @@ namespace PCBDiagnose
                                                 }
                                             case 2:
                                                 {
-                                                    Point point4 = new Point(shape_com.min_p.X, shape_com.max_p.Y);
-                                                    if ((dy > 0) && ((point4.Y + dy) >= this.HIGHT))
+                                                    Point corner = new Point(shape_com.min_p.X, shape_com.max_p.Y);
+                                                    if ((dy > 0) && ((corner.Y + dy) >= this.HIGHT))
                                                     {
-                                                        dy -= (point4.Y + dy) - (this.HIGHT - 1);
+                                                        dy -= (corner.Y + dy) - (this.HIGHT - 1);
                                                     }
-                                                    else if ((point4.Y + dy) < (shape_com.min_p.Y + 5))
+                                                    else if ((corner.Y + dy) < (shape_com.min_p.Y + 5))
                                                     {
-                                                        dy += (shape_com.min_p.Y + 5) - (point4.Y + dy);
+                                                        dy += (shape_com.min_p.Y + 5) - (corner.Y + dy);
                                                     }
                                                     shape_com.shape_points[1].Y += dy;
                                                     shape_com.max_p.Y += dy;
@@ -951,22 +948,22 @@ namespace PCBDiagnose
                                                 }
                                             case 3:
                                                 {
-                                                    Point point6 = new Point(shape_com.min_p.X, shape_com.max_p.Y);
-                                                    if ((dx > 0) && ((point6.X + dx) >= (shape_com.max_p.X - 5)))
+                                                    Point corner = new Point(shape_com.min_p.X, shape_com.max_p.Y);
+                                                    if ((dx > 0) && ((corner.X + dx) >= (shape_com.max_p.X - 5)))
                                                     {
-                                                        dx -= (point6.X + dx) - (shape_com.max_p.X - 5);
+                                                        dx -= (corner.X + dx) - (shape_com.max_p.X - 5);
                                                     }
-                                                    else if ((point6.X + dx) < 0)
+                                                    else if ((corner.X + dx) < 0)
                                                     {
-                                                        dx += 0 - (point6.X + dx);
+                                                        dx += 0 - (corner.X + dx);
                                                     }
-                                                    if ((dy > 0) && ((point6.Y + dy) >= shape_com.max_p.Y))
+                                                    if ((dy > 0) && ((corner.Y + dy) >= shape_com.max_p.Y))
                                                     {
-                                                        dy -= (point6.Y + dy) - (shape_com.max_p.Y - 5);
+                                                        dy -= (corner.Y + dy) - (shape_com.max_p.Y - 5);
                                                     }
-                                                    else if ((point6.Y + dy) < 0)
+                                                    else if ((corner.Y + dy) < 0)
                                                     {
-                                                        dy += 0 - (point6.Y + dy);
+                                                        dy += 0 - (corner.Y + dy);
                                                     }
                                                     shape_com.shape_points[0].X += dx;
                                                     shape_com.min_p.X += dx;
@@ -1229,20 +1226,20 @@ namespace PCBDiagnose
         {
             if ((this.pictureBox_display.Height != 0) && (this.pictureBox_display.Width != 0))
             {
-                float num = this.irMatrixRawDataHeight * 1f;
-                float num3 = this.pictureBox_display.Height * 1f;
-                float num4 = this.pictureBox_display.Width * 1f;
+                float rawHeight = this.irMatrixRawDataHeight;
+                float boxHeight = this.pictureBox_display.Height;
+                float boxWidth = this.pictureBox_display.Width;
                 // A box relatively taller than the image fills the width, otherwise it fills the
                 // height. Example: a 256x192 frame (ratio 0.75) in a 640x400 box; 0.625 < 0.75, so
                 // the image is 533x400.
-                if ((num3 / num4) >= (num / ((float)this.irMatrixRawDataWidth)))
+                if ((boxHeight / boxWidth) >= (rawHeight / this.irMatrixRawDataWidth))
                 {
                     this.imgShowWidth = this.pictureBox_display.Width;
-                    this.imgShowHeight = (int)(this.pictureBox_display.Width * (num / ((float)this.irMatrixRawDataWidth)));
+                    this.imgShowHeight = (int)(this.pictureBox_display.Width * (rawHeight / this.irMatrixRawDataWidth));
                 }
                 else
                 {
-                    this.imgShowWidth = (int)(this.pictureBox_display.Height / (num / ((float)this.irMatrixRawDataWidth)));
+                    this.imgShowWidth = (int)(this.pictureBox_display.Height / (rawHeight / this.irMatrixRawDataWidth));
                     this.imgShowHeight = this.pictureBox_display.Height;
                 }
             }
@@ -1275,7 +1272,7 @@ namespace PCBDiagnose
             {
                 // Each offset is rounded up separately. Example: Location (10, 7) at scale 1.5
                 // gives (15, 11).
-                Point p = new Point((int)Math.Ceiling((double)(c.Location.X * scaleX)), (int)Math.Ceiling((double)(c.Location.Y * scaleY)));
+                Point p = new Point((int)Math.Ceiling(c.Location.X * scaleX), (int)Math.Ceiling(c.Location.Y * scaleY));
                 point.Offset(p);
                 c = c.Parent;
             }
@@ -1291,10 +1288,10 @@ namespace PCBDiagnose
             // add a second set of elements.
             scene.SceneContainer.Children.Clear();
             scene.RenderBoundingVolumes = false;
-            (camera = this.GetCamera()).Near = 0.009999999776482582;
+            (camera = this.GetCamera()).Near = near;
             // The near plane of about 0.01 and the far plane of 10000 give a ratio of about 1e6,
             // which spreads depth-buffer precision thinly at the far end.
-            camera.Far = 10000.0;
+            camera.Far = far;
             camera.Position = new SharpGL.SceneGraph.Vertex(0f, 200f, -200f);
             camera.Target = new SharpGL.SceneGraph.Vertex(0f, 0f, 0f);
             // Only the direction of the up vector matters to a look-at camera; its length of 10
@@ -1307,7 +1304,7 @@ namespace PCBDiagnose
         {
             // A standard wheel notch (Delta 120) changes Scale by 0.12; scrolling forward makes it
             // smaller. Nothing here bounds Scale, so repeated notches keep subtracting.
-            this.objectArcBallEffect.ArcBall.Scale -= ((float)e.Delta) * 0.001f;
+            this.objectArcBallEffect.ArcBall.Scale -= e.Delta * 0.001f;
         }
 
         private void sceneControl_3d_MouseDown(object sender, MouseEventArgs e)
