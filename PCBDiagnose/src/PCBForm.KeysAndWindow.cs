@@ -122,13 +122,11 @@ namespace PCBDiagnose
                     UVCManage.DevGetTempTable(raw_temp_max, out max_temp);
                     float min_temp = 0f;
                     UVCManage.DevGetTempTable(raw_temp_min, out min_temp);
-                    int max_raw_value3;
-                    UVCManage.DevGetTempToRaw(max_temp, out max_raw_value3, out max_raw_value3, 0.2f);
+                    UVCManage.DevGetTempToRaw(max_temp, out int _, out int _, 0.2f);
                     int min_raw_value;
-                    int max_raw_value2;
                     // Only the second out value, the code for min_temp + 0.2, is kept as the new
                     // lower bound, which matches the label raised by 0.2 below.
-                    UVCManage.DevGetTempToRaw(min_temp, out max_raw_value2, out min_raw_value, 0.2f);
+                    UVCManage.DevGetTempToRaw(min_temp, out int _, out min_raw_value, 0.2f);
                     if (min_temp + 0.2f > max_temp)
                     {
                         return true;
@@ -147,7 +145,7 @@ namespace PCBDiagnose
                     // The pixel offset is the share of the fixed raw span below the new bound,
                     // plus the fixed end panel. For example, start 1000, length 2000, bound 1500
                     // and a 400-pixel scale give 100 + panel_lut_min.Height.
-                    panel_lut_bottom.Height = (int)((float)(min_raw_value - fixedStartRaw) * 1f / (float)fixedLen * (float)panel_temp_show_height.Height) + scroll_min_height;
+                    panel_lut_bottom.Height = (int)((float)(min_raw_value - fixedStartRaw) / fixedLen * panel_temp_show_height.Height) + scroll_min_height;
                 }
                 else
                 {
@@ -162,7 +160,7 @@ namespace PCBDiagnose
                         return true;
                     }
                     temp_width_min += gap;
-                    panel_lut_bottom.Height = (int)(temp_width_min * (float)panel_temp_show_height.Height) + scroll_min_height;
+                    panel_lut_bottom.Height = (int)(temp_width_min * panel_temp_show_height.Height) + scroll_min_height;
                     if (m_fun_model == FUN_MODEL.heat_3d)
                     {
                         grid.UpdateGLPar(mainData.TempWidthType, mainData.Temp_line_start, mainData.Temp_line_end, mainData.SmoothGrade3D);
@@ -174,44 +172,44 @@ namespace PCBDiagnose
             }
             if (keyData == Keys.Down)
             {
-                int scroll_min_height2 = panel_lut_min.Height;
+                int scroll_min_height = panel_lut_min.Height;
                 // The lower bound is already at the bottom of the scale, so Down does nothing.
-                if (panel_lut_bottom.Height == scroll_min_height2)
+                if (panel_lut_bottom.Height == scroll_min_height)
                 {
                     return true;
                 }
                 int scroll_down_height = 0;
                 if (is_fixed_temp_w)
                 {
-                    float min_temp2 = 0f;
-                    UVCManage.DevGetTempTable(raw_temp_min, out min_temp2);
-                    int min_raw_value2;
+                    float min_temp = 0f;
+                    UVCManage.DevGetTempTable(raw_temp_min, out min_temp);
+                    int min_raw_value;
                     int max_raw_value;
-                    UVCManage.DevGetTempToRaw(min_temp2 - 0.2f, out min_raw_value2, out max_raw_value, 0.2f);
-                    min_temp2 -= 0.2f;
-                    raw_temp_min = min_raw_value2;
+                    UVCManage.DevGetTempToRaw(min_temp - 0.2f, out min_raw_value, out max_raw_value, 0.2f);
+                    min_temp -= 0.2f;
+                    raw_temp_min = min_raw_value;
                     datalen_par_adjust = raw_temp_max - raw_temp_min;
                     if (mainData.TempUnit == 1)
                     {
-                        label_lut_adjust_min.Text = min_temp2.ToString("0.0");
+                        label_lut_adjust_min.Text = min_temp.ToString("0.0");
                     }
                     else
                     {
-                        label_lut_adjust_min.Text = UnitConversion(1, min_temp2).ToString("0.0");
+                        label_lut_adjust_min.Text = UnitConversion(1, min_temp).ToString("0.0");
                     }
-                    scroll_down_height = (int)((float)(min_raw_value2 - fixedStartRaw) * 1f / (float)fixedLen * (float)panel_temp_show_height.Height) + scroll_min_height2;
+                    scroll_down_height = (int)((float)(min_raw_value - fixedStartRaw) / fixedLen * panel_temp_show_height.Height) + scroll_min_height;
                 }
                 else
                 {
-                    float gap2 = 0.2f / (m_tempPoint.maxTemp - m_tempPoint.minTemp);
+                    float gap = 0.2f / (m_tempPoint.maxTemp - m_tempPoint.minTemp);
                     // Stops when the bottom margin would go negative, that is, below the bottom of
                     // the scale.
-                    if (temp_width_min - gap2 < 0f)
+                    if (temp_width_min - gap < 0f)
                     {
                         return true;
                     }
-                    temp_width_min -= gap2;
-                    scroll_down_height = (int)(temp_width_min * (float)panel_temp_show_height.Height) + scroll_min_height2;
+                    temp_width_min -= gap;
+                    scroll_down_height = (int)(temp_width_min * panel_temp_show_height.Height) + scroll_min_height;
                     if (m_fun_model == FUN_MODEL.heat_3d)
                     {
                         grid.UpdateGLPar(mainData.TempWidthType, mainData.Temp_line_start, mainData.Temp_line_end, mainData.SmoothGrade3D);
@@ -219,7 +217,7 @@ namespace PCBDiagnose
                 }
                 // Once the bottom panel would reach or pass its floor, the lower bound is pinned
                 // to fixedStartRaw and the label to Fixed_temp_min instead of going lower.
-                if (scroll_down_height <= scroll_min_height2)
+                if (scroll_down_height <= scroll_min_height)
                 {
                     if (mainData.TempUnit == 1)
                     {
@@ -231,7 +229,7 @@ namespace PCBDiagnose
                     }
                     raw_temp_min = fixedStartRaw;
                     datalen_par_adjust = raw_temp_max - raw_temp_min;
-                    panel_lut_bottom.Height = scroll_min_height2;
+                    panel_lut_bottom.Height = scroll_min_height;
                 }
                 else
                 {
@@ -241,10 +239,9 @@ namespace PCBDiagnose
                 pictureBox_lut.Refresh();
                 return true;
             }
-            // The flags combine to the same value as Keys.Control | Keys.Left, so this branch
-            // handles Ctrl+Left. It moves the whole shown range up by 0.2 degrees, raising both
-            // the upper and the lower bound.
-            if (keyData == (Keys.RButton | Keys.MButton | Keys.Space | Keys.Control))
+            // Ctrl+Up moves the whole shown range up by 0.2 degrees, raising both the upper and
+            // the lower bound.
+            if (keyData == (Keys.Control | Keys.Up))
             {
                 // The top panel is already at its floor, so the range cannot move higher.
                 if (panel_lut_top.Height == panel_lut_max.Height)
@@ -253,52 +250,52 @@ namespace PCBDiagnose
                 }
                 int scroll_up_height = 0;
                 int scroll_max_height = panel_lut_max.Height;
-                int scroll_min_height3 = panel_lut_min.Height;
+                int scroll_min_height = panel_lut_min.Height;
                 if (is_fixed_temp_w)
                 {
-                    float max_temp2 = 0f;
-                    UVCManage.DevGetTempTable(raw_temp_max, out max_temp2);
-                    float min_temp3 = 0f;
-                    UVCManage.DevGetTempTable(raw_temp_min, out min_temp3);
-                    int min_raw_value4;
+                    float max_temp = 0f;
+                    UVCManage.DevGetTempTable(raw_temp_max, out max_temp);
+                    float min_temp = 0f;
+                    UVCManage.DevGetTempTable(raw_temp_min, out min_temp);
+                    int max_raw_value;
                     // The second out value is the code for the temperature plus 0.2. Both bounds
                     // take it, so the window keeps its width while moving up.
-                    UVCManage.DevGetTempToRaw(max_temp2, out int _, out min_raw_value4, 0.2f);
-                    int min_raw_value3;
-                    UVCManage.DevGetTempToRaw(min_temp3, out int _, out min_raw_value3, 0.2f);
-                    max_temp2 += 0.2f;
-                    min_temp3 += 0.2f;
-                    raw_temp_max = min_raw_value4;
-                    raw_temp_min = min_raw_value3;
+                    UVCManage.DevGetTempToRaw(max_temp, out int _, out max_raw_value, 0.2f);
+                    int min_raw_value;
+                    UVCManage.DevGetTempToRaw(min_temp, out int _, out min_raw_value, 0.2f);
+                    max_temp += 0.2f;
+                    min_temp += 0.2f;
+                    raw_temp_max = max_raw_value;
+                    raw_temp_min = min_raw_value;
                     datalen_par_adjust = raw_temp_max - raw_temp_min;
                     if (mainData.TempUnit == 1)
                     {
-                        label_lut_adjust_max.Text = max_temp2.ToString("0.0");
-                        label_lut_adjust_min.Text = min_temp3.ToString("0.0");
+                        label_lut_adjust_max.Text = max_temp.ToString("0.0");
+                        label_lut_adjust_min.Text = min_temp.ToString("0.0");
                     }
                     else
                     {
-                        label_lut_adjust_max.Text = UnitConversion(1, max_temp2).ToString("0.0");
-                        label_lut_adjust_min.Text = UnitConversion(1, min_temp3).ToString("0.0");
+                        label_lut_adjust_max.Text = UnitConversion(1, max_temp).ToString("0.0");
+                        label_lut_adjust_min.Text = UnitConversion(1, min_temp).ToString("0.0");
                     }
                     // The top offset is measured down from fixedEndRaw, so a higher upper bound
                     // gives a shorter top panel.
-                    scroll_up_height = (int)((float)(fixedEndRaw - min_raw_value4) * 1f / (float)fixedLen * (float)panel_temp_show_height.Height) + scroll_max_height;
-                    panel_lut_bottom.Height = (int)((float)(min_raw_value3 - fixedStartRaw) * 1f / (float)fixedLen * (float)panel_temp_show_height.Height) + scroll_min_height3;
+                    scroll_up_height = (int)((float)(fixedEndRaw - max_raw_value) / fixedLen * panel_temp_show_height.Height) + scroll_max_height;
+                    panel_lut_bottom.Height = (int)((float)(min_raw_value - fixedStartRaw) / fixedLen * panel_temp_show_height.Height) + scroll_min_height;
                 }
                 else
                 {
-                    float gap3 = 0.2f / (m_tempPoint.maxTemp - m_tempPoint.minTemp);
+                    float gap = 0.2f / (m_tempPoint.maxTemp - m_tempPoint.minTemp);
                     // Stops when the top margin would go negative, that is, past the top of the
                     // scale.
-                    if (temp_width_max - gap3 < 0f)
+                    if (temp_width_max - gap < 0f)
                     {
                         return true;
                     }
-                    temp_width_max -= gap3;
-                    temp_width_min += gap3;
-                    scroll_up_height = (int)(temp_width_max * (float)panel_temp_show_height.Height) + scroll_max_height;
-                    panel_lut_bottom.Height = (int)(temp_width_min * (float)panel_temp_show_height.Height) + scroll_min_height3;
+                    temp_width_max -= gap;
+                    temp_width_min += gap;
+                    scroll_up_height = (int)(temp_width_max * panel_temp_show_height.Height) + scroll_max_height;
+                    panel_lut_bottom.Height = (int)(temp_width_min * panel_temp_show_height.Height) + scroll_min_height;
                     if (m_fun_model == FUN_MODEL.heat_3d)
                     {
                         grid.UpdateGLPar(mainData.TempWidthType, mainData.Temp_line_start, mainData.Temp_line_end, mainData.SmoothGrade3D);
@@ -338,10 +335,8 @@ namespace PCBDiagnose
                 }
                 return true;
             }
-            // The flags combine to the same value as Keys.Control | Keys.Down, so this branch
-            // handles Ctrl+Down. It moves the whole shown range down by 0.2 degrees, lowering both
-            // bounds.
-            if (keyData == (Keys.Back | Keys.Space | Keys.Control))
+            // Ctrl+Down moves the whole shown range down by 0.2 degrees, lowering both bounds.
+            if (keyData == (Keys.Control | Keys.Down))
             {
                 // The lut picture already fills the whole space between the two end panels, so
                 // nothing is left to shift.
@@ -349,64 +344,64 @@ namespace PCBDiagnose
                 {
                     return true;
                 }
-                int scroll2_height = 0;
-                int scroll_max_height2 = panel_lut_max.Height;
-                int scroll_min_height4 = panel_lut_min.Height;
+                int scroll_down_height = 0;
+                int scroll_max_height = panel_lut_max.Height;
+                int scroll_min_height = panel_lut_min.Height;
                 if (is_fixed_temp_w)
                 {
-                    float max_temp3 = 0f;
-                    UVCManage.DevGetTempTable(raw_temp_max, out max_temp3);
-                    float min_temp4 = 0f;
-                    UVCManage.DevGetTempTable(raw_temp_min, out min_temp4);
-                    int max_raw_value4;
+                    float max_temp = 0f;
+                    UVCManage.DevGetTempTable(raw_temp_max, out max_temp);
+                    float min_temp = 0f;
+                    UVCManage.DevGetTempTable(raw_temp_min, out min_temp);
+                    int max_raw_value;
                     // Here the first out value is kept, the code for the temperature already
                     // lowered by 0.2.
-                    UVCManage.DevGetTempToRaw(max_temp3 - 0.2f, out max_raw_value4, out int _, 0.2f);
-                    int min_raw_value5;
-                    UVCManage.DevGetTempToRaw(min_temp4 - 0.2f, out min_raw_value5, out int _, 0.2f);
+                    UVCManage.DevGetTempToRaw(max_temp - 0.2f, out max_raw_value, out int _, 0.2f);
+                    int min_raw_value;
+                    UVCManage.DevGetTempToRaw(min_temp - 0.2f, out min_raw_value, out int _, 0.2f);
                     // The lower bound may not drop below the fixed range minimum. This check runs
                     // after the conversions, so the raw values computed above are simply discarded
                     // when it fails.
-                    if (min_temp4 - 0.2f < mainData.Fixed_temp_min)
+                    if (min_temp - 0.2f < mainData.Fixed_temp_min)
                     {
                         return true;
                     }
-                    max_temp3 -= 0.2f;
-                    min_temp4 -= 0.2f;
-                    raw_temp_max = max_raw_value4;
-                    raw_temp_min = min_raw_value5;
+                    max_temp -= 0.2f;
+                    min_temp -= 0.2f;
+                    raw_temp_max = max_raw_value;
+                    raw_temp_min = min_raw_value;
                     datalen_par_adjust = raw_temp_max - raw_temp_min;
                     if (mainData.TempUnit == 1)
                     {
-                        label_lut_adjust_max.Text = max_temp3.ToString("0.0");
-                        label_lut_adjust_min.Text = min_temp4.ToString("0.0");
+                        label_lut_adjust_max.Text = max_temp.ToString("0.0");
+                        label_lut_adjust_min.Text = min_temp.ToString("0.0");
                     }
                     else
                     {
-                        label_lut_adjust_max.Text = UnitConversion(1, max_temp3).ToString("0.0");
-                        label_lut_adjust_min.Text = UnitConversion(1, min_temp4).ToString("0.0");
+                        label_lut_adjust_max.Text = UnitConversion(1, max_temp).ToString("0.0");
+                        label_lut_adjust_min.Text = UnitConversion(1, min_temp).ToString("0.0");
                     }
-                    panel_lut_top.Height = (int)((float)(fixedEndRaw - max_raw_value4) * 1f / (float)fixedLen * (float)panel_temp_show_height.Height) + scroll_max_height2;
-                    scroll2_height = (int)((float)(min_raw_value5 - fixedStartRaw) * 1f / (float)fixedLen * (float)panel_temp_show_height.Height) + scroll_min_height4;
+                    panel_lut_top.Height = (int)((float)(fixedEndRaw - max_raw_value) / fixedLen * panel_temp_show_height.Height) + scroll_max_height;
+                    scroll_down_height = (int)((float)(min_raw_value - fixedStartRaw) / fixedLen * panel_temp_show_height.Height) + scroll_min_height;
                 }
                 else
                 {
-                    float gap4 = 0.2f / (m_tempPoint.maxTemp - m_tempPoint.minTemp);
+                    float gap = 0.2f / (m_tempPoint.maxTemp - m_tempPoint.minTemp);
                     // Same floor as Down: the bottom margin may not go negative.
-                    if (temp_width_min - gap4 < 0f)
+                    if (temp_width_min - gap < 0f)
                     {
                         return true;
                     }
-                    temp_width_max += gap4;
-                    temp_width_min -= gap4;
-                    panel_lut_top.Height = (int)(temp_width_max * (float)panel_temp_show_height.Height) + scroll_max_height2;
-                    scroll2_height = (int)(temp_width_min * (float)panel_temp_show_height.Height) + scroll_min_height4;
+                    temp_width_max += gap;
+                    temp_width_min -= gap;
+                    panel_lut_top.Height = (int)(temp_width_max * panel_temp_show_height.Height) + scroll_max_height;
+                    scroll_down_height = (int)(temp_width_min * panel_temp_show_height.Height) + scroll_min_height;
                     if (m_fun_model == FUN_MODEL.heat_3d)
                     {
                         grid.UpdateGLPar(mainData.TempWidthType, mainData.Temp_line_start, mainData.Temp_line_end, mainData.SmoothGrade3D);
                     }
                 }
-                if (scroll2_height <= scroll_min_height4)
+                if (scroll_down_height <= scroll_min_height)
                 {
                     if (mainData.TempUnit == 1)
                     {
@@ -418,11 +413,11 @@ namespace PCBDiagnose
                     }
                     raw_temp_min = fixedStartRaw;
                     datalen_par_adjust = raw_temp_max - raw_temp_min;
-                    panel_lut_bottom.Height = scroll_min_height4;
+                    panel_lut_bottom.Height = scroll_min_height;
                 }
                 else
                 {
-                    panel_lut_bottom.Height = scroll2_height;
+                    panel_lut_bottom.Height = scroll_down_height;
                 }
                 return true;
             }
@@ -523,17 +518,17 @@ namespace PCBDiagnose
             // 46.3 while the raw bounds are taken from 40.8 to 44.8.
             if (mainData.DevRegulate != 0)
             {
-                float temp_down2 = min_temp - mainData.DevRegulate;
-                float temp_up2 = max_temp - mainData.DevRegulate;
+                float temp_down = min_temp - mainData.DevRegulate;
+                float temp_up = max_temp - mainData.DevRegulate;
 
                 // The raw code for min_temp lands in the first out value, and the raw code for
                 // min_temp plus the span lands in the second. The panel heights are measured from
                 // these unadjusted codes.
                 UVCManage.DevGetTempToRaw(min_temp, out int min_raw_value, out int max_raw_value, max_temp - min_temp);
-                int temp_down_height = (int)((float)(min_raw_value - fixedStartRaw) * 1f / (float)fixedLen * (float)panel_temp_show_height.Height);
-                int temp_up_height = (int)((float)(fixedEndRaw - max_raw_value) * 1f / (float)fixedLen * (float)panel_temp_show_height.Height);
+                int temp_down_height = (int)((float)(min_raw_value - fixedStartRaw) / fixedLen * panel_temp_show_height.Height);
+                int temp_up_height = (int)((float)(fixedEndRaw - max_raw_value) / fixedLen * panel_temp_show_height.Height);
 
-                UVCManage.DevGetTempToRaw(temp_down2, out min_raw_value, out max_raw_value, temp_up2 - temp_down2);
+                UVCManage.DevGetTempToRaw(temp_down, out min_raw_value, out max_raw_value, temp_up - temp_down);
                 raw_temp_max = max_raw_value;
                 raw_temp_min = min_raw_value;
                 datalen_par_adjust = raw_temp_max - raw_temp_min;
@@ -553,8 +548,8 @@ namespace PCBDiagnose
             else
             {
                 UVCManage.DevGetTempToRaw(min_temp, out int min_raw_value, out int max_raw_value, max_temp - min_temp);
-                int temp_down_height = (int)((float)(min_raw_value - fixedStartRaw) * 1f / (float)fixedLen * (float)panel_temp_show_height.Height);
-                int temp_up_height = (int)((float)(fixedEndRaw - max_raw_value) * 1f / (float)fixedLen * (float)panel_temp_show_height.Height);
+                int temp_down_height = (int)((float)(min_raw_value - fixedStartRaw) / fixedLen * panel_temp_show_height.Height);
+                int temp_up_height = (int)((float)(fixedEndRaw - max_raw_value) / fixedLen * panel_temp_show_height.Height);
                 raw_temp_max = max_raw_value;
                 raw_temp_min = min_raw_value;
                 datalen_par_adjust = raw_temp_max - raw_temp_min;
@@ -742,11 +737,11 @@ namespace PCBDiagnose
         }
         private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int num = comboBox1.SelectedIndex;
+            int index = comboBox1.SelectedIndex;
             // SelectedIndex is -1 when nothing is selected, and that case is ignored.
-            if (num >= 0)
+            if (index >= 0)
             {
-                UpdateLut(num);
+                UpdateLut(index);
             }
         }
         private void panel_top_Click(object sender, EventArgs e)
@@ -884,11 +879,11 @@ namespace PCBDiagnose
                 overallTimer.Start();
             }
         }
-        private bool MyOpenDev(int num)
+        private bool MyOpenDev(int index)
         {
             // OpenDev returns 0 on success and fills WIDTH and HIGHT. On any other result nothing
             // below runs and false is returned.
-            if (UVCManage.OpenDev(devs_list[num], out WIDTH, out HIGHT) == 0)
+            if (UVCManage.OpenDev(devs_list[index], out WIDTH, out HIGHT) == 0)
             {
                 Datalength = (WIDTH * HIGHT);
                 irRawDataWidth = WIDTH;
