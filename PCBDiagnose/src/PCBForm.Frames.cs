@@ -112,17 +112,17 @@ namespace PCBDiagnose
                             m_shapes_raw = arry_shape[0].shape_points;
                             switch (arry_shape[0].shape_type)
                             {
-                                case 2:
+                                case (int)SHAPE_TYPE.M_RECT:
                                     // Rectangles and ellipses are passed as the first point plus a
                                     // width and height taken from the second point.
                                     MyShapeCompute.getRectTemp(mLastThermImage, irMatrixRawDataWidth, irMatrixRawDataHeight, new Point(m_shapes_raw[0].X, m_shapes_raw[0].Y),
                                         m_shapes_raw[1].X - m_shapes_raw[0].X, m_shapes_raw[1].Y - m_shapes_raw[0].Y, ref atemp, ref pmax, ref tmax, ref pmin, ref tmin, ref ctemp);
                                     break;
-                                case 3:
+                                case (int)SHAPE_TYPE.M_ELIPSE:
                                     MyShapeCompute.getEllipseTemp(mLastThermImage, irMatrixRawDataWidth, irMatrixRawDataHeight, new Point(m_shapes_raw[0].X, m_shapes_raw[0].Y),
                                         m_shapes_raw[1].X - m_shapes_raw[0].X, m_shapes_raw[1].Y - m_shapes_raw[0].Y, ref atemp, ref pmax, ref tmax, ref pmin, ref tmin);
                                     break;
-                                case 4:
+                                case (int)SHAPE_TYPE.M_POLYGON:
                                     // The polygon takes only the first points_len points, together
                                     // with the shape's stored min_p and max_p.
                                     Point[] points = new Point[arry_shape[0].points_len];
@@ -195,11 +195,11 @@ namespace PCBDiagnose
                         // temp_width_min 0.1 and temp_width_max 0.2, this gives raw_temp_min 100,
                         // raw_temp_max 200 and datalen_par_adjust 700. The palette then covers
                         // bottom+100 up to top-200.
-                        datalen_center = (int)datalen_par >> 1;
+                        datalen_center = datalen_par >> 1;
                         is_temp_width = true;
-                        raw_temp_min = (int)((float)datalen_par * temp_width_min);
-                        raw_temp_max = (int)((float)datalen_par * temp_width_max);
-                        datalen_par_adjust = (int)((float)datalen_par * (1 - temp_width_max - temp_width_min));
+                        raw_temp_min = (int)(datalen_par * temp_width_min);
+                        raw_temp_max = (int)(datalen_par * temp_width_max);
+                        datalen_par_adjust = (int)(datalen_par * (1 - temp_width_max - temp_width_min));
                         // Keeps the divisor used below above zero when the two cut fractions add
                         // up to 1.
                         if (datalen_par_adjust == 0)
@@ -276,8 +276,8 @@ namespace PCBDiagnose
                                         // << 8 = 5120, so row 20 itself is not tinted.
                                         if (i > (shape_points[0].Y << 8) && i < (shape_points[1].Y << 8))
                                         {
-                                            int index1 = i & 0xff;
-                                            if (index1 >= shape_points[0].X && index1 <= shape_points[1].X)
+                                            int column = i & 0xff;
+                                            if (column >= shape_points[0].X && column <= shape_points[1].X)
                                             {
                                                 // In fixed-width mode raw_temp_min is an absolute
                                                 // raw value, so the frame bottom is not subtracted.
@@ -423,7 +423,7 @@ namespace PCBDiagnose
                             // Colour-vary applies only when the first shape is a rectangle. The
                             // frame is then greyed, and each rectangle, ellipse or polygon is
                             // coloured over the box spanned by its first two points.
-                            if (is_color_vary && arry_shape_len > 0 && arry_shape[0].shape_type == 2)
+                            if (is_color_vary && arry_shape_len > 0 && arry_shape[0].shape_type == (int)SHAPE_TYPE.M_RECT)
                             {
                                 for (int i = 0; i < Datalength; i++)
                                 {
@@ -444,7 +444,7 @@ namespace PCBDiagnose
                                 for (int comTem = 0; comTem < arry_shape_len; comTem++)
                                 {
                                     SHAPE_COM com_shape = arry_shape[comTem];
-                                    if (com_shape.shape_type == 2 || com_shape.shape_type == 3 || com_shape.shape_type == 4)
+                                    if (com_shape.shape_type == (int)SHAPE_TYPE.M_RECT || com_shape.shape_type == (int)SHAPE_TYPE.M_ELIPSE || com_shape.shape_type == (int)SHAPE_TYPE.M_POLYGON)
                                     {
                                         shape_points = com_shape.shape_points;
                                         // Each shape walks the frame from the start, so later
@@ -454,8 +454,8 @@ namespace PCBDiagnose
                                         {
                                             if (i > (shape_points[0].Y << 8) && i < (shape_points[1].Y << 8))
                                             {
-                                                int index1 = i & 0xff;
-                                                if (index1 >= shape_points[0].X && index1 <= shape_points[1].X)
+                                                int column = i & 0xff;
+                                                if (column >= shape_points[0].X && column <= shape_points[1].X)
                                                 {
                                                     if (is_temp_width)
                                                     {
@@ -570,8 +570,8 @@ namespace PCBDiagnose
                                 {
                                     if (i > (shape_points[0].Y << 8) && i < (shape_points[1].Y << 8))
                                     {
-                                        int index1 = i & 0xff;
-                                        if (index1 >= shape_points[0].X && index1 <= shape_points[1].X)
+                                        int column = i & 0xff;
+                                        if (column >= shape_points[0].X && column <= shape_points[1].X)
                                         {
                                             if (is_fixed_temp_w)
                                             {
@@ -712,7 +712,7 @@ namespace PCBDiagnose
                     }
                     else if ((int)m_fun_model == 0)
                     {
-                        if (is_color_vary && arry_shape_len > 0 && arry_shape[0].shape_type == 2)
+                        if (is_color_vary && arry_shape_len > 0 && arry_shape[0].shape_type == (int)SHAPE_TYPE.M_RECT)
                         {
                             for (int i = 0; i < Datalength; i++)
                             {
@@ -733,7 +733,7 @@ namespace PCBDiagnose
                             for (int comTem = 0; comTem < arry_shape_len; comTem++)
                             {
                                 SHAPE_COM com_shape = arry_shape[comTem];
-                                if (com_shape.shape_type == 2 || com_shape.shape_type == 3 || com_shape.shape_type == 4)
+                                if (com_shape.shape_type == (int)SHAPE_TYPE.M_RECT || com_shape.shape_type == (int)SHAPE_TYPE.M_ELIPSE || com_shape.shape_type == (int)SHAPE_TYPE.M_POLYGON)
                                 {
                                     shape_points = com_shape.shape_points;
                                     displayBuffer_index = 0;
@@ -741,8 +741,8 @@ namespace PCBDiagnose
                                     {
                                         if (i > (shape_points[0].Y << 8) && i < (shape_points[1].Y << 8))
                                         {
-                                            int index1 = i & 0xff;
-                                            if (index1 >= shape_points[0].X && index1 <= shape_points[1].X)
+                                            int column = i & 0xff;
+                                            if (column >= shape_points[0].X && column <= shape_points[1].X)
                                             {
                                                 displayBuffer_val = 128 + (raws[i] - raws[Datalength + 7] - (datalen_par >> 1));
                                                 if (displayBuffer_val > 255)
@@ -985,7 +985,7 @@ namespace PCBDiagnose
                 {
                     mirror[k] = quarter ? new Point(shape.shape_points[k].X, irMatrixRawDataHeight - 1 - shape.shape_points[k].Y) : new Point(irMatrixRawDataWidth - 1 - shape.shape_points[k].X, shape.shape_points[k].Y);
                 }
-                if (shape.shape_type == 2 || shape.shape_type == 3)
+                if (shape.shape_type == (int)SHAPE_TYPE.M_RECT || shape.shape_type == (int)SHAPE_TYPE.M_ELIPSE)
                 {
                     Point corner = mirror[0];
                     mirror[0] = new Point(Math.Min(corner.X, mirror[1].X), Math.Min(corner.Y, mirror[1].Y));
@@ -1124,16 +1124,16 @@ namespace PCBDiagnose
             ctemp = 0f;
             switch (shape_type)
             {
-                case 1:
+                case (int)SHAPE_TYPE.M_LINE:
                     MyShapeCompute.getLineTemp(mLastThermImage, irMatrixRawDataWidth, points, len, ref atemp, ref pmax, ref tmax, ref pmin, ref tmin);
                     break;
-                case 2:
+                case (int)SHAPE_TYPE.M_RECT:
                     MyShapeCompute.getRectTemp(mLastThermImage, irMatrixRawDataWidth, irMatrixRawDataHeight, points[0], points[1].X - points[0].X, points[1].Y - points[0].Y, ref atemp, ref pmax, ref tmax, ref pmin, ref tmin, ref ctemp);
                     break;
-                case 3:
+                case (int)SHAPE_TYPE.M_ELIPSE:
                     MyShapeCompute.getEllipseTemp(mLastThermImage, irMatrixRawDataWidth, irMatrixRawDataHeight, points[0], points[1].X - points[0].X, points[1].Y - points[0].Y, ref atemp, ref pmax, ref tmax, ref pmin, ref tmin);
                     break;
-                case 4:
+                case (int)SHAPE_TYPE.M_POLYGON:
                     MyShapeCompute.getPolygonTemp(mLastThermImage, irMatrixRawDataWidth, irMatrixRawDataHeight, points, min_p, max_p, ref atemp, ref pmax, ref tmax, ref pmin, ref tmin);
                     break;
             }
@@ -1147,12 +1147,12 @@ namespace PCBDiagnose
         {
             AdjustableArrowCap bigArrow = new AdjustableArrowCap(6f, 6f, true);
             AdjustableArrowCap startArrow = new AdjustableArrowCap(5, 10f, true);
-            Pen pen1 = new Pen(Color.Red, 4);
-            pen1.CustomStartCap = startArrow;
-            pen1.CustomEndCap = bigArrow;
-            g.DrawLine(pen1, 25, 5, 25, 100);
+            Pen pen = new Pen(Color.Red, 4);
+            pen.CustomStartCap = startArrow;
+            pen.CustomEndCap = bigArrow;
+            g.DrawLine(pen, 25, 5, 25, 100);
             // The pen keeps its own copies of the caps, so all three are released here.
-            pen1.Dispose();
+            pen.Dispose();
             startArrow.Dispose();
             bigArrow.Dispose();
         }
@@ -1163,10 +1163,9 @@ namespace PCBDiagnose
         /// </summary>
         private void TryCancelWarning()
         {
-            DateTime cts = DateTime.Now;
             if (gbSoundWarningPlaying)
             {
-                if ((cts - gtsLastSound).TotalSeconds > mainData.GdSoundIntervalSeconds || !mainData.GbHighWarn)
+                if ((DateTime.Now - gtsLastSound).TotalSeconds > mainData.GdSoundIntervalSeconds || !mainData.GbHighWarn)
                 {
                     gbSoundWarningPlaying = false;
                     gWarningSound.Stop();
@@ -1179,8 +1178,7 @@ namespace PCBDiagnose
         /// </summary>
         private void MakeWarnings()
         {
-            DateTime cts = DateTime.Now;
-            gtsLastSound = cts;
+            gtsLastSound = DateTime.Now;
             if (!gbSoundWarningPlaying)
             {
                 gbSoundWarningPlaying = true;

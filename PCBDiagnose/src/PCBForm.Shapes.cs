@@ -35,7 +35,7 @@ namespace PCBDiagnose
             //画形状
             switch (shape.shape_type)
             {
-                case 2:
+                case (int)SHAPE_TYPE.M_RECT:
                     if (is_raw_point)
                     {
                         m_shapes_show = rawShapeToShow(shape.shape_points);
@@ -105,7 +105,7 @@ namespace PCBDiagnose
                         }
                     }
                     break;
-                case 3:
+                case (int)SHAPE_TYPE.M_ELIPSE:
                     if (is_raw_point)
                     {
                         m_shapes_show = rawShapeToShow(shape.shape_points);
@@ -137,7 +137,7 @@ namespace PCBDiagnose
                         graphics.DrawEllipse(penSolidBlack, m_shapes_show[0].X, m_shapes_show[0].Y, m_shapes_show[1].X - m_shapes_show[0].X, m_shapes_show[1].Y - m_shapes_show[0].Y);
                     }
                     break;
-                case 1:
+                case (int)SHAPE_TYPE.M_LINE:
                     // At least two points are needed, because the delete box position uses the
                     // last two points and DrawLines throws with fewer than two.
                     if (shape.points_len >= 2)
@@ -182,7 +182,7 @@ namespace PCBDiagnose
 
                     }
                     break;
-                case 4:
+                case (int)SHAPE_TYPE.M_POLYGON:
                     // With fewer than three points the polygon is still being placed and is drawn
                     // as an open line. One point or none draws nothing.
                     if (shape.points_len < 3)//未封相闭    
@@ -319,8 +319,8 @@ namespace PCBDiagnose
         /// 添加形状进标准区
         /// </summary>
         /// <param name="s_type"></param>
-        /// <param name="pOINTs"></param>
-        private void AddShape(int s_type, M_POINT[] pOINTs)
+        /// <param name="points"></param>
+        private void AddShape(int s_type, M_POINT[] points)
         {
 
             // Converts a shape drawn on the picture box into raw-matrix coordinates and stores it
@@ -331,12 +331,12 @@ namespace PCBDiagnose
             int tempX, tempY;
             SHAPE_COM tempStandShape = new SHAPE_COM();
             SHAPE_COM temp_shape_video = new SHAPE_COM();
-            System.Drawing.Point[] tempPoint = new Point[pOINTs.Length]; //将pOINTs点集转换为坐标点集
-            System.Drawing.Point[] temp_video_point = new Point[pOINTs.Length];
+            System.Drawing.Point[] tempPoint = new Point[points.Length]; //将points点集转换为坐标点集
+            System.Drawing.Point[] temp_video_point = new Point[points.Length];
             int tempMaxX = 0, tempMaxY = 0, tempMinX = 0, tempMinY = 0;
             System.Drawing.Point tempMaxP;
             System.Drawing.Point tempMinP;
-            // The loop runs m_show_point_len times, not pOINTs.Length, so pOINTs must hold at
+            // The loop runs m_show_point_len times, not points.Length, so points must hold at
             // least m_show_point_len points.
             for (int i = 0; i < m_show_point_len; i++)
             {
@@ -344,8 +344,8 @@ namespace PCBDiagnose
                 // The display image is centred in the picture box, so half the spare size is
                 // removed before scaling to the raw size. For example, with a box 800 wide, an
                 // image 640 wide and raw width 256, X 400 becomes (400 - 80) * 0.4 = 128.
-                tempX = (int)((pOINTs[i].X - ((pictureBox_display.Width - imgShowWidth) / 2f)) * ((float)irMatrixRawDataWidth / imgShowWidth));
-                tempY = (int)((pOINTs[i].Y - ((pictureBox_display.Height - imgShowHeight) / 2f)) * ((float)irMatrixRawDataHeight / imgShowHeight));
+                tempX = (int)((points[i].X - ((pictureBox_display.Width - imgShowWidth) / 2f)) * ((float)irMatrixRawDataWidth / imgShowWidth));
+                tempY = (int)((points[i].Y - ((pictureBox_display.Height - imgShowHeight) / 2f)) * ((float)irMatrixRawDataHeight / imgShowHeight));
                 // Clamping keeps every point inside 0 to width - 1 and 0 to height - 1, even when
                 // a click lies in the border outside the image.
                 if (tempX < 0)
@@ -439,13 +439,11 @@ namespace PCBDiagnose
             // other mode shape_chart_flag stays -1.
             if (m_fun_model == FUN_MODEL.Compared)
             {
-                int tc = ShowComparedForm(tempStandShape.shape_name, 2);
-                tempStandShape.shape_chart_flag = tc;
+                tempStandShape.shape_chart_flag = ShowComparedForm(tempStandShape.shape_name, 2);
             }
             if ((m_fun_model == FUN_MODEL.heat_3d) && !is_show_3d)
             {
-                int tc = ShowComparedForm(tempStandShape.shape_name, 1);
-                tempStandShape.shape_chart_flag = tc;
+                tempStandShape.shape_chart_flag = ShowComparedForm(tempStandShape.shape_name, 1);
             }
 
             // The new shape is stored before VideoReductionShape runs, which is called with the
@@ -568,13 +566,11 @@ namespace PCBDiagnose
             arry_shape_video[arry_shape_len] = temp_shape_video;
             if (m_fun_model == FUN_MODEL.Compared)
             {
-                int tc = ShowComparedForm(tempStandShape.shape_name, 2);
-                tempStandShape.shape_chart_flag = tc;
+                tempStandShape.shape_chart_flag = ShowComparedForm(tempStandShape.shape_name, 2);
             }
             if ((m_fun_model == FUN_MODEL.heat_3d) && !is_show_3d)
             {
-                int tc = ShowComparedForm(tempStandShape.shape_name, 1);
-                tempStandShape.shape_chart_flag = tc;
+                tempStandShape.shape_chart_flag = ShowComparedForm(tempStandShape.shape_name, 1);
             }
             arry_shape[arry_shape_len] = tempStandShape;
             VideoReductionShape(arry_shape_video, arry_shape, arry_shape_len);
@@ -646,8 +642,7 @@ namespace PCBDiagnose
                     LABEL_COM temp_label = new LABEL_COM();
                     temp_label.is_draw = true;
                     // The editor location is converted by ShowToBit before it is stored.
-                    Point p = ShowToBit(pureLabelEdit1.label_location);
-                    temp_label.point_location = p;
+                    temp_label.point_location = ShowToBit(pureLabelEdit1.label_location);
                     temp_label.label_font = pureLabelEdit1.font;
                     temp_label.label_str = pureLabelEdit1.text;
                     temp_label.label_color = pureLabelEdit1.color;
@@ -676,32 +671,32 @@ namespace PCBDiagnose
         /// <returns></returns>
         private int ShowComparedForm(int shape_name, int chart_type)
         {
-            int tempI = 0;
+            int chart_bit = 0;
             // chart_flag works as a set of bits 1, 2 and 4, one per trend chart in use, and this
             // switch picks the lowest bit not yet set. For example, with charts 1 and 4 open,
-            // chart_flag is 5 and tempI becomes 2.
+            // chart_flag is 5 and chart_bit becomes 2.
             switch (chart_flag)//0 1 2 3 4 5 6
             {
                 case 0:
-                    tempI = 1;
+                    chart_bit = 1;
                     break;
                 case 1:
-                    tempI = 2;
+                    chart_bit = 2;
                     break;
                 case 2:
-                    tempI = 1;
+                    chart_bit = 1;
                     break;
                 case 3:
-                    tempI = 4;
+                    chart_bit = 4;
                     break;
                 case 4:
-                    tempI = 1;
+                    chart_bit = 1;
                     break;
                 case 5:
-                    tempI = 2;
+                    chart_bit = 2;
                     break;
                 case 6:
-                    tempI = 1;
+                    chart_bit = 1;
                     break;
             }
             // The form goes into the first empty slot, and the slot need not match the bit, so
@@ -709,32 +704,32 @@ namespace PCBDiagnose
             // created, but the bit is still added and returned.
             if (m_ChartForm_1 == null)
             {
-                m_ChartForm_1 = new MyChartForm(0, 0, tempI, shape_name, chart_type, mainData.TempUnit, mainData.Language1);
+                m_ChartForm_1 = new MyChartForm(0, 0, chart_bit, shape_name, chart_type, mainData.TempUnit, mainData.Language1);
                 m_ChartForm_1.MyCloseChart += new CloseChart(ToMyCloseChart);
                 timeLineTimer_1.Start();
                 m_ChartForm_1.Show();
             }
             else if (m_ChartForm_2 == null)
             {
-                m_ChartForm_2 = new MyChartForm(0, 0, tempI, shape_name, chart_type, mainData.TempUnit, mainData.Language1);
+                m_ChartForm_2 = new MyChartForm(0, 0, chart_bit, shape_name, chart_type, mainData.TempUnit, mainData.Language1);
                 m_ChartForm_2.MyCloseChart += new CloseChart(ToMyCloseChart);
                 timeLineTimer_2.Start();
                 m_ChartForm_2.Show();
             }
             else if (m_ChartForm_3 == null)
             {
-                m_ChartForm_3 = new MyChartForm(0, 0, tempI, shape_name, chart_type, mainData.TempUnit, mainData.Language1);
+                m_ChartForm_3 = new MyChartForm(0, 0, chart_bit, shape_name, chart_type, mainData.TempUnit, mainData.Language1);
                 m_ChartForm_3.MyCloseChart += new CloseChart(ToMyCloseChart);
                 timeLineTimer_3.Start();
                 m_ChartForm_3.Show();
             }
-            // Adding tempI marks that bit as taken. This gives a correct set only because tempI
-            // was chosen as a bit not already in chart_flag. When chart_flag is 7, no case
-            // matches, tempI stays 0 and chart_flag does not change.
-            chart_flag += tempI;
+            // Adding chart_bit marks that bit as taken. This gives a correct set only because
+            // chart_bit was chosen as a bit not already in chart_flag. When chart_flag is 7, no
+            // case matches, chart_bit stays 0 and chart_flag does not change.
+            chart_flag += chart_bit;
             // The caller keeps the returned bit in shape_chart_flag. It is the code used to match
             // this chart on close and in the timer.
-            return tempI;
+            return chart_bit;
         }
 
         /// <summary>

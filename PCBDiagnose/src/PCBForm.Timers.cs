@@ -220,7 +220,7 @@ namespace PCBDiagnose
             }
             // Type 2 keeps only two corners. They are swapped so that point 0 has the smaller X
             // and Y, and max_p and min_p are left unchanged.
-            if (shape.shape_type == 2) {
+            if (shape.shape_type == (int)SHAPE_TYPE.M_RECT) {
                 if (shape.shape_points[0].X > shape.shape_points[1].X)
                 {
                     int x_temp = shape.shape_points[0].X;
@@ -306,15 +306,15 @@ namespace PCBDiagnose
             // position, which is one more than its new slot.
             for (int i = 0; i < arry_shape_len; i++) {
                 if (is_null) {
-                    int t_s_n = arry_shape[i].shape_name;
-                    if (m_ChartForm_1 != null && m_ChartForm_1.shape_name == t_s_n) {
+                    int shape_name = arry_shape[i].shape_name;
+                    if (m_ChartForm_1 != null && m_ChartForm_1.shape_name == shape_name) {
                         continue;
                     }
-                    if (m_ChartForm_2 != null && m_ChartForm_2.shape_name == t_s_n)
+                    if (m_ChartForm_2 != null && m_ChartForm_2.shape_name == shape_name)
                     {
                         continue;
                     }
-                    if (m_ChartForm_3 != null && m_ChartForm_3.shape_name == t_s_n)
+                    if (m_ChartForm_3 != null && m_ChartForm_3.shape_name == shape_name)
                     {
                         continue;
                     }
