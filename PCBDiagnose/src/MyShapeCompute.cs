@@ -228,11 +228,9 @@ namespace PCBDiagnose
     ref float atemp, ref Point pmax, ref float tmax, ref Point pmin, ref float tmin)
         {
             int yspan, xspan;
-            int po_left_x = po_left.X, po_left_y = po_left.Y;
-            int po_right_x = po_right.X, po_right_y = po_right.Y;
 
-            xspan = po_right_x - po_left_x;
-            yspan = po_right_y - po_left_y;
+            xspan = po_right.X - po_left.X;
+            yspan = po_right.Y - po_left.Y;
             int top = po_left.Y;
             int bottom = po_left.Y + yspan - 1;
             int left = po_left.X;

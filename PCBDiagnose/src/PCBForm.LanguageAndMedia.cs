@@ -25,10 +25,10 @@ namespace PCBDiagnose
         private void panel_language_Click(object sender, EventArgs e)
         {
             LanguageForm LanguageSetting = new LanguageForm();
-            Point rr = LocationOnClient(panel_language);
+            Point panelLocation = LocationOnClient(panel_language);
             // The dialog opens 40 px below the language panel.
-            Point pointErr = new Point(rr.X, rr.Y + 40);
-            LanguageSetting.Location = pointErr;
+            Point dialogLocation = new Point(panelLocation.X, panelLocation.Y + 40);
+            LanguageSetting.Location = dialogLocation;
             if (LanguageSetting.ShowDialog() == DialogResult.OK)
             {
                 // Picking the current language again changes nothing.
@@ -131,7 +131,7 @@ namespace PCBDiagnose
                     return;
                 }
                 label_but_video.Text = resourceManager.GetString("StopVideo");
-                Point point = LocationOnClient(this);
+                Point formLocation = LocationOnClient(this);
                 videoFile = new VideoFileWriter();
                 string fileName = DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss");
                 string outputVideoFilePath = "";
@@ -155,7 +155,7 @@ namespace PCBDiagnose
                 // The capture rectangle is in physical pixels, so position and size are scaled by
                 // the screen factor, and its frames have the even size the writer takes. At 1.25,
                 // a 1024x768 window at (100,80) captures 1280x960 starting at (125,100).
-                screenShot = new ScreenCaptureStream(new Rectangle((int)(point.X * PrimaryScreen.ScaleX), (int)(point.Y * PrimaryScreen.ScaleY), width, height));
+                screenShot = new ScreenCaptureStream(new Rectangle((int)(formLocation.X * PrimaryScreen.ScaleX), (int)(formLocation.Y * PrimaryScreen.ScaleY), width, height));
                 Console.WriteLine();
                 videoName = fileName + ".mp4";
                 // The writer gets the even-trimmed size and a bit rate equal to the pixel count.
@@ -179,10 +179,10 @@ namespace PCBDiagnose
                 }
                 // This handler runs on the capture stream's thread, not the UI thread. The pointer
                 // is drawn onto each frame before the frame is written.
-                screenShot.NewFrame += new NewFrameEventHandler((object s, NewFrameEventArgs e1) =>
+                screenShot.NewFrame += new NewFrameEventHandler((object s, NewFrameEventArgs frameArgs) =>
                 {
                     //执行绘制
-                    using (Graphics g = Graphics.FromImage(e1.Frame))
+                    using (Graphics g = Graphics.FromImage(frameArgs.Frame))
                     {
                         //绘制鼠标指针（错误方法，鼠标指针位置一旦变化，会闪烁 ，case  DPI 125%  1280X720）
                         if (is_max_form)
@@ -213,7 +213,7 @@ namespace PCBDiagnose
                         // pointer position.
                         this.Cursor.Draw(g, new Rectangle(CursorPoint.X, CursorPoint.Y, 33, 33));
                     }
-                    videoFile.WriteVideoFrame(e1.Frame);
+                    videoFile.WriteVideoFrame(frameArgs.Frame);
                 });
                 screenShot.Start();
                 return;
@@ -684,16 +684,15 @@ namespace PCBDiagnose
             if (item != null)
             {
                 resources.ApplyResources(item, item.Name);
-                ToolStripMenuItem menu = item;
-                if (menu.DropDownItems.Count > 0)
+                if (item.DropDownItems.Count > 0)
                 {
-                    for (int i = 0; i < menu.DropDownItems.Count; i++)
+                    for (int i = 0; i < item.DropDownItems.Count; i++)
                     {
                         // Separators and other items that are not menu items are skipped.
-                        if (menu.DropDownItems[i] is ToolStripMenuItem)
+                        if (item.DropDownItems[i] is ToolStripMenuItem)
                         {
-                            ToolStripMenuItem item1 = (ToolStripMenuItem)menu.DropDownItems[i];
-                            AppLang(item1, resources);
+                            ToolStripMenuItem subItem = (ToolStripMenuItem)item.DropDownItems[i];
+                            AppLang(subItem, resources);
                         }
                     }
                 }
@@ -987,15 +986,14 @@ namespace PCBDiagnose
             if (item != null)
             {
                 resources.ApplyResources(item, item.Name);
-                ContextMenuStrip menu = item;
-                if (menu.Items.Count > 0)
+                if (item.Items.Count > 0)
                 {
-                    for (int i = 0; i < menu.Items.Count; i++)
+                    for (int i = 0; i < item.Items.Count; i++)
                     {
-                        if (menu.Items[i] is ToolStripMenuItem)
+                        if (item.Items[i] is ToolStripMenuItem)
                         {
-                            ToolStripMenuItem item1 = (ToolStripMenuItem)menu.Items[i];
-                            AppLang(item1, resources);
+                            ToolStripMenuItem subItem = (ToolStripMenuItem)item.Items[i];
+                            AppLang(subItem, resources);
                         }
                     }
                 }

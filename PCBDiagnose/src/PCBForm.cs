@@ -786,9 +786,9 @@ namespace PCBDiagnose
             // refresh.
             if (is_record && !is_img)
                 return;
-            // num is the number of rows currently shown. img_files must already be filled, because
-            // it is read below without a null check.
-            int num = list_lab.Count();
+            // row_count is the number of rows currently shown. img_files must already be filled,
+            // because it is read below without a null check.
+            int row_count = list_lab.Count();
             if (is_init)
             {
                 // Rows are removed from the last index down, so the lower indices stay valid
@@ -806,7 +806,7 @@ namespace PCBDiagnose
                     list_icon.RemoveAt(i);
                 }
                 // A full reset also scrolls back to the first file.
-                num = 0;
+                row_count = 0;
                 first_img_index = 0;
             }
             // Each row is 40 px tall, and any leftover height is dropped. For example, a 330 px
@@ -814,14 +814,14 @@ namespace PCBDiagnose
             view_sum = panel.Height / 40;
             // Nothing changes if the rows already fill the panel, or if they already show every
             // file from first_img_index on.
-            if (num == view_sum || num == img_files.Count - first_img_index)
+            if (row_count == view_sum || row_count == img_files.Count - first_img_index)
                 return;
 
-            if (view_sum > num)
+            if (view_sum > row_count)
             {
                 // This adds rows up to the panel's capacity but never past the remaining files.
                 // For example, with 8 slots and 5 files left, only 5 rows are created.
-                for (int i = num; i < view_sum; i++)
+                for (int i = row_count; i < view_sum; i++)
                 {
                     if (i >= img_files.Count - this.first_img_index)
                         break;
@@ -858,27 +858,27 @@ namespace PCBDiagnose
                 }
                 // Only the newly added rows are filled. Existing rows keep their thumbnails and
                 // text.
-                for (int i = num; i < list_lab.Count; i++)
+                for (int i = row_count; i < list_lab.Count; i++)
                 {
                     if (i < img_files.Count)
                     {
-                        Bitmap b = null;
+                        Bitmap thumb = null;
                         if (is_img)
                         {
-                            b = Example_GetThumb(mainData.PicPath + "/" + img_files[this.first_img_index + i]);
+                            thumb = Example_GetThumb(mainData.PicPath + "/" + img_files[this.first_img_index + i]);
                         }
                         else
                         {
-                            b = GetVideoImg(mainData.VideoPath + "/" + img_files[this.first_img_index + i]);
+                            thumb = GetVideoImg(mainData.VideoPath + "/" + img_files[this.first_img_index + i]);
                         }
                         // A failed thumbnail still adds a null entry, so list_icon stays aligned
                         // with the rows. Its label is left blank.
-                        if (b == null)
+                        if (thumb == null)
                             list_lab[i].Text = "";
                         else
                             list_lab[i].Text = img_files[this.first_img_index + i];
-                        list_pic[i].Image = b;
-                        list_icon.Add(b);
+                        list_pic[i].Image = thumb;
+                        list_icon.Add(thumb);
                     }
                 }
             }
@@ -886,7 +886,7 @@ namespace PCBDiagnose
             {
                 // The panel got shorter, so rows at index view_sum and above are removed, last
                 // first, with their thumbnails disposed.
-                for (int i = num - 1; i > view_sum - 1; i--)
+                for (int i = row_count - 1; i > view_sum - 1; i--)
                 {
                     panel.Controls[i].Dispose();
                     list_pic.RemoveAt(i);
