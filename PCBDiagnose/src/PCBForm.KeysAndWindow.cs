@@ -784,9 +784,9 @@ namespace PCBDiagnose
             dst_rgb = new byte[256 * 192 * 3];
             lut_panel_list.AddRange(new Panel[] { panel_box_lut_1, panel_box_lut_2, panel_box_lut_3, panel_box_lut_4, panel_box_lut_5 });
             UpdateLut(gLut);
-            timeLineTimer_1.Elapsed += TempLineTheout_1;
-            timeLineTimer_2.Elapsed += TempLineTheout_2;
-            timeLineTimer_3.Elapsed += TempLineTheout_3;
+            timeLineTimer_1.Elapsed += TempLineTimerOut_1;
+            timeLineTimer_2.Elapsed += TempLineTimerOut_2;
+            timeLineTimer_3.Elapsed += TempLineTimerOut_3;
             overallTimer.Elapsed += OverallTimerOut;
             alert3DTimer.Elapsed += Alert3DTimerOut;
             // KeyTimerOut starts the timer again itself while Space is held.

@@ -770,7 +770,7 @@ namespace PCBDiagnose
         /// </summary>
         /// <param name="source"></param>
         /// <param name="e"></param>
-        private void TempLineTheout_1(object source, ElapsedEventArgs e)
+        private void TempLineTimerOut_1(object source, ElapsedEventArgs e)
         {
             // This is the elapsed handler for timeLineTimer_1, and it feeds only m_ChartForm_1.
             if (m_ChartForm_1 != null)

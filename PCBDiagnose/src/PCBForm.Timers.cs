@@ -9,7 +9,7 @@ namespace PCBDiagnose
     public partial class PCBForm : Form
     {
         #region 私有属性
-        private void TempLineTheout_2(object source, ElapsedEventArgs e)
+        private void TempLineTimerOut_2(object source, ElapsedEventArgs e)
         {
             
             if (m_ChartForm_2 != null)
@@ -89,9 +89,9 @@ namespace PCBDiagnose
             }
         }
         /// <summary>
-        /// This works the same as TempLineTheout_2, for the third chart form and timeLineTimer_3.
+        /// This works the same as TempLineTimerOut_2, for the third chart form and timeLineTimer_3.
         /// </summary>
-        private void TempLineTheout_3(object source, ElapsedEventArgs e)
+        private void TempLineTimerOut_3(object source, ElapsedEventArgs e)
         {
             if (m_ChartForm_3 != null)
             {
