@@ -254,13 +254,13 @@ namespace PCBDiagnose
         /// <returns></returns>
         private Point rawMPointToPic(Point point)
         {
-            Point point2 = new Point();
+            Point result = new Point();
             // The offset centres the image in the picture box; >> 1 floors, including for a
             // negative difference. Example: box 640, image 512, matrix width 256 gives offset 64,
             // and raw x 128 maps to 64 + 256 = 320.
-            point2.X = ((pictureBox_display.Width - imgShowWidth) >> 1) + (int)((float)point.X / irMatrixRawDataWidth * imgShowWidth);
-            point2.Y = ((pictureBox_display.Height - imgShowHeight) >> 1) + (int)((float)point.Y / irMatrixRawDataHeight * imgShowHeight);
-            return point2;
+            result.X = ((pictureBox_display.Width - imgShowWidth) >> 1) + (int)((float)point.X / irMatrixRawDataWidth * imgShowWidth);
+            result.Y = ((pictureBox_display.Height - imgShowHeight) >> 1) + (int)((float)point.Y / irMatrixRawDataHeight * imgShowHeight);
+            return result;
         }
         /// <summary>
         /// raw点到Pic上点
@@ -271,15 +271,15 @@ namespace PCBDiagnose
         {
             // Only the first len points are converted and the result has exactly len entries; len
             // must not exceed points.Length.
-            Point[] points2 = new Point[len];
+            Point[] result = new Point[len];
             for (int i = 0; i < len; i++)
             {
-                Point point2 = new Point(0, 0);
-                point2.X = ((pictureBox_display.Width - imgShowWidth) >> 1) + (int)((float)points[i].X / irMatrixRawDataWidth * imgShowWidth);
-                point2.Y = ((pictureBox_display.Height - imgShowHeight) >> 1) + (int)((float)points[i].Y / irMatrixRawDataHeight * imgShowHeight);
-                points2[i] = point2;
+                Point p = new Point(0, 0);
+                p.X = ((pictureBox_display.Width - imgShowWidth) >> 1) + (int)((float)points[i].X / irMatrixRawDataWidth * imgShowWidth);
+                p.Y = ((pictureBox_display.Height - imgShowHeight) >> 1) + (int)((float)points[i].Y / irMatrixRawDataHeight * imgShowHeight);
+                result[i] = p;
             }
-            return points2;
+            return result;
         }
         /// <summary>
         /// raw点到视频上点
@@ -288,24 +288,24 @@ namespace PCBDiagnose
         /// <returns></returns>
         private Point[] rawShapeToVideo(Point[] points)
         {
-            Point[] points2 = new Point[points.Length];
+            Point[] result = new Point[points.Length];
             for (int i = 0; i < points.Length; i++)
             {
-                Point point2 = new Point();
+                Point p = new Point();
                 // This scales by irRawDataWidth/Height rather than the matrix sizes, and adds no
                 // centring offset.
-                point2.X = (int)((float)points[i].X / irRawDataWidth * videoWidth);
-                point2.Y = (int)((float)points[i].Y / irRawDataHeight * videoHeight);
-                points2[i] = point2;
+                p.X = (int)((float)points[i].X / irRawDataWidth * videoWidth);
+                p.Y = (int)((float)points[i].Y / irRawDataHeight * videoHeight);
+                result[i] = p;
             }
-            return points2;
+            return result;
         }
         private Point rawShapeToVideo(Point rawPoint)
         {
-            Point point2 = new Point();
-            point2.X = (int)((float)rawPoint.X / irRawDataWidth * videoWidth);
-            point2.Y = (int)((float)rawPoint.Y / irRawDataHeight * videoHeight);
-            return point2;
+            Point result = new Point();
+            result.X = (int)((float)rawPoint.X / irRawDataWidth * videoWidth);
+            result.Y = (int)((float)rawPoint.Y / irRawDataHeight * videoHeight);
+            return result;
         }
         /// <summary>
         /// raw点转show点 缩放
@@ -314,24 +314,24 @@ namespace PCBDiagnose
         /// <returns></returns>
         private Point[] rawShapeToShow(Point[] points)
         {
-            Point[] points2 = new Point[points.Length];
+            Point[] result = new Point[points.Length];
             for (int i = 0; i < points.Length; i++)
             {
-                Point point2 = new Point();
+                Point p = new Point();
                 // There is no centring offset, so results are relative to the image's top-left,
                 // not the picture box.
-                point2.X = (int)((float)points[i].X / irMatrixRawDataWidth * imgShowWidth);
-                point2.Y = (int)((float)points[i].Y / irMatrixRawDataHeight * imgShowHeight);
-                points2[i] = point2;
+                p.X = (int)((float)points[i].X / irMatrixRawDataWidth * imgShowWidth);
+                p.Y = (int)((float)points[i].Y / irMatrixRawDataHeight * imgShowHeight);
+                result[i] = p;
             }
-            return points2;
+            return result;
         }
         private Point rawPointToShow(Point rawPoint)
         {
-            Point point2 = new Point();
-            point2.X = (int)((float)rawPoint.X / irMatrixRawDataWidth * imgShowWidth);
-            point2.Y = (int)((float)rawPoint.Y / irMatrixRawDataHeight * imgShowHeight);
-            return point2;
+            Point result = new Point();
+            result.X = (int)((float)rawPoint.X / irMatrixRawDataWidth * imgShowWidth);
+            result.Y = (int)((float)rawPoint.Y / irMatrixRawDataHeight * imgShowHeight);
+            return result;
         }
         /// <summary>
         /// show点到bit点
@@ -340,16 +340,16 @@ namespace PCBDiagnose
         /// <returns></returns>
         private Point ShowToBit(Point point)
         {
-            Point point2 = new Point();
+            Point result = new Point();
             // This is the inverse of rawMPointToPic, with the offset kept as float. Example: box
             // 640, image 512, width 256 maps x 320 to (320 - 64) * 0.5 = 128. The int cast
             // truncates toward zero, so positions up to one raw step left of or above the image
             // also give 0, and a round trip can be off by one.
             float tempX = (point.X - (this.pictureBox_display.Width - this.imgShowWidth) / 2f) * (this.irMatrixRawDataWidth / (float)this.imgShowWidth);//折算算出的bitx坐标
             float tempY = (point.Y - (this.pictureBox_display.Height - this.imgShowHeight) / 2f) * (this.irMatrixRawDataHeight / (float)this.imgShowHeight);
-            point2.X = (int)tempX;
-            point2.Y = (int)tempY;
-            return point2;
+            result.X = (int)tempX;
+            result.Y = (int)tempY;
+            return result;
         }
         /// <summary>
         /// 计算偏移量,返回右下位置
