@@ -83,8 +83,8 @@ namespace PCBDiagnose
             set { isPointTemp = value; }
         }
         /// <summary>
-        /// 0 means Celsius and 1 means Fahrenheit. The default is 1, so a new instance reports
-        /// Fahrenheit; any other number is stored as given.
+        /// 1 means Celsius and 2 means Fahrenheit. The default is 1, so a new instance reports
+        /// Celsius; any other number is stored as given.
         /// </summary>
         public int TempUnit
         {
